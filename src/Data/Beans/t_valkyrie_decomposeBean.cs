@@ -1,0 +1,43 @@
+using Data.Containers;
+
+namespace Data.Beans
+{
+    /// <summary>
+    /// Companion decompose row. It has no t_id; the first int read is t_Decomposepose_level.
+    /// </summary>
+    public class t_valkyrie_decomposeBean : BaseBin
+    {
+        private int m_t_Decomposepose_level;
+        public int t_Decomposepose_level
+        {
+            get { return m_t_Decomposepose_level; }
+            set { m_t_Decomposepose_level = value; }
+        }
+
+        private int m_t_Decompose_upExp;
+        public int t_Decompose_upExp
+        {
+            get { return m_t_Decompose_upExp; }
+            set { m_t_Decompose_upExp = value; }
+        }
+
+        public string t_Decompose_property{get;set;}
+
+        public string t_Decompose_LED{get;set;}
+
+        /// <summary>
+        /// Same layout as t_wings_decomposeBean: two ints, then two texts. A null stream leaves
+        /// defaults.
+        /// </summary>
+        public void LoadData(DataInputStream dis)
+        {
+			if (dis != null) 
+			{
+			m_t_Decomposepose_level = dis.ReadInt();
+		m_t_Decompose_upExp = dis.ReadInt();
+		t_Decompose_property = dis.ReadUTF();
+		t_Decompose_LED = dis.ReadUTF();
+			}		
+		}
+	}
+}

@@ -1,0 +1,53 @@
+using UnityEngine;
+using System;
+
+public class DelayOperate : MonoBehaviour 
+{
+    [Header("子节点用这个")]
+    public Operate[] OperateArr;
+
+    private static GameObject delayObj;
+
+    [Serializable]
+    public class Operate
+    {
+        [Header("延时销毁（大于0有效）")]
+        public float recycleDelay;
+        [Header("延时出现（大于0有效）")]
+        public float spawnDelay;
+        [Header("操作对象")]
+        public GameObject obj;
+    }
+
+    /// <summary>
+    /// Runs on every enable and adds new Delay components each time. Entries with spawnDelay of
+    /// zero or less are skipped, so recycleDelay alone does nothing here.
+    /// </summary>
+    void OnEnable()
+    {
+        if (OperateArr == null)
+            return;
+
+        // One shared holder, created once and used by all instances.
+        if (delayObj == null)
+            delayObj = new GameObject("delay_effects");
+
+        foreach (Operate operate in OperateArr)
+        {
+            if (operate.spawnDelay > 0 && operate.obj != null)
+            {
+                Delay delay = delayObj.AddComponent<Delay>();
+                delay.obj = operate.obj;
+                delay.spawnDelay = operate.spawnDelay;
+                delay.recycleDelay = operate.recycleDelay;
+                delay.StartOperate();
+            }
+        }
+    }
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+}

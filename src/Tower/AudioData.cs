@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+namespace Tower
+{
+	/// <summary>
+	/// A pooled record for one playback. Its id keys the manager's playing map.
+	/// </summary>
+	public class AudioData : IClassCache
+	{
+		public bool m_playing;
+
+		public int id = 1;
+
+		public SndTypeMusic m_sndType = SndTypeMusic.SndTypeMusic;
+
+		public AudioSource m_source;
+
+		public Action callback;
+	}
+}

@@ -1,0 +1,12 @@
+	
+namespace Tower
+{
+    /// <summary>
+    /// Extends CViewEffectParam with an end entity id and a speed.
+    /// </summary>
+    public class CBulletEffectParam : CViewEffectParam
+	{
+		public int endEntityId;
+		public int speed;
+	}
+}

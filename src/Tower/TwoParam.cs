@@ -1,0 +1,11 @@
+namespace Tower
+{
+    /// <summary>
+    /// Untyped slots. Value types are boxed, and each reader casts back to what the sender stored.
+    /// </summary>
+    public class TwoParam : IParam
+    {
+        public object value1;
+        public object value2;
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+namespace WellFired
+{
+    [USequencerFriendlyName("Stop and Skip sequencer")]
+    [USequencerEvent("Sequence/Stop And Skip")]
+    [USequencerEventHideDuration]
+    public class USStopAndSkipToTimeSequenceEvent : USEventBase
+    {
+        [SerializeField]
+        USSequencer sequence;
+
+        [SerializeField]
+        float timeToSkipTo;
+#if UNITY_EDITOR
+        public USStopAndSkipToTimeSequenceEvent()
+        {
+            // You can set this to false if you don't want the default track and the ability to have multiple tracks.
+            DisableTracks = false;
+        }
+#endif 
+
+        public override void FireEvent()
+        {
+            if (!sequence)
+                Debug.LogWarning("No sequence for USstopSequenceEvent : " + name, this);
+
+            //Note, this is not to destroy the object, as that would be a very bad idea, (think back if the event is present in skipped
+            //sequence next time) - but to stop the sequence from doing anything in future.
+            if (sequence)
+            {
+                sequence.Stop();
+                sequence.SkipTimelineTo(timeToSkipTo);
+                
+                sequence.UpdateSequencer(0.0f);
+            }
+        }
+
+        public override void ProcessEvent(float deltaTime)
+        {
+            //This being blank is fine, because this is an instantaneous event, so we don't need to update it.
+        }
+    }
+}
