@@ -1,4 +1,4 @@
-using StaticParam;
+using static Tower.StaticParam;
 using UnityEngine;
 using Data.Beans;
 using Data;

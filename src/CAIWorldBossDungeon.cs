@@ -32,7 +32,7 @@ public class CAIWorldBossDungeon : CAIDungeon
         }
         catch (Exception e)
         {
-            Debugger.LogError("任务AI参数解析错误", e.StackTrace);
+            Debuger.LogError("任务AI参数解析错误", e.StackTrace);
             m_finished = true;
         }
     }

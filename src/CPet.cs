@@ -2,7 +2,7 @@ using Data.Beans;
 using UnityEngine;
 using Data;
 using Tower;
-using Tower.Resource;
+using static Tower.Resource;
 /// <summary>
 /// Pet entity. It is visible only while active and while its owner exists and is in show mode.
 /// While m_petMountShapeId is nonzero, the pet model hangs on a mount object that carries position
@@ -57,7 +57,7 @@ public class CPet : Tower.CAttacker
     m_petMountShapeId = BinaryStreamReader.Singleton.ReadInt32();
     
     //设置playerId对应的player的petId
-    Tower.CEntity entity = Tower.CEntityManager.GetInstance().GetEntity(m_playerId);
+    CEntity entity = Tower.CEntityManager.GetInstance().GetEntity(m_playerId);
     // If the owner has not spawned yet, its pet id is not set here.
     if (entity != null)
     {
@@ -66,9 +66,9 @@ public class CPet : Tower.CAttacker
     return true;
   }
 
-  public override Tower.CEntity.EEntityType GetEntityType()
+  public override CEntity.EEntityType GetEntityType()
   {
-    return Tower.CEntity.EEntityType.Pet;
+    return CEntity.EEntityType.Pet;
   }
 
   public int GetPlayerId()

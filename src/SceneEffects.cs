@@ -115,12 +115,12 @@ public class SceneEffects
                     }
                     else
                     {
-                        Debugger.LogError("[SceneEffects._InitEffectData] 场景特效坐标填写错误" + effectData[i].t_id);
+                        Debuger.LogError("[SceneEffects._InitEffectData] 场景特效坐标填写错误" + effectData[i].t_id);
                     }
                  }
                 else
                 {
-                    Debugger.LogError("[SceneEffects._InitEffectData] 场景特效坐标为空" + effectData[i].t_id);
+                    Debuger.LogError("[SceneEffects._InitEffectData] 场景特效坐标为空" + effectData[i].t_id);
                 }
                 m_allSceneEffect[effectData[i].t_map_file_id].Add(bsd);
             }
@@ -143,12 +143,12 @@ public class SceneEffects
                     }
                     else
                     {
-                        Debugger.LogError("[SceneEffects._InitEffectData] 场景特效坐标填写错误" + effectData[i].t_id);
+                        Debuger.LogError("[SceneEffects._InitEffectData] 场景特效坐标填写错误" + effectData[i].t_id);
                     }
                 }
                 else
                 {
-                    Debugger.LogError("[SceneEffects._InitEffectData] 场景特效坐标为空" + effectData[i].t_id);
+                    Debuger.LogError("[SceneEffects._InitEffectData] 场景特效坐标为空" + effectData[i].t_id);
                 }
                 newList.Add(bsd);
                 m_allSceneEffect.Add(effectData[i].t_map_file_id,newList);
@@ -209,7 +209,7 @@ public class SceneEffects
                 }
                 else
                 {
-                    Debugger.LogError("[SceneEffects._LoadMap] 场景特效id重复" + bsd.m_effectId);
+                    Debuger.LogError("[SceneEffects._LoadMap] 场景特效id重复" + bsd.m_effectId);
                 }
             }
             // The position listener is added only when the map file has effects. _UnLoadMap

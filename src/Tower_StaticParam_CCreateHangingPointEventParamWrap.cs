@@ -1,6 +1,6 @@
 using System;
 using LuaInterface;
-using Tower.StaticParam;
+using static Tower.StaticParam;
 
 /// <summary>
 /// Lua binding for CCreateHangingPointEventParam: a zero-argument constructor, __tostring, and one

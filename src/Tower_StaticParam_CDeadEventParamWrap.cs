@@ -1,6 +1,6 @@
 using System;
 using LuaInterface;
-using Tower.StaticParam;
+using static Tower.StaticParam;
 
 /// <summary>
 /// Lua binding for CDeadEventParam. It follows the same pattern as the hanging point wrapper.

@@ -1,6 +1,6 @@
 using UnityEngine;
 using Data;
-using StaticParam;
+using static Tower.StaticParam;
 using Tower;
 using Data.Beans;
 

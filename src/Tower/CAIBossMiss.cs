@@ -1,5 +1,5 @@
 using Data.Beans;
-using StaticParam;
+using static Tower.StaticParam;
 using UnityEngine;
 
 

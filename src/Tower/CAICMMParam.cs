@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Data;
-using StaticParam;
+using static Tower.StaticParam;
 using UnityEngine;
 using Data.Beans;
 using LuaInterface;

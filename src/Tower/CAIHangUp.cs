@@ -8,7 +8,7 @@ using Data.Beans;
 using Data.Impl;
 using Data.SQLite;
 using Data.DB;
-using StaticParam;
+using static Tower.StaticParam;
 using ProtoObject;
 using ProtoObject.Request;
 using ProtoObject.Response;
@@ -337,7 +337,7 @@ namespace Tower
                     m_transfers = new int[0];
             }
 
-            tgb = Data.SQLite.ConfigBean.getBean<t_globalBean, int>(10050);
+            tgb = ConfigBean.getBean<t_globalBean, int>(10050);
 			if (tgb != null)
 			{	
 				m_reviveId = tgb.t_int_param;

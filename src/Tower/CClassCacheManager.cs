@@ -342,6 +342,17 @@ namespace Tower
             m_evtMap[id].Add(evtInfo);
         }
 
+        [NoToLuaAttribute]
+        public void AddEventListener<T>(EEventID id, Action<IParam> call, object obj) where T : IParam
+        {
+            AddEventListener(id, call, obj);
+        }
+
+        public void RemoveEventListener<T>(EEventID id, Action<IParam> call, object obj) where T : IParam
+        {
+            RemoveEventListener(id, call, obj);
+        }
+
         /// <summary>
         /// 移除事件
         /// </summary>
@@ -434,7 +445,7 @@ namespace Tower
         /// 将事件分发
         /// </summary>
         /// <param name="param"></param>
-        public void DispatchEvent(EEventID id, IParam param)
+        public void DispatchEvent(EEventID id, IParam param = null)
         {
             // A dispatch raised from inside a callback is stored with its param and replayed after
             // the current one finishes.

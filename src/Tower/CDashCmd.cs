@@ -22,7 +22,7 @@ namespace Tower
 
         }
 
-        public override void RunCmd(Tower.CEntity entity)
+        public override void RunCmd(CEntity entity)
         {
             StaticParam.dashParam.entity = entity;
             StaticParam.dashParam.targetPos = targetPos;

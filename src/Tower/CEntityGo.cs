@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Resource;
+using static Tower.Resource;
 
 namespace Tower
 {

@@ -290,13 +290,13 @@ namespace Tower
             // Timeline: a 0.1 s fade-in and an 80-unit rise over 1 s. At 0.8 s the text starts a
             // 0.9 s fade-out. At 1.7 s the scale goes to zero, which returns the clone to the
             // pool.
-            long timerId1 = CTimerManager.GetInstance().AddDelay(0.8f, this, (x) =>
+            ulong timerId1 = CTimerManager.GetInstance().AddDelay(0.8f, this, (x) =>
             {
                 if (m_destory)
                 {
                     return;
                 }
-                long timerId2 = CTimerManager.GetInstance().AddDelay(0.9f, this, (y) =>
+                ulong timerId2 = CTimerManager.GetInstance().AddDelay(0.9f, this, (y) =>
                 {
                     if (m_destory)
                     {

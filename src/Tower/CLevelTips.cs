@@ -157,13 +157,13 @@ namespace Tower
             float delay = m_propertyList.Count > 3 ? 0.03f : 1.8f;
             float delay2 = m_propertyList.Count > 3 ? 0.3f : 2.1f;
             float offsetY = m_propertyList.Count > 3 ? 34.4f : 240f;
-            long timerId1 = CTimerManager.GetInstance().AddDelay(value, this, (x) =>
+            ulong timerId1 = CTimerManager.GetInstance().AddDelay(value, this, (x) =>
             {
                 if (m_destory)
                 {
                     return;
                 }
-                long timerId2 = CTimerManager.GetInstance().AddDelay(delay, this, (y) =>
+                ulong timerId2 = CTimerManager.GetInstance().AddDelay(delay, this, (y) =>
                 {
                     if (m_destory)
                     {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Resource;
+using static Tower.Resource;
 
 namespace Tower
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Debuger = Debugger;
 
 namespace Tower
 {

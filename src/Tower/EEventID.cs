@@ -427,10 +427,79 @@ namespace Tower
         CollectionHangPointActice,
         ChangePartName,
         /// <summary>
-        /// Last member, value 242, so the enum has 243 members. Appending here keeps every existing
+        /// Value 242, the last of the implicitly numbered members. Appending after it keeps every existing
         /// number. A new member also needs its own RegVar line and getter in Tower_EEventIDWrap
         /// before Lua can reach it by name.
         /// </summary>
-        RoleChangeName
+        RoleChangeName,
+
+        // 客户端事件
+        CameraViewChange,
+        InputMessMove,
+        InputStopMessMove,
+
+        // 网络消息: GameManagerInCS 以 (EEventID)msgId 分发, 值即消息id.
+        // 值取自 Message 中对应消息的 MsgID; 标 "chosen" 的在 src 中没有来源, 为自选值, 替身服务器用同一值.
+        eEventNetWorkResponse = 998198,
+        RES_CREAT_ROLE_INFO = 1002132,
+        PLAYER_INFO = 1011101,              // chosen
+        PLAYER_ENTER_MAP = 1011102,         // chosen
+        PLAYER_LEAVE_MAP = 1011103,         // chosen
+        ADD_SCREEN_ENTITY_LIST = 1011104,   // chosen
+        DEL_SCREEN_ENTITY_LIST = 1011105,   // chosen
+        START_MOVE_NOTICE = 1011106,        // chosen
+        CHANGE_PROPERTY = 1011107,
+        CHANGE_BOSS_OWNER = 1011108,
+        CHANGE_SPEED = 1011109,
+        CHANGE_GOODEVILE_STATE = 1011110,
+        CHANGE_GOODEVILE = 1011111,
+        CHANGE_ATTACK_PENALTY = 1011112,
+        TRANSFOR_RESULT = 1011113,
+        PICKUPITEM = 1011114,
+        Add_Player_BelongBoss = 1011115,
+        Remove_Player_BelongBoss = 1011116,
+        SET_PROPERTY = 1011117,
+        CHANGE_CAMPID = 1011118,
+        ADD_TRANSFOR = 1011120,
+        JITUI_Notice = 1011122,
+        STOP_MOVE_NOTICE = 1011124,         // chosen
+        E_Fly = 1011125,                    // chosen
+        RES_MONSTER_EXCLUSIVE = 1011126,    // chosen
+        ResChangePartname = 1011127,        // chosen
+        ResWorldServerInfo = 1011131,
+        ResLeaveWorldServer = 1011132,
+        ResCurrencyChanged_Change = 1051101, // chosen
+        ADD_EXP = 1101101,                  // chosen
+        REIN = 1101102,                     // chosen
+        LEVEL_UP = 1101103,                 // chosen
+        FIGHTPOWER = 1101104,               // chosen
+        ADD_CULTIVATION = 1101105,          // chosen
+        ADD_SKILLEXP = 1101106,             // chosen
+        LEVELUP_SKILL = 1101107,            // chosen
+        USE_TITLE = 1101108,                // chosen
+        ADD_TITLE = 1101109,                // chosen
+        BROAD_REIN = 1101110,               // chosen
+        BROAD_LEVEL = 1101111,              // chosen
+        EXP_TO_CULITIVATION = 1101112,      // chosen
+        BUFF_CHANGE_BLOOD = 1101113,        // chosen
+        UP_AMBIT = 1101114,                 // chosen
+        ResFriendList = 1241101,
+        ResFriendsRecommended = 1241102,
+        ResRefreshFriendData = 1241103,
+        ResAddFriend = 1241104,
+        ResRemoveFriend = 1241105,
+        ResAddApplyFriend = 1241106,
+        ResAddStranger = 1241107,
+        ResRemoveBlacklist = 1241108,
+        ResRemoveApply = 1241110,
+        ResRemoveStranger = 1241111,
+        ResPrivateChat = 1241112,
+        ResChangeIntimacy = 1241113,
+        ResGiveGiftTime = 1241118,
+        ResRemoveEnemy = 1241119,
+        ResAddEnemy = 1241120,
+        ResAddBlacklist = 1242109,
+        RECHARGE_EVENT = 1311207,           // chosen (reply to request 1312207)
+        RES_UPDATE_NPC = 1341111,
     }
 }

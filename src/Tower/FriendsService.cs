@@ -1,6 +1,5 @@
 using Message;
 using Mosframe;
-using Net.Event;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using WellFired;
-using Resource;
+using static Tower.Resource;
 using Data.Beans;
 
 namespace Tower

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Data.Beans;
+namespace Data.Containers
+{
+    public class t_display_settingContainer : Data.Containers.BaseContainer
+    {
+
+        private List<t_display_settingBean> list = new List<t_display_settingBean>();
+        private Dictionary<int, t_display_settingBean> map = new Dictionary<int, t_display_settingBean>();
+        public Type BinType = typeof(t_display_settingBean);
+        public override System.Collections.IList getList()
+        {
+            return list;
+        }
+        public override System.Collections.IDictionary getMap()
+        {
+            return map;
+        }
+        public t_display_settingBean GetBin(int key)
+        {
+            if (map.ContainsKey(key))
+            {
+                return map[key];
+            }
+            UnityEngine.Debug.LogError("can not find Bin > t_display_settingBean, id > " + key);
+            return null;
+        }
+        public void loadDataFromBin()
+        {
+            list.Clear();
+            map.Clear();
+
+            byte[] data = ConfigManager.Singleton.GetData(typeof(t_display_settingBean).Name);
+            if (data != null)
+            {
+                DataInputStream dis = new DataInputStream(data);
+                try
+                {
+                    // Rows follow one another with no count or separator. Reading stops only when
+                    // the stream is empty or a read throws.
+                    while (dis.Available() != 0)
+                    {
+                        t_display_settingBean bean = new t_display_settingBean();
+                        bean.LoadData(dis);
+                        list.Add(bean);
+                        // A repeated key throws after list.Add, so the list ends up one row
+                        // longer than the map and later rows are skipped.
+                        map.Add(bean.t_id, bean);
+                    }
+
+                }
+                catch (Exception e)
+                {
+                    Debuger.Err("import data error: " + e.ToString(),
+                    typeof(t_display_settingBean).Name);
+                }
+                dis.Close();
+            }
+            else
+            {
+                Debuger.Err("找不到配置数据：" + typeof(t_display_settingBean).Name + ".bytes");
+            }
+            // Called on every path, whether or not data was found.
+            ResManager.Singleton.ReturnObj(typeof(t_display_settingBean).Name + ".bytes");
+        }
+    }
+
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Data.Beans;
+namespace Data.Containers
+{
+    public class t_topathletics_timesContainer : Data.Containers.BaseContainer
+    {
+
+        private List<t_topathletics_timesBean> list = new List<t_topathletics_timesBean>();
+        private Dictionary<int, t_topathletics_timesBean> map = new Dictionary<int, t_topathletics_timesBean>();
+        public Type BinType = typeof(t_topathletics_timesBean);
+        public override System.Collections.IList getList()
+        {
+            return list;
+        }
+        public override System.Collections.IDictionary getMap()
+        {
+            return map;
+        }
+        public t_topathletics_timesBean GetBin(int key)
+        {
+            if (map.ContainsKey(key))
+            {
+                return map[key];
+            }
+            UnityEngine.Debug.LogError("can not find Bin > t_topathletics_timesBean, id > " + key);
+            return null;
+        }
+        public void loadDataFromBin()
+        {
+            list.Clear();
+            map.Clear();
+
+            byte[] data = ConfigManager.Singleton.GetData(typeof(t_topathletics_timesBean).Name);
+            if (data != null)
+            {
+                DataInputStream dis = new DataInputStream(data);
+                try
+                {
+                    // Rows follow one another with no count or separator. Reading stops only when
+                    // the stream is empty or a read throws.
+                    while (dis.Available() != 0)
+                    {
+                        t_topathletics_timesBean bean = new t_topathletics_timesBean();
+                        bean.LoadData(dis);
+                        list.Add(bean);
+                        // A repeated key throws after list.Add, so the list ends up one row
+                        // longer than the map and later rows are skipped.
+                        map.Add(bean.t_id, bean);
+                    }
+
+                }
+                catch (Exception e)
+                {
+                    Debuger.Err("import data error: " + e.ToString(),
+                    typeof(t_topathletics_timesBean).Name);
+                }
+                dis.Close();
+            }
+            else
+            {
+                Debuger.Err("找不到配置数据：" + typeof(t_topathletics_timesBean).Name + ".bytes");
+            }
+            // Called on every path, whether or not data was found.
+            ResManager.Singleton.ReturnObj(typeof(t_topathletics_timesBean).Name + ".bytes");
+        }
+    }
+
+}

@@ -1,0 +1,105 @@
+// Stands in for UnityEngine.EventSystems: the UI behaviour base, the EventSystem with a plain graphic raycast, pointer data, handler interfaces and ExecuteEvents.
+using System.Collections.Generic;
+
+namespace UnityEngine.EventSystems
+{
+	public abstract class UIBehaviour : MonoBehaviour
+	{
+		protected virtual void Awake() { }
+		protected virtual void OnEnable() { }
+		protected virtual void Start() { }
+		protected virtual void OnDisable() { }
+		protected virtual void OnDestroy() { }
+		protected virtual void OnRectTransformDimensionsChange() { }
+		public virtual bool IsActive() => isActiveAndEnabled;
+	}
+
+	public class EventSystem : UIBehaviour
+	{
+		static readonly List<EventSystem> s_Systems = new List<EventSystem>();
+
+		// The first enabled event system.
+		public static EventSystem current => s_Systems.Count > 0 ? s_Systems[0] : null;
+
+		// Selection follows device input, which no input module reads here, so nothing is ever selected.
+		public GameObject currentSelectedGameObject { get; private set; }
+
+		protected override void OnEnable() { base.OnEnable(); s_Systems.Add(this); }
+		protected override void OnDisable() { s_Systems.Remove(this); base.OnDisable(); }
+
+		// Asks every enabled GraphicRaycaster; hits come topmost first (higher canvas sorting order, then later
+		// in drawing order), and each hit's index is its place in that list.
+		public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+		{
+			raycastResults.Clear();
+			foreach (UI.GraphicRaycaster r in FindObjectsOfType<UI.GraphicRaycaster>())
+				if (r.IsActive()) r.Raycast(eventData, raycastResults);
+			raycastResults.Sort((a, b) => a.sortingOrder != b.sortingOrder ? b.sortingOrder.CompareTo(a.sortingOrder) : b.depth.CompareTo(a.depth));
+			for (int i = 0; i < raycastResults.Count; i++)
+			{
+				RaycastResult r = raycastResults[i];
+				r.index = i;
+				raycastResults[i] = r;
+			}
+		}
+	}
+
+	// Device input is absent here, so the module reads nothing; events reach handlers through ExecuteEvents.
+	public class StandaloneInputModule : UIBehaviour { }
+
+	public class BaseEventData
+	{
+		public BaseEventData(EventSystem eventSystem) { }
+	}
+
+	public class PointerEventData : BaseEventData
+	{
+		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+
+		public Vector2 position { get; set; }
+		public int pointerId { get; set; } = -1;
+		public GameObject pointerEnter { get; set; }
+		public GameObject pointerPress { get; set; }
+		public GameObject pointerDrag { get; set; }
+		// The camera of the canvas a press hit: no input module records presses here, so there is none.
+		public Camera pressEventCamera => null;
+	}
+
+	public struct RaycastResult
+	{
+		public GameObject gameObject;
+		public float index;
+		internal int depth, sortingOrder;
+	}
+
+	public interface IEventSystemHandler { }
+	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+	public interface IInitializePotentialDragHandler : IEventSystemHandler { void OnInitializePotentialDrag(PointerEventData eventData); }
+	public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
+	public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+	public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+	public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
+
+	public static class ExecuteEvents
+	{
+		public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
+
+		public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } = (h, d) => h.OnPointerClick((PointerEventData)d);
+
+		// Calls the function on every component of an active object that implements T (behaviours only when
+		// enabled); true when there was one.
+		public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
+		{
+			if (target == null || !target.activeInHierarchy) return false;
+			var handlers = new List<T>();
+			foreach (Component c in target.GetComponents<Component>())
+				if (c is T h && (!(c is Behaviour b) || b.isActiveAndEnabled)) handlers.Add(h);
+			foreach (T h in handlers) functor(h, eventData);
+			return handlers.Count > 0;
+		}
+	}
+}
