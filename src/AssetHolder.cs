@@ -12,6 +12,8 @@ public class AssetHolder : ScriptableObject
 [System.Serializable]
 public class MatPropertyInfo
 {
+    // proType values (chosen here; they need only differ).
+    public const int ProColor = 0, ProFloat = 1, ProInt = 2, ProVector = 3, ProTexture = 4, ProTextureScale = 5, ProTextureOffset = 6;
     public string property;
     public int proType;
     public UnityEngine.Color valueColor;

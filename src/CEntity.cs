@@ -395,7 +395,7 @@ public class CEntity : Tower.CTemplet
     /// With ignorePlayingAction true, an action already playing is not restarted. The animation
     /// plays only in show mode.
     /// </summary>
-    public virtual void SetState(EEntityState state, string actionId, bool ignorePlayingAction, float fromTime = 0.0f)
+    public virtual void SetState(EEntityState state, string actionId, bool ignorePlayingAction = false, float fromTime = 0.0f)
     {
         if (!String.IsNullOrEmpty(actionId))
         {

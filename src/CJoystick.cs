@@ -251,7 +251,7 @@ public class CJoystick
 			Tower.CAIMoveParam _param = Tower.LuaParam.RoleMoveParam;
 			_param.evtId = Tower.EEventID.InputMoveEvent;
 			_param.stopMoveWhenEnd = false;
-			_param.moveType = (int)Tower.CAIMove.EMoveType.MT_Joystick;
+			_param.moveType = (int)Tower.EMoveType.MT_Joystick;
 			Tower.Global.g_eventDispatcher.DispatchEvent (Tower.EEventID.InputMoveEvent, _param);
 		}
 
@@ -270,7 +270,7 @@ public class CJoystick
 			Tower.CAIMoveParam _param = Tower.LuaParam.RoleMoveParam;
 			_param.evtId = Tower.EEventID.InputMoveEvent;
 			_param.stopMoveWhenEnd = false;
-			_param.moveType = (int)Tower.CAIMove.EMoveType.MT_Joystick;
+			_param.moveType = (int)Tower.EMoveType.MT_Joystick;
 			Tower.Global.g_eventDispatcher.DispatchEvent (Tower.EEventID.InputMoveEvent, _param);
 		}
 	}

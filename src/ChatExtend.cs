@@ -410,6 +410,14 @@ public class ChatExtend
         return m_deviceName;
     }
 
+    public enum TxtePosSelect
+    {
+        ownerTxtPos = 1,
+        passiveTxtPos = 2,
+    }
+
+    public void SetDefaultBubbleIcon(Image image, TxtePosSelect type) => SetDefaultBubbleIcon(image, (int)type);
+
     public void SetDefaultBubbleIcon(Image image, int type)
     {
         // Type 1 uses config 19035, any other type 19036.
@@ -594,7 +602,7 @@ public class ChatExtend
                 }
                 else
                 {
-                    if (str.CompareChaNum(oriStr, m_charNum))
+                    if (ChatTools.CompareChaNum(str, oriStr, m_charNum))
                     {
                         s_spamList.Add(str);
                     }

@@ -72,11 +72,11 @@ public class ChatMainText : ZUIListCellView
 		// lines get no clicks.
 		if (m_newRichContent.supportRichText)
 		{
-			ChatExtend.GetInstance().SetTextCanClick(m_canvasGroup, canEat: true);
+			ChatExtend.GetInstance().SetTextCanClick(m_canvasGroup, true);
 		}
 		else
 		{
-			ChatExtend.GetInstance().SetTextCanClick(m_canvasGroup, canEat: false);
+			ChatExtend.GetInstance().SetTextCanClick(m_canvasGroup, false);
 		}
 		// The handler reads m_roleId when clicked, so a reused cell always targets its current
 		// sender.
@@ -118,7 +118,7 @@ public class ChatMainText : ZUIListCellView
 
 	private void _OnRichText(ZUIImage arg1, string arg2, string arg3)
 	{
-		LuaUITools.SetImageSprite(arg1, arg3, arg2, forceExt: true, destroyOnLoad: true);
+		LuaUITools.SetImageSprite(arg1, arg3, arg2, true, true);
 	}
 
 	private void _OnClikeEvent(GameObject obj)

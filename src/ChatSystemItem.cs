@@ -51,13 +51,13 @@ public class ChatSystemItem : ZUIListCellView
 			ChatExtend.GetInstance().ShowMsgBgImg(m_imgBg, channelType);
 			if (m_content.supportRichText)
 			{
-				ChatExtend.GetInstance().SetTextCanClick(m_canvasGrop, canEat: true);
+				ChatExtend.GetInstance().SetTextCanClick(m_canvasGrop, true);
 				// The height is set to the preferred height so the rect fits all wrapped lines.
 				m_content.rectTransform.sizeDelta = new Vector2(m_content.rectTransform.sizeDelta.x, m_content.preferredHeight);
 			}
 			else
 			{
-				ChatExtend.GetInstance().SetTextCanClick(m_canvasGrop, canEat: false);
+				ChatExtend.GetInstance().SetTextCanClick(m_canvasGrop, false);
 			}
 		}
 		else
@@ -85,7 +85,7 @@ public class ChatSystemItem : ZUIListCellView
 
 	private void _OnRichText(ZUIImage arg1, string arg2, string arg3)
 	{
-		LuaUITools.SetImageSprite(arg1, arg3, arg2, forceExt: false, destroyOnLoad: false);
+		LuaUITools.SetImageSprite(arg1, arg3, arg2, false, false);
 	}
 
 	public override void CacheComponents()

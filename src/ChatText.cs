@@ -131,7 +131,7 @@ public class ChatText : ZUIListCellView
 					m_bubbleAddition.rectTransform.sizeDelta = new Vector2(float.Parse(array2[1]), float.Parse(array2[2]));
 					float num = float.Parse(array2[3]);
 					m_bubbleAddition.rectTransform.localScale = new Vector3(num, num, num);
-					LuaUITools.SetImageSprite(m_bubbleAddition, array2[0], t_facadeBean.t_atlas, forceExt: false, destroyOnLoad: false);
+					LuaUITools.SetImageSprite(m_bubbleAddition, array2[0], t_facadeBean.t_atlas, false, false);
 				}
 			}
 		}
@@ -140,7 +140,7 @@ public class ChatText : ZUIListCellView
 		{
 			t_facadeBean t_facadeBean2 = ConfigBean.getBean<t_facadeBean, int>(cChatParam.m_chatData.IconType);
 			m_headIconAddition.gameObject.SetActive(true);
-			LuaUITools.SetImageSprite(m_headIconAddition, t_facadeBean2.t_icon, t_facadeBean2.t_atlas, forceExt: false, destroyOnLoad: false);
+			LuaUITools.SetImageSprite(m_headIconAddition, t_facadeBean2.t_icon, t_facadeBean2.t_atlas, false, false);
 		}
 		else
 		{
@@ -150,7 +150,7 @@ public class ChatText : ZUIListCellView
 		{
 			m_content.text = $"{m_strOffset}{MainCityChatWnd.s_eventArgs.filterOutlineConfig(key, m_content)}";
 			m_mainCityChatWnd = (base.datas[1] as MainCityChatWnd);
-			LuaUITools.SetImageSprite(m_imgqipao, m_mainCityChatWnd.GetBubbleIcon(cChatParam.m_chatData.fashionType), m_mainCityChatWnd.GetBubbleAtlasName(), forceExt: false, destroyOnLoad: false);
+			LuaUITools.SetImageSprite(m_imgqipao, m_mainCityChatWnd.GetBubbleIcon(cChatParam.m_chatData.fashionType), m_mainCityChatWnd.GetBubbleAtlasName(), false, false);
 		}
 		else
 		{
@@ -244,7 +244,7 @@ public class ChatText : ZUIListCellView
 
 	private void _OnRichText(ZUIImage arg1, string arg2, string arg3)
 	{
-		LuaUITools.SetImageSprite(arg1, arg3, arg2, forceExt: false, destroyOnLoad: false);
+		LuaUITools.SetImageSprite(arg1, arg3, arg2, false, false);
 	}
 
 	public override void CacheComponents()

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Tower;
+using Data.Beans;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -49,9 +49,10 @@ public class CoroutineManager : MonoBehaviour
         }
     }
 
+    // 逐步转交 routine 的 yield, 停止本协程即停止 routine.
     private IEnumerator _Run(long id, IEnumerator routine)
     {
-        yield return routine;
+        while (routine.MoveNext()) yield return routine.Current;
         m_running.Remove(id);
     }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Builds typed C# delegates that forward to Lua functions. Every delegate type the scripts may
 /// hand to C# needs an entry in Register and a factory method with a wrapper class below.
 /// </summary>
-public static class DelegateFactory {
+public static partial class DelegateFactory {
     /// <summary>
     /// Factory signature. The argument may be null, and the result's runtime type must equal the
     /// key it is stored under.
@@ -73,6 +73,7 @@ public static class DelegateFactory {
         dict.Add(typeof(AudioClip.PCMReaderCallback), UnityEngine_AudioClip_PCMReaderCallback);
         dict.Add(typeof(AudioClip.PCMSetPositionCallback), UnityEngine_AudioClip_PCMSetPositionCallback);
         dict.Add(typeof(MulitListDrag.VoidDelegate), MulitListDrag_VoidDelegate);
+        dict.Add(typeof(Tower.CGameSetting.Setting.Fun), Tower_CGameSetting_Setting_Fun);
     }
 
     [LuaInterface.NoToLua]

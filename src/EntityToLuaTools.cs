@@ -393,15 +393,15 @@ public class EntityToLuaTools
         // never collide.
         if (fabaoId != -1)
         {
-            param.growData.Add((int)CPlayer.PlayerMragicType.TREASURE, fabaoId);
+            param.growData.Add((int)CPlayer.EGrowthSytem.SORCERY_WEAPON, fabaoId);
         }
         if (activitySkinId != -1)
         {
-            param.growData.Add((int)CPlayer.PlayerMragicType.ACTIVITY, activitySkinId);
+            param.growData.Add((int)CPlayer.EGrowthSytem.ActivitySkin, activitySkinId);
         }
         if (shengBing != -1)
         {
-            param.growData.Add((int)CPlayer.PlayerMragicType.SHENGBING, shengBing);
+            param.growData.Add((int)CPlayer.EGrowthSytem.MAGIC_WEAPON, shengBing);
         }
         CPlayer player = CEntityManager.GetInstance().GetEntity(entityId) as CPlayer;
         if (player != null)
@@ -944,7 +944,7 @@ public class EntityToLuaTools
         else
         {
             // The link payload is "2+type+id+data".
-            ChatService.GetInstance().ReqSendData(0, (int)EChatContentType.TEXT_TYPE, ChatTools.CreateChatHyperlink(propsName, string.Format("2+{0}+{1}+{2}", propsTpye, propsId, propsData), propsColor), null);
+            ChatService.GetInstance().ReqSendData(0, (int)EChatMsgType.Text_Type, ChatTools.CreateChatHyperlink(propsName, string.Format("2+{0}+{1}+{2}", propsTpye, propsId, propsData), propsColor), null);
         }
     }
 
@@ -954,7 +954,7 @@ public class EntityToLuaTools
         string mapName = ConfigBean.getBean<t_mapBean, int>(CMap.GetInstance().GetMapID()).t_mapName;
         // The label shows coordinates truncated to int, while the link payload "1+map+x+y+z"
         // carries the full floats. For example, (12.7, 0, 30.2) shows [12,0,30].
-        ChatService.GetInstance().ReqSendData((int)EChannelType.TEAM,(int)EChatContentType.TEXT_TYPE,ChatTools.CreateChatHyperlink(string.Format("{0}{1}[{2},{3},{4}]",ConfigBean.getBean<t_languageBean,int>(116020).t_content, mapName, (int)pos.x, (int)pos.y, (int)pos.z),string.Format("1+{0}+{1}+{2}+{3}", CMap.GetInstance().GetMapID(), pos.x, pos.y, pos.z), showColor));
+        ChatService.GetInstance().ReqSendData((int)EChannelType.TEAM,(int)EChatMsgType.Text_Type,ChatTools.CreateChatHyperlink(string.Format("{0}{1}[{2},{3},{4}]",ConfigBean.getBean<t_languageBean,int>(116020).t_content, mapName, (int)pos.x, (int)pos.y, (int)pos.z),string.Format("1+{0}+{1}+{2}+{3}", CMap.GetInstance().GetMapID(), pos.x, pos.y, pos.z), showColor));
 
     }
 
@@ -962,7 +962,7 @@ public class EntityToLuaTools
     {
         Vector3 pos = CRole.GetInstance().GetPosition();
         string mapName = ConfigBean.getBean<t_mapBean, int>(CMap.GetInstance().GetMapID()).t_mapName;
-        ChatService.GetInstance().ReqSendData(type, (int)EChatContentType.TEXT_TYPE, ChatTools.CreateChatHyperlink(string.Format("{0}{1}[{2},{3},{4}]", ConfigBean.getBean<t_languageBean, int>(116020).t_content, mapName, (int)pos.x, (int)pos.y, (int)pos.z), string.Format("1+{0}+{1}+{2}+{3}", CMap.GetInstance().GetMapID(), pos.x, pos.y, pos.z), showColor));
+        ChatService.GetInstance().ReqSendData(type, (int)EChatMsgType.Text_Type, ChatTools.CreateChatHyperlink(string.Format("{0}{1}[{2},{3},{4}]", ConfigBean.getBean<t_languageBean, int>(116020).t_content, mapName, (int)pos.x, (int)pos.y, (int)pos.z), string.Format("1+{0}+{1}+{2}+{3}", CMap.GetInstance().GetMapID(), pos.x, pos.y, pos.z), showColor));
 
     }
     
@@ -972,7 +972,7 @@ public class EntityToLuaTools
     /// <param name="str"></param>
     public static void SendWorldChat(string str)
     {
-        ChatService.GetInstance().ReqSendData((int)EChannelType.WORLD, (int)EChatContentType.TEXT_TYPE, str, null);
+        ChatService.GetInstance().ReqSendData((int)EChannelType.WORLD, (int)EChatMsgType.Text_Type, str, null);
     }
 
     /// <summary>
@@ -1514,7 +1514,7 @@ public class EntityToLuaTools
             outv = targetPos + new Vector3(vec.x, 0, vec.y);
             // z is scaled by CMapSetting.EntityPosReviseZ only for the tile lookup; the returned
             // point is unscaled.
-            if (CMapTileManager.GetInstance().IsPassByMapPosition(mapId, outv.x, outv.z * CMapSetting.EntityPosReviseZ, CMapTileController.EMapInfo.CollisionInfo))
+            if (CMapTileManager.GetInstance().IsPassByMapPosition(mapId, outv.x, outv.z * CMapSetting.EntityPosReviseZ, (int)CMapTileController.EMapInfo.CollisionInfo))
             {
                 return outv;
             }

@@ -213,7 +213,7 @@ public class EntityTopHeadWnd : MonoBehaviour
             return;
         }
         // -1 is the boss type (see InitHeadInfo). Any other type hides the panel.
-        if (param.entType != (int)CEntity.EEntityType.EET_PLAYER && param.entType != (int)CEntity.EEntityType.EET_MONSTER && param.entType != -1)
+        if (param.entType != (int)CEntity.EEntityType.Player && param.entType != (int)CEntity.EEntityType.Monster && param.entType != -1)
         {
             //只对玩家和怪物显示 头顶血条
             _Hide();
@@ -246,7 +246,7 @@ public class EntityTopHeadWnd : MonoBehaviour
         m_bloodNum = param.bloodnum;
         m_fashionId = param.touxiangfasId;
         // Players and ordinary monsters use the small panel, and bosses (-1) use the boss panel.
-        if (m_entityType == (int)CEntity.EEntityType.EET_PLAYER || m_entityType == (int)CEntity.EEntityType.EET_MONSTER)
+        if (m_entityType == (int)CEntity.EEntityType.Player || m_entityType == (int)CEntity.EEntityType.Monster)
         {
             m_boss.gameObject.transform.localScale = Vector3.zero;
             m_normal.gameObject.transform.localScale = Vector3.one;
@@ -278,7 +278,7 @@ public class EntityTopHeadWnd : MonoBehaviour
 
     void InitHeadInfo(CEntity cent, int level)
     {
-        if (m_entityType == (int)CEntity.EEntityType.EET_PLAYER)
+        if (m_entityType == (int)CEntity.EEntityType.Player)
         {
             t_globalBean global = ConfigBean.getBean<t_globalBean, int>(10396);
             // Levels above the config threshold are shown relative to it, with a different
@@ -375,7 +375,7 @@ public class EntityTopHeadWnd : MonoBehaviour
         {
             m_hp = 1;
         }
-        if (m_entityType == (int)CEntity.EEntityType.EET_PLAYER)
+        if (m_entityType == (int)CEntity.EEntityType.Player)
         {
             m_hpbar.Value = m_hp / m_maxhp;
         }
@@ -441,7 +441,7 @@ public class EntityTopHeadWnd : MonoBehaviour
     void _ShowHpNum(float hp, float maxHp)
     {
         // Only players show numeric hp.
-        if (m_entityType == (int)CEntity.EEntityType.EET_PLAYER)
+        if (m_entityType == (int)CEntity.EEntityType.Player)
         {
             // From 100000 max hp, values use language templates in units of 10000 rounded to 2
             // places. 123456 shows as 12.35, and current hp below 100000 is passed unscaled.

@@ -1245,7 +1245,7 @@ public class FriendsWnd : MonoBehaviour
 
         // Message type 1 is text; _OnVoiceUp sends type 2 with bytes. Nothing is recorded and the
         // input is kept when the request reports failure.
-        _send = ChatService.GetInstance().ReqSendData((int)(EChat.Private), 1, tempstr, null, m_friendRoleId, string.Empty);
+        _send = ChatService.GetInstance().ReqSendData((int)(EChannelType.PrivateChat), 1, tempstr, null, m_friendRoleId, string.Empty);
 
 
         if (!_send)
@@ -1357,7 +1357,7 @@ public class FriendsWnd : MonoBehaviour
             return;
         }
 
-        ChatService.GetInstance().ReqSendData((int)(EChat.Private), 2, string.Empty, _bytes, m_friendRoleId, string.Empty);
+        ChatService.GetInstance().ReqSendData((int)(EChannelType.PrivateChat), 2, string.Empty, _bytes, m_friendRoleId, string.Empty);
     }
 
     void _OnVoiceDown(GameObject arg1, PointerEventData arg2)

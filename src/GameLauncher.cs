@@ -55,6 +55,7 @@ public class GameLauncher : BaseBehaviour
         initManagers();
 
         LuaManager.Singleton.LoadScripts();
+        LuaFileUtils.Instance = new LuaScriptLoader();
 
         //init resources
         StartUpManager.Singleton.Start(startGame);

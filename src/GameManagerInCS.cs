@@ -107,6 +107,7 @@ public class GameManagerInCS : BaseBehaviour {
         FriendsService.GetInstance().InitService();
         ChatService.GetInstance().InitService();
         CPetAndMountService.GetInstance().InitService();
+        RechargeService.GetInstance().InitService();
 
         ChatTools.Initialize();
     }

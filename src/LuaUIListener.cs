@@ -105,7 +105,7 @@ public class LuaUIListener
             go.OverWriteEventListener(type, (obj, evt) =>
             {
                 func.NoGCVoidLuaFuncCall(param, obj, evt);
-                if (type == ZUIEventType.ClickEvent)
+                if (type == ZUIEventType.Click)
                 {
                     UISoundPlayOption.PlaySound(obj, "snd_ui_click");
                 }
@@ -138,7 +138,7 @@ public class LuaUIListener
     }
 
     /// <summary>
-    /// Sends a synthetic pointer click to obj. Only ClickEvent is handled, and every other type
+    /// Sends a synthetic pointer click to obj. Only Click is handled, and every other type
     /// returns false. The result is whether obj had a click handler.
     /// </summary>
     public static bool InvokeEvent(GameObject obj, ZUIEventType type)
@@ -152,7 +152,7 @@ public class LuaUIListener
 
         switch (type)
         {
-            case ZUIEventType.ClickEvent:
+            case ZUIEventType.Click:
                 return ExecuteEvents.Execute(obj, eventData, ExecuteEvents.pointerClickHandler);
         }
 

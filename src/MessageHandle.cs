@@ -48,6 +48,7 @@ public class MessageHandle {
 
     public MessageHandle() {
         m_Queue = new CrossThreadQueue();
+        NetworkManager.GetInstance().StartNetworkManager();
     }
 
     public void BeginConnect(string ip, int port) {
@@ -99,7 +100,7 @@ public class MessageHandle {
     }
 
     #endregion
-    internal void AddMsg(int msgId, object obj, int len) {
+    internal void AddMsg(int msgId, object obj, int len = 0) {
         RMessage msg = _GetMsg();
         msg.MsgId = msgId;
         msg.Type = 2;//获取消息的确切结构

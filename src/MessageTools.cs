@@ -27,11 +27,11 @@ public class MessageTools {
     /// <summary>
     /// 反序列化消息
     /// </summary>
-    public static K deserialize<K>(byte[] bytes, int len) where K : IExtensible {
+    public static K deserialize<K>(object bytes, int len) where K : IExtensible {
         mr.SetLength(0);
         mr.Position = 0;
         // Copies only the first len bytes, so an oversized pooled buffer can be passed.
-        mr.Write(bytes, 0, len);
+        mr.Write((byte[])bytes, 0, len);
         mr.Position = 0;
         K msg = Serializer.Deserialize<K>(mr);
         return msg;

@@ -18,5 +18,9 @@ namespace DataTable { }
 namespace DataCenter { }
 namespace UCommon { }
 namespace Tower.Magic { }
+namespace Code { }
 namespace Network { }
 namespace LockStepUtils { }
+namespace Cmd { }
+namespace Effect { }
+namespace Data.Beans.Dungeons { }

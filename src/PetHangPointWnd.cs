@@ -114,7 +114,7 @@ public class PetHangPointWnd : MonoBehaviour
         var petbean = ConfigBean.getBean<t_petBean, int>(petId);
         // Without a config row the previous colour is kept.
         if (petbean != null)
-            m_txtRoleName.color = petbean.t_pet_color.ParseColorFromHexString();
+            m_txtRoleName.color = EntityToLuaTools.ParseColorFromHexString(petbean.t_pet_color);
         m_txtRoleName.text = m_name;
         m_txtRoleName.gameObject.SetActive(true);
 

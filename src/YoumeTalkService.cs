@@ -106,7 +106,7 @@ public class YoumeTalkService : BaseBehaviour {
             // The null placeholder reserves the roleId, so repeated requests start only one
             // download.
             m_anchorSpriteInfo.Add(roleId, null);
-            startCoroutine(LoadImage(roleId, url));
+            StartCoroutine(LoadImage(roleId, url));
         }
     }
 

@@ -237,7 +237,7 @@ public class ZUIDoubleProgressBar : MonoBehaviour
     /// Animates PreValue linearly to toValue over time seconds. Zero or negative time jumps at
     /// once, and a new call restarts from the current value.
     /// </summary>
-    public void TweenPreToValue(float toValue, float time)
+    public void TweenPreToValue(float toValue, float time = 0.5f)
     {
         if (time <= 0)
         {

@@ -8,7 +8,7 @@ public enum ZUIEventType
 	Press,
 	Down,
 	Up,
-	Leave,
+	Exit,
 	Enter,
 	DropItem,
 	BeginDrag,

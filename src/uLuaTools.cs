@@ -5,11 +5,11 @@ using System;
 using System.IO;
 
 /**@brief 对Lua层开放的接口*/
-public class uLuaTools
+public static class uLuaTools
 {
     /**Lua调用Debuger接口时一定注册非GC调用(BeginPCall)*/
     [NoToLua]
-    public static void NoGCVoidLuaFuncCall(LuaFunction func, params object[] param)
+    public static void NoGCVoidLuaFuncCall(this LuaFunction func, params object[] param)
     {
         // [NoToLua] keeps these helpers out of the Lua bindings; they exist for C# callers.
         if (func == null)

@@ -167,7 +167,7 @@ namespace Tower
 				if(Vector3.Distance(entity.GetPosition(),m_centerPos) > m_range)
 					return false;
 				CMonster mo = entity as CMonster;  //这个boss偏离正位
-				if(mo!=null&&mo.GetTemplateID() == m_flagId)
+				if(mo!=null&&mo.GetTemplateID<int>() == m_flagId)
 				{					
 					m_targetId = entity.GetEntityID();
 					return true;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using LuaInterface;
+using Data.Beans;
 
 namespace Tower
 {

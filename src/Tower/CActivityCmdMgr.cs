@@ -50,7 +50,7 @@ namespace Tower
         /// </summary>
         /// <param name="cmdObj">命令对象</param>
         /// <param name="isNowRun">是否立即执行</param>
-        public bool Add(CActivityCmd cmdObj,bool isNowRun)
+        public bool Add(CActivityCmd cmdObj,bool isNowRun = false)
         {
             if(cmdObj==null)
             {

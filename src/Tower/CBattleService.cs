@@ -314,21 +314,21 @@ namespace Tower
 						StaticParam.BattleNumberAniParam.m_showType += 2;
 						StaticParam.BattleNumberAniParam.numberType = 3;
 						StaticParam.BattleNumberAniParam.heartType = 1;
-						StaticParam.BattleNumberAniParam.m_deltaHP = -(float)deltaPropHp;
+						StaticParam.BattleNumberAniParam.m_deltaHP = -deltaPropHp;
 					}
 					else if (critical == 2)
 					{
 						StaticParam.BattleNumberAniParam.m_showType += 3;
 						StaticParam.BattleNumberAniParam.numberType = 3;
 						StaticParam.BattleNumberAniParam.heartType = 3;
-						StaticParam.BattleNumberAniParam.m_deltaHP = -(float)deltaPropHp;
+						StaticParam.BattleNumberAniParam.m_deltaHP = -deltaPropHp;
 					}
 					else
 					{
 						StaticParam.BattleNumberAniParam.m_showType++;
 						StaticParam.BattleNumberAniParam.numberType = 0;
 						StaticParam.BattleNumberAniParam.heartType = 0;
-						StaticParam.BattleNumberAniParam.m_deltaHP = -(float)deltaPropHp;
+						StaticParam.BattleNumberAniParam.m_deltaHP = -deltaPropHp;
 					}
 					if (cAttacker is CRole)
 					{
@@ -359,7 +359,7 @@ namespace Tower
 					StaticParam.BattleNumberAniParam.m_showType += 4;
 					StaticParam.BattleNumberAniParam.numberType = 0;
 					StaticParam.BattleNumberAniParam.heartType = 2;
-					StaticParam.BattleNumberAniParam.m_deltaHP = 0f;
+					StaticParam.BattleNumberAniParam.m_deltaHP = 0;
 				}
 				else
 				{
@@ -375,7 +375,7 @@ namespace Tower
 					}
 					StaticParam.BattleNumberAniParam.numberType = 1;
 					StaticParam.BattleNumberAniParam.heartType = 0;
-					StaticParam.BattleNumberAniParam.m_deltaHP = (float)deltaPropHp;
+					StaticParam.BattleNumberAniParam.m_deltaHP = deltaPropHp;
 				}
 				// Only the first matching case in this chain applies. A pet attacker wins over a
 				// role defender, and so on. Pets remap normal hits from 11 to 16 and from 21 to

@@ -162,7 +162,7 @@ namespace Tower
         /// <param name="temResName">临时模型名</param>
         /// <param name="checkFunc">对象给予的检查函数 可为null</param>
         /// <returns>如果有任何变化则返回true</returns>
-        public virtual bool Load(string resName, string temResName, ResourceChecker checkFunc = null, IParam checkArg = null)
+        public virtual bool Load(string resName, string temResName = null, ResourceChecker checkFunc = null, IParam checkArg = null)
         {
             // An empty name is rejected without touching the current state.
             if (string.IsNullOrEmpty(resName))
@@ -231,7 +231,7 @@ namespace Tower
             // unless this is true.
             m_needRes = true;
 
-            if (SingletonTemplate<Resource.Resource>.Singleton.HasCache(resName))
+            if (SingletonTemplate<Resource>.Singleton.HasCache(resName))
             {
                 if (checkFunc == null || checkFunc(checkArg))
                 {

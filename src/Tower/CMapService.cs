@@ -908,9 +908,9 @@ namespace Tower
 
                 player.GetEventDispatcher().DispatchEvent(EEventID.ChangeAttackPunishment_Event, StaticParam.ChangeAttackPunishmentEventParam);
 
-                // Sign true maps to EVIL and false to GOOD. The same state is stored on the player
-                // and sent with the event.
-                CPlayer.EGoodEvilState goodEvilState = changeMsg.Sign ? CPlayer.EGoodEvilState.EVIL : CPlayer.EGoodEvilState.GOOD;
+                // Sign true maps to BEELZEBUB and false to CIVILIAN. The same state is stored on the
+                // player and sent with the event.
+                CPlayer.EGoodEvilState goodEvilState = changeMsg.Sign ? CPlayer.EGoodEvilState.BEELZEBUB : CPlayer.EGoodEvilState.CIVILIAN;
 
                 if (null != player)
                 {

@@ -120,7 +120,7 @@ namespace Tower
             // An unknown map, or one whose config or file fails to load, reads as not passable.
             CMapTile mapGrid = _GetMapGrid(mapId);
             if (mapGrid == null) return false;
-            if (x > mapGrid.GetxNum() || y > mapGrid.GetyNum())
+            if (x >= mapGrid.GetxNum() || y >= mapGrid.GetyNum())
             {
                 Debuger.Err(new object[] { "根据玩家地图坐标算玩家块坐标越界。地图", x, mapGrid.GetxNum(), y, mapGrid.GetyNum() });
                 return false;
@@ -140,7 +140,7 @@ namespace Tower
             // gives 20.6, which becomes cell 20.
             int x = (int)System.Math.Floor((float)(mapx / mapGrid.GetGridSizeX()));
             int y = (int)System.Math.Floor((float)(mapy / mapGrid.GetGridSizeY()));
-            if (x > mapGrid.GetxNum() || y > mapGrid.GetyNum())
+            if (x >= mapGrid.GetxNum() || y >= mapGrid.GetyNum())
             {
                 Debuger.Err(new object[] { "根据玩家地图坐标算玩家块坐标越界。地图地图Id:" + mapId + "x:" + x + "y:" + y });
                 return false;
@@ -160,7 +160,7 @@ namespace Tower
 
             int x = (int)System.Math.Floor((float)(mapx / mapGrid.GetGridSizeX()));
             int y = (int)System.Math.Floor((float)(mapy / mapGrid.GetGridSizeY()));
-            if (x > mapGrid.GetxNum() || y > mapGrid.GetyNum())
+            if (x >= mapGrid.GetxNum() || y >= mapGrid.GetyNum())
             {
                 Debuger.Err(new object[] { "根据玩家地图坐标算玩家块坐标越界。地图地图Id:" + mapId + "x:" + x + "y:" + y });
                 return false;
@@ -177,7 +177,7 @@ namespace Tower
 
             int x = (int)System.Math.Floor((float)(posX / mapGrid.GetGridSizeX()));
             int y = (int)System.Math.Floor((float)(posY / mapGrid.GetGridSizeY()));
-            if (x > mapGrid.GetxNum() || y > mapGrid.GetyNum())
+            if (x >= mapGrid.GetxNum() || y >= mapGrid.GetyNum())
             {
                 Debuger.Err(new object[] { "根据玩家地图坐标算玩家块坐标越界。地图地图Id:" + mapId + "x:" + x + "y:" + y });
                 return false;
@@ -194,7 +194,7 @@ namespace Tower
 
             int x = (int)System.Math.Floor((float)(posX / mapGrid.GetGridSizeX()));
             int y = (int)System.Math.Floor((float)(posY / mapGrid.GetGridSizeY()));
-            if (x > mapGrid.GetxNum() || y > mapGrid.GetyNum())
+            if (x >= mapGrid.GetxNum() || y >= mapGrid.GetyNum())
             {
                 Debuger.Err(new object[] { "根据玩家地图坐标算玩家块坐标越界。地图地图Id:" + mapId + "x:" + x + "y:" + y });
                 return false;

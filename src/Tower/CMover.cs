@@ -80,9 +80,9 @@ namespace Tower
         pos.Set(x, y, z);
         pathList.Add(pos);
       }
-      // Nodes become a command only in the Appear or Fly state. Otherwise they are read and
+      // Nodes become a command only in the Move or Fly state. Otherwise they are read and
       // dropped.
-      if (GetState() == EEntityState.Appear && nodeNum > 0)
+      if (GetState() == EEntityState.Move && nodeNum > 0)
       {
         CMoveCmd moveCmd = CClassCacheManager.New<CMoveCmd>();
         moveCmd.SetPath(pathList);

@@ -484,7 +484,7 @@ namespace Tower
 				m_lastSelectEnt = target;
                 int entType = (int)target.GetEntityType();
                 
-                if (entType == (int)EEntityType.ENTITY_MONSTER && ((CMonster)m_lastSelectEnt).GetMonsterType() == CMonster.EMonsterType.bossMonster)
+                if (entType == (int)CEntity.EEntityType.Monster && ((CMonster)m_lastSelectEnt).GetMonsterType() == CMonster.EMonsterType.bossMonster)
                     entType = -1;
                 if (target is CNPC   || target is CCollection || target is CEscort)
 				{
@@ -643,7 +643,7 @@ namespace Tower
 		}
 	
 
-        public void CalculatePath(Vector3 position, int nSeek)
+        public void CalculatePath(Vector3 position, int nSeek = 5000)
         {
             m_List.Clear();
             Vector3 t_mapHardPos = CRole.GetInstance().GetPosition();

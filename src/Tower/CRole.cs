@@ -328,7 +328,7 @@ namespace Tower
                 m_pkMode = (EPKMode)dataObj["pkMode"].AsInt;
                 m_partName = dataObj["partName"];
                 m_attackSign = dataObj["attackSign"].AsInt == 1;
-                m_goodEvilState = m_attackSign ? EGoodEvilState.ATTACK : EGoodEvilState.GREEN;
+                m_goodEvilState = m_attackSign ? EGoodEvilState.BEELZEBUB : EGoodEvilState.CIVILIAN;
 
                 if (dataObj.ContainsKey("attacker"))
                 {
@@ -777,7 +777,7 @@ namespace Tower
             {
                 // The current activity is ended only while running or flying. Other activities
                 // keep going after the position snap.
-                if (GetState() == EEntityState.Run || GetState() == EEntityState.Fly)
+                if (GetState() == EEntityState.Move || GetState() == EEntityState.Fly)
                 {
                     curAct.SetActivityStatus(CActivity.EActivityStatus.Over);
                 }
@@ -1059,7 +1059,7 @@ namespace Tower
         public void PlayMoveSound(bool play)
         {
 
-            if (play && GetState() == EEntityState.Run)
+            if (play && GetState() == EEntityState.Move)
             {
                 int t_GlobalID = (GetMountIsOn()) ? 18004 : 18003;
                 // The previous sound and effect are stopped before new ones start, so only one
@@ -1810,7 +1810,7 @@ namespace Tower
                     case EPKMode.EVERYBODY:
                         return true;
                     case EPKMode.GOODEVIL:
-                        if ((entity as CPlayer).GetAttackSign() || (entity as CPlayer).GetGoodEvilState() > CPlayer.EGoodEvilState.GREEN)
+                        if ((entity as CPlayer).GetAttackSign() || (entity as CPlayer).GetGoodEvilState() > CPlayer.EGoodEvilState.CIVILIAN)
                         {
                             return true;
                         }

@@ -92,7 +92,7 @@ namespace Tower
         {
             Tower.StaticParam.CNetworkByte net_byte = param as Tower.StaticParam.CNetworkByte;
             Message.ResUseTitle res = MessageTools.deserialize<Message.ResUseTitle>(net_byte.m_content, net_byte.m_len);
-            IEntity entity = CEntityManager.GetInstance().GetEntity(res.entityId);
+            CEntity entity = CEntityManager.GetInstance().GetEntity(res.entityId);
             // Only CPlayer entities take titles. A missing entity or a non-player is only logged.
             CPlayer player = entity as CPlayer;
             if (player != null)
@@ -150,7 +150,7 @@ namespace Tower
         {
             Tower.StaticParam.CNetworkByte net_byte = param as Tower.StaticParam.CNetworkByte;
             Message.ResBroadRein res = MessageTools.deserialize<Message.ResBroadRein>(net_byte.m_content, net_byte.m_len);
-            IEntity entity = CEntityManager.GetInstance().GetEntity(res.entityId);
+            CEntity entity = CEntityManager.GetInstance().GetEntity(res.entityId);
             CPlayer player = entity as CPlayer;
             if (player != null)
             {
@@ -167,7 +167,7 @@ namespace Tower
         {
             Tower.StaticParam.CNetworkByte net_byte = param as Tower.StaticParam.CNetworkByte;
             Message.ResBroadLevel res = MessageTools.deserialize<Message.ResBroadLevel>(net_byte.m_content, net_byte.m_len);
-            IEntity entity = CEntityManager.GetInstance().GetEntity(res.entityId);
+            CEntity entity = CEntityManager.GetInstance().GetEntity(res.entityId);
             CPlayer player = entity as CPlayer;
             if (player != null)
             {

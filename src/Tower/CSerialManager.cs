@@ -84,7 +84,7 @@ namespace Tower
 			return -1f;
 		}
 
-		public bool IsPlaying (bool orResume)
+		public bool IsPlaying (bool orResume = false)
 		{
 			var nowSerial = m_nowSerial.serial;
 			if (nowSerial == null)

@@ -109,7 +109,7 @@ namespace Tower
         }
 
         //创建一个对象
-        public T CreateObject<T>(ETempletType eType, object nTemplateID, object pInst) where T : CEntity
+        public T CreateObject<T>(ETempletType eType, object nTemplateID = null, object pInst = null) where T : CEntity
         {
             //根据ID取得对象的模板
             object pObj = GetTemplateObj(eType, nTemplateID);

@@ -499,7 +499,7 @@ namespace Tower
         ResRemoveEnemy = 1241119,
         ResAddEnemy = 1241120,
         ResAddBlacklist = 1242109,
-        RECHARGE_EVENT = 1311207,           // chosen (reply to request 1312207)
+        RECHARGE_EVENT = 1311107,           // chosen (reply to request 1312207)
         RES_UPDATE_NPC = 1341111,
     }
 }

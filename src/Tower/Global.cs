@@ -5,7 +5,7 @@ namespace Tower
 	/// <summary>
 	/// Shared instances, each created on its first access.
 	/// </summary>
-	public class Global
+	public partial class Global
 	{
 		private static CViewEffectManager m_effectManager = null;
         public static CViewEffectManager g_effectManager

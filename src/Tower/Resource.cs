@@ -11,7 +11,7 @@ namespace Tower
         public Resource()
         {
         }
-        public void Request(string resName, Action<string> callback, ResourceChecker checkFunc, IParam checkArg = null)
+        public void Request(string resName, Action<string> callback, ResourceChecker checkFunc = null, IParam checkArg = null)
         {
             // An empty name logs and returns; the callback never runs.
             if (string.IsNullOrEmpty(resName))
@@ -45,7 +45,7 @@ namespace Tower
             return ResManager.Singleton.HasCache(resName);
         }
         //得到已经加载的资源
-        public object GetLoadedObj(string resName,string realName, Type rType)
+        public UnityEngine.Object GetLoadedObj(string resName,string realName = null, Type rType = null)
         {
             if (string.IsNullOrEmpty(resName))
             {
@@ -61,7 +61,7 @@ namespace Tower
             ResManager.Singleton.RecycleObj(obj);
         }
         //同步加载资源
-        public object LoadObjSync(string resName,string realName, Type rType)
+        public object LoadObjSync(string resName,string realName = null, Type rType = null)
         {
             if (string.IsNullOrEmpty(resName))
             {

@@ -10,7 +10,7 @@ namespace Tower
     /// Every static field holds one shared instance. Filling it for a new event overwrites whatever
     /// the previous event left, so a listener must read it before the next event is raised.
     /// </summary>
-    public class StaticParam
+    public partial class StaticParam
     {
         public class CBubbleWndParam : IParam
         {

@@ -97,11 +97,20 @@ namespace DG.Tweening
 			return tween;
 		}
 
-		internal static int Kill(object target, bool complete)
+		// Kills the live tweens of this target; returns how many.
+		public static int Kill(object targetOrId, bool complete = false)
 		{
 			int n = 0;
 			foreach (Tween t in s_tweens.ToArray())
-				if (t.m_active && ReferenceEquals(t.m_target, target)) { t.Kill(complete); n++; }
+				if (t.m_active && ReferenceEquals(t.m_target, targetOrId)) { t.Kill(complete); n++; }
+			return n;
+		}
+
+		public static int KillAll(bool complete = false)
+		{
+			int n = 0;
+			foreach (Tween t in s_tweens.ToArray())
+				if (t.m_active) { t.Kill(complete); n++; }
 			return n;
 		}
 
@@ -129,6 +138,7 @@ namespace DG.Tweening
 		public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.m_ease = ease; return t; }
 		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.m_onComplete = action; return t; }
 		public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.m_onUpdate = action; return t; }
+		public static T SetTarget<T>(this T t, object target) where T : Tween { t.m_target = target; return t; }
 	}
 
 	public static class DOVirtual

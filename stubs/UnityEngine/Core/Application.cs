@@ -34,8 +34,9 @@ namespace UnityEngine
 		public static bool runInBackground { get; set; }
 		public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
 
-		public static string dataPath => RunFolder("data");
-		public static string streamingAssetsPath => RunFolder("data/StreamingAssets");
+		// The player's own folder holds the shipped data (the build copies src/Assets/StreamingAssets there).
+		public static string dataPath => AppContext.BaseDirectory;
+		public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 		public static string persistentDataPath => RunFolder("persistent");
 		public static string temporaryCachePath => RunFolder("cache");
 

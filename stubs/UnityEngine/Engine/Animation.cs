@@ -60,6 +60,21 @@ namespace UnityEngine
 		public Keyframe this[int index] => m_keys[index];
 		public int length => m_keys.Length;
 
+		// Sets both tangents of the key to one slope: its neighbours' slopes blended by weight (1 the slope
+		// from the key before, 0 their mean, -1 the slope to the key after); an end key takes its one slope.
+		public void SmoothTangents(int index, float weight)
+		{
+			if (index < 0 || index >= m_keys.Length || m_keys.Length < 2) return;
+			Keyframe k = m_keys[index];
+			float before = index > 0 ? Slope(m_keys[index - 1], k) : Slope(k, m_keys[index + 1]);
+			float after = index < m_keys.Length - 1 ? Slope(k, m_keys[index + 1]) : before;
+			float slope = before * (1f + weight) * 0.5f + after * (1f - weight) * 0.5f;
+			m_keys[index].m_inTangent = slope;
+			m_keys[index].m_outTangent = slope;
+		}
+
+		static float Slope(Keyframe a, Keyframe b) => b.time > a.time ? (b.m_value - a.m_value) / (b.time - a.time) : 0f;
+
 		// Cubic Hermite between the two keys around time, using their tangents; clamped before the first and after the last key.
 		public float Evaluate(float time)
 		{

@@ -38,6 +38,7 @@ namespace UnityEngine
 		public override bool keepWaiting => !m_task.IsCompleted;
 		// Null on success; read once the request is done.
 		public string error => m_task.IsCompleted ? m_error : null;
+		public byte[] bytes => m_task.IsCompleted ? m_bytes : null;
 		public string text => m_task.IsCompleted && m_bytes != null ? new StreamReader(new MemoryStream(m_bytes), Encoding.UTF8, true).ReadToEnd() : "";
 		public Texture2D texture => Texture2D.FromImage(m_task.IsCompleted ? m_bytes : null);
 
