@@ -2,9 +2,8 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Lua binding for NetworkManager: Lua starts the game connection's threads with
-/// NetworkManager.GetInstance():StartNetworkManager() before MessageHandle's BeginConnect, which
-/// does nothing while they are stopped.
+/// Lua binding for NetworkManager: Lua sends its requests (login, character list...) with
+/// NetworkManager.GetInstance():SendToGame(id, bytes), the bytes as a Lua string.
 /// </summary>
 public class NetworkManagerWrap
 {
@@ -12,7 +11,7 @@ public class NetworkManagerWrap
 	{
 		L.BeginClass(typeof(NetworkManager), typeof(System.Object), null);
 		L.RegFunction("GetInstance", GetInstance);
-		L.RegFunction("StartNetworkManager", StartNetworkManager);
+		L.RegFunction("SendToGame", SendToGame);
 		L.RegFunction("__tostring", Lua_ToString);
 		L.EndClass();
 	}
@@ -37,15 +36,17 @@ public class NetworkManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	private static int StartNetworkManager(IntPtr L)
+	private static int SendToGame(IntPtr L)
 	{
 		int returnValue;
 
 		try
 		{
-			ToLua.CheckArgsCount(L, 1);
+			ToLua.CheckArgsCount(L, 3);
 			NetworkManager networkManager = (NetworkManager)ToLua.CheckObject(L, 1, typeof(NetworkManager));
-			networkManager.StartNetworkManager();
+			int msgId = (int)LuaDLL.luaL_checknumber(L, 2);
+			byte[] content = (byte[])ToLua.CheckObject(L, 3, typeof(byte[]));
+			networkManager.SendToGame(msgId, content);
 			return 0;
 		}
 		catch (Exception ex)

@@ -174,6 +174,7 @@ namespace LuaInterface
 					break;
 				case LuaType.String:
 					if (type == typeof(string) || type == typeof(object)) return l.ToString(stackPos, false);
+					if (type == typeof(byte[])) return l.ToBuffer(stackPos, false);
 					break;
 				case LuaType.Boolean:
 					if (type == typeof(bool) || type == typeof(object)) return l.ToBoolean(stackPos);
