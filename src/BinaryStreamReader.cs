@@ -38,7 +38,7 @@ public class BinaryStreamReader
 		m_stream.Position = 0;
 
 
-		m_stream.Write (bytes, offset, bytes.Length);
+		m_stream.Write (bytes, offset, len);
 
 		m_stream.Position = 0;
 	}

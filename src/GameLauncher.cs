@@ -229,7 +229,7 @@ public class GameLauncher : BaseBehaviour
     {
         if (luaState != null)
         {
-            luaState.LuaGC(LuaGCOptions.LUA_GCCOUNT);
+            luaState.LuaGC(LuaGCOptions.LUA_GCCOLLECT);
         }
     }
 

@@ -44,6 +44,8 @@ public class GameManagerInCS : BaseBehaviour {
     int m_world_getQueueNumMultiple = 1;
     int m_world_totalGetQueueNum;
     bool m_world_queueTimeFlag = true;
+    int m_chat_oldQueueLength;
+    int m_chat_getQueueNumMultiple = 1;
     #endregion
 
 
@@ -279,23 +281,23 @@ public class GameManagerInCS : BaseBehaviour {
         m_world_curQueueLength = WorkChatHandle.GetInstance().GetQueueLength();
         if (m_world_curQueueLength < 100)
         {
-            m_world_getQueueNumMultiple = 1;
+            m_chat_getQueueNumMultiple = 1;
             m_world_queueTimeFlag = true;
         }
         else
         {
-            if (m_world_curQueueLength > m_world_oldQueueLength)
+            if (m_world_curQueueLength > m_chat_oldQueueLength)
             {
-                m_world_getQueueNumMultiple++;
+                m_chat_getQueueNumMultiple++;
             }
-            else if (m_world_getQueueNumMultiple > 1)
+            else if (m_chat_getQueueNumMultiple > 1)
             {
-                m_world_getQueueNumMultiple--;
+                m_chat_getQueueNumMultiple--;
             }
-            m_world_oldQueueLength = m_world_curQueueLength;
+            m_chat_oldQueueLength = m_world_curQueueLength;
             m_world_queueTimeFlag = false;
         }
-        m_world_totalGetQueueNum = m_world_getQueueNumMultiple * m_world_getQueueNum;
+        m_world_totalGetQueueNum = m_chat_getQueueNumMultiple * m_world_getQueueNum;
         for (int i = 0; i < m_world_totalGetQueueNum; i++)
         {
             if (CSeparateManager.GetInstance().IsRunning())

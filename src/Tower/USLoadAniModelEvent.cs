@@ -70,7 +70,7 @@ namespace Tower
                 if (mountId > 0 && !showMount)
                 {
                     rideGo.SetLoadedCallBack(onLoaded);
-                    rb = ConfigBean.getBean<t_rideBean, int>(mountId);
+                    rb = ConfigBean.getBean<t_rideBean, string>(""+mountId);
                     if (rb != null)
                     {
                         rideGo.Load(rb.t_model, null, isAlive);

@@ -1,6 +1,9 @@
+using System;
+using System.IO;
 using System.Text;
 using LuaInterface;
 using Tower;
+using UnityEngine;
 using Xunit;
 
 public class LuaTests
@@ -21,6 +24,24 @@ public class LuaTests
         state.DoFile("test.lua");
         LuaFileUtils.Instance = saved;
         return state;
+    }
+
+    // Settings read and write PlayerPrefs, which live in the run folder.
+    static void InRunFolder(Action test)
+    {
+        string run = Path.Combine(Path.GetTempPath(), "lua-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
+        try
+        {
+            test();
+        }
+        finally
+        {
+            PlayerPrefs.DeleteKey("LuaTests");
+            PlayerPrefs.Save();
+            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
+            Directory.Delete(run, true);
+        }
     }
 
     [Fact]
@@ -61,4 +82,51 @@ public class LuaTests
         Assert.Equal(42.0, r[0]);
         Assert.Equal("a1", r[1]);
     }
+
+    [Fact]
+    public void LuaReadsAnEEventIDAndHandsItBackAsTheEnum()
+    {
+        LuaState state = Run($@"
+            function id()
+                local e = Tower.EEventID.IntToEnum({(int)EEventID.SplashEnd})
+                return e == Tower.EEventID.SplashEnd, e
+            end");
+
+        object[] r = state.GetFunction("id").Call();
+
+        state.Dispose();
+        Assert.Equal(new object[] { true, EEventID.SplashEnd }, r);
+    }
+
+    [Fact]
+    public void AWrappedObjectGivesBackWhatLuaPutInItNilAsNullAndADestroyedObjectAsNil() => InRunFolder(() =>
+    {
+        var go = new GameObject("kept");
+        LuaState state = Run(@"
+            function keep(go) setting = Tower.CGameSetting.Setting.New('LuaTests', go, nil) end
+            function read() return setting.Value end");
+
+        state.GetFunction("keep").Call(go);
+        object alive = state.GetFunction("read").Call()[0];
+        GameObject.DestroyImmediate(go);
+        object destroyed = state.GetFunction("read").Call()[0];
+
+        state.Dispose();
+        Assert.Same(go, alive);
+        Assert.Null(destroyed);
+    });
+
+    [Fact]
+    public void CSharpCallsALuaFunctionThroughADelegateFactoryDelegate() => InRunFolder(() =>
+    {
+        LuaState state = Run(@"
+            setting = Tower.CGameSetting.Setting.New('LuaTests', 1, function(key) heard = key end)
+            setting.Value = 2
+            function result() return heard end");
+
+        object[] r = state.GetFunction("result").Call();
+
+        state.Dispose();
+        Assert.Equal("LuaTests", r[0]);
+    });
 }

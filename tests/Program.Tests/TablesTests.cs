@@ -3,6 +3,8 @@ using System.IO;
 using System.Text;
 using Data.Beans;
 using Data.Containers;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class TablesTests
@@ -54,6 +56,93 @@ public class TablesTests
         var dis = new DataInputStream(Concat(Row(10001, "a"), new byte[] { 0, 0 }));
 
         Assert.Throws<EndOfStreamException>(() => bean.LoadData(dis));
+    }
+
+    [Fact]
+    public void ADownloadedTableIsLoadedByLoadAllAndLookedUpByKey()
+    {
+        t_languageBean found = null, missing = null;
+        WithLanguageTable(Concat(Row(1, "a"), Row(2, "b")), () =>
+        {
+            GameDataManager.Instance.loadAll();
+            found = ConfigBean.getBean<t_languageBean, int>(2);
+            missing = ConfigBean.getBean<t_languageBean, int>(3);
+        });
+
+        Assert.Equal("b", found.t_content);
+        Assert.Null(missing);
+    }
+
+    [Fact]
+    public void ATruncatedLastRowKeepsTheRowsBeforeIt()
+    {
+        var container = GameDataManager.Instance.t_languageContainer;
+        int rows = 0;
+        WithLanguageTable(Concat(Row(1, "a"), Row(2, "b"), new byte[] { 0, 0, 0, 3, 0 }), () =>
+        {
+            container.loadDataFromBin();
+            rows = container.getMap().Count;
+        });
+
+        Assert.Equal(2, rows);
+    }
+
+    [Fact]
+    public void ARepeatedKeyEndsTheLoadWithTheListOneRowLongerThanTheMap()
+    {
+        var container = GameDataManager.Instance.t_languageContainer;
+        int listed = 0, mapped = 0;
+        string first = null;
+        WithLanguageTable(Concat(Row(1, "a"), Row(1, "b"), Row(2, "c")), () =>
+        {
+            container.loadDataFromBin();
+            listed = container.getList().Count;
+            mapped = container.getMap().Count;
+            first = container.GetBin(1).t_content;
+        });
+
+        Assert.Equal((2, 1, "a"), (listed, mapped, first));
+    }
+
+    [Fact]
+    public void LanguageContentFillsItsTextsFromTheLanguageTableOnAwake()
+    {
+        FrameLoop.Reset();
+        var go = new GameObject("label");
+        go.SetActive(false);
+        var text = go.AddComponent<Text>();
+        go.AddComponent<LanguageContent>().mContents = new[] { new SLanguageContent { mText = text, mBeanID = 7 } };
+
+        WithLanguageTable(Row(7, "hello"), () =>
+        {
+            GameDataManager.Instance.loadAll();
+            go.SetActive(true);
+        });
+
+        FrameLoop.Reset();
+        Assert.Equal("hello", text.text);
+    }
+
+    // Puts the table where the game reads a downloaded one (resource names are lower-cased), runs load, then reads the shipped one again.
+    static void WithLanguageTable(byte[] table, Action load)
+    {
+        string run = Path.Combine(Path.GetTempPath(), "tables-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
+        PathUtil.InitPath();
+        File.WriteAllBytes(PathUtil.GetBackABPath("t_languagebean.bytes"), table);
+        ConfigManager.Singleton.LoadBean();
+        try
+        {
+            load();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
+            PathUtil.InitPath();
+            ConfigManager.Singleton.LoadBean();
+            GameDataManager.Instance.t_languageContainer.loadDataFromBin();
+            Directory.Delete(run, true);
+        }
     }
 
     static byte[] Concat(params byte[][] parts)

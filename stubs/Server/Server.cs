@@ -1,0 +1,427 @@
+// Stands in for the game server, which is not part of the project: a plain TCP server on loopback,
+// one client at a time, state in memory. It reads the client's frames, answers pings, logs in,
+// lists, creates and selects characters, enters the world with a few monsters and one NPC on
+// screen, keeps the role's position and answers skill use with hits. Replies are built from the
+// client's own Message contracts (protobuf) or, for the ids the client reads field by field, in
+// the order its handlers read them. Any other request is logged and ignored.
+//
+// Run: dotnet run --project stubs/Server -- <port>
+//
+// Frames (see src/AsyncSocket.cs and src/SendPackageProcessor.cs; all header ints big-endian):
+//   client to server: int32 Length (header included), int64 Times, int32 Magic, int32 MsgId, payload
+//   server to client: int32 Length (9 + payload), int32 MsgId, byte Type, payload
+//   Type 0 = protobuf-net payload, 1 = binary payload read by BinaryStreamReader (little-endian,
+//   a string is an Int16 byte length then UTF-8).
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Numerics;
+using System.Text;
+using System.Text.Json;
+using Message;
+
+public static class Server
+{
+    // What the world holds. The client's config tables need rows for these ids: t_map MapId,
+    // t_player "0+1" (role level 1), t_job for the profession the player picks, t_skill RoleSkill,
+    // t_monster MonsterTemplateId, t_npc NpcTemplateId.
+    const int MapId = 1001;                     // every character's main city
+    const int LineId = 1;
+    const int WorldServerId = 1;
+    const int RoleEntityId = 1;
+    const int RoleSpeed = 500;                  // hundredths of a unit a second
+    const float RoleHp = 1000f;
+    const long RoleCamp = 1;
+    const string RoleSkill = "1001+1";          // skill id "name+level", as t_skill keys it
+    static readonly Vector3 RoleStart = new Vector3(20f, 0f, 20f);
+    const int MonsterTemplateId = 2001;
+    const int MonsterLevel = 1;
+    const int MonsterSpeed = 300;
+    const float MonsterHp = 1000f;
+    const long MonsterCamp = 2;                 // not the role's camp: the role may hit them
+    static readonly (int Id, Vector3 Pos)[] Monsters = {
+        (101, new Vector3(24f, 0f, 20f)), (102, new Vector3(20f, 0f, 24f)), (103, new Vector3(16f, 0f, 20f)),
+    };
+    const int NpcTemplateId = 3001;
+    const int NpcEntityId = 201;
+    const int NpcSpawnerId = 1;
+    static readonly Vector3 NpcPos = new Vector3(20f, 0f, 16f);
+    static readonly Vector3 Facing = new Vector3(0f, 0f, 1f);
+    const float SkillDamage = 300f;             // every skill takes this much HP off its target
+    const int SkillEffectId = 0;                // t_skill_effect id sent with a hit: none
+
+    class Role
+    {
+        public KCharacterInfo Info;
+        public Vector3 Pos;
+        public long CreateTime;
+    }
+
+    class Account
+    {
+        public string Name;
+        public string Uid;
+        public List<Role> Roles = new List<Role>();
+    }
+
+    static readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
+    static int s_nextCharacterId = 100001;
+    static Account s_account;
+    static Role s_role;
+    static readonly Dictionary<int, float> s_monsterHp = new Dictionary<int, float>();
+
+    public static int Main(string[] args)
+    {
+        int port;
+        if (args.Length < 1 || !int.TryParse(args[0], out port))
+        {
+            Console.Error.WriteLine("usage: Server <port>");
+            return 1;
+        }
+        TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+        listener.Start();
+        Console.WriteLine("listening on 127.0.0.1:" + port);
+        while (true)
+        {
+            using (TcpClient client = listener.AcceptTcpClient())
+            {
+                Console.WriteLine("client connected");
+                s_account = null;
+                s_role = null;
+                try
+                {
+                    Serve(client.GetStream());
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("connection error: " + e.Message);
+                }
+                Console.WriteLine("client gone");
+            }
+        }
+    }
+
+    static void Serve(Stream s)
+    {
+        byte[] head = new byte[20];
+        while (s.ReadAtLeast(head, head.Length, false) == head.Length)
+        {
+            // Times and Magic are not checked.
+            int length = BinaryPrimitives.ReadInt32BigEndian(head);
+            int msgId = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
+            if (length < head.Length)
+            {
+                throw new InvalidDataException("frame length " + length);
+            }
+            byte[] payload = new byte[length - head.Length];
+            if (s.ReadAtLeast(payload, payload.Length, false) < payload.Length)
+            {
+                return;
+            }
+            Handle(s, msgId, payload);
+        }
+    }
+
+    static void Handle(Stream s, int msgId, byte[] payload)
+    {
+        switch (msgId)
+        {
+            case (int)Tower.EEventID.eEventNetWorkResponse:
+                // Ping: the same 8 bytes go back; the client's socket turns them into the round trip.
+                Send(s, msgId, 0, payload);
+                break;
+            case (int)ReqLogin.MsgID.eMsgID:
+                Login(s, Read<ReqLogin>(payload));
+                break;
+            case (int)ReqCharacterList.MsgID.eMsgID:
+                if (s_account != null)
+                {
+                    ResCharacterList list = new ResCharacterList();
+                    foreach (Role r in s_account.Roles)
+                    {
+                        list.characters.Add(r.Info);
+                    }
+                    SendProto(s, (int)ResCharacterList.MsgID.eMsgID, list);
+                }
+                break;
+            case (int)ReqCreateCharacter.MsgID.eMsgID:
+                CreateCharacter(s, Read<ReqCreateCharacter>(payload));
+                break;
+            case (int)ReqSelectCharacter.MsgID.eMsgID:
+                SelectCharacter(s, Read<ReqSelectCharacter>(payload));
+                break;
+            // Moves: with one client nobody else sees the role, so nothing is answered
+            // (START/STOP_MOVE_NOTICE are for the other clients in view); only the position is
+            // kept, the end of the path while moving, the stop position once stopped.
+            case (int)ReqStartMove.MsgID.eMsgID:
+                ReqStartMove start = Read<ReqStartMove>(payload);
+                if (s_role != null && start.paths.Count > 0)
+                {
+                    s_role.Pos = ToVector(start.paths[start.paths.Count - 1]);
+                }
+                break;
+            case (int)ReqStopMove.MsgID.eMsgID:
+                ReqStopMove stop = Read<ReqStopMove>(payload);
+                if (s_role != null && stop.stopPos != null)
+                {
+                    s_role.Pos = ToVector(stop.stopPos);
+                }
+                break;
+            case (int)ReqUseSkill.MsgID.eMsgID:
+                UseSkill(s, Read<ReqUseSkill>(payload));
+                break;
+            default:
+                Console.WriteLine("ignored request " + msgId + " (" + payload.Length + " bytes)");
+                break;
+        }
+    }
+
+    static void Login(Stream s, ReqLogin req)
+    {
+        string name = req.UserName ?? "";
+        if (!Accounts.TryGetValue(name, out s_account))
+        {
+            s_account = new Account { Name = name, Uid = (10000 + Accounts.Count + 1).ToString() };
+            Accounts.Add(name, s_account);
+        }
+        Console.WriteLine("login " + name + " (uid " + s_account.Uid + ")");
+        // loginResult 0 is success.
+        SendProto(s, (int)ResLogin.MsgID.eMsgID, new ResLogin { loginResult = 0, failedReason = 0, username = name, uid = s_account.Uid });
+    }
+
+    static void CreateCharacter(Stream s, ReqCreateCharacter req)
+    {
+        if (s_account == null)
+        {
+            return;
+        }
+        Role role = new Role { Pos = RoleStart, CreateTime = Now() };
+        role.Info = new KCharacterInfo {
+            characterId = (s_nextCharacterId++).ToString(), characterPrefession = req.prefession,
+            characterName = req.characterName, characterLevel = 1, curMainCityId = MapId,
+        };
+        s_account.Roles.Add(role);
+        Console.WriteLine("created character " + role.Info.characterId + " " + role.Info.characterName);
+        SendProto(s, (int)ResCreateRoleInfo.MsgID.eMsgID, new ResCreateRoleInfo { time = role.CreateTime.ToString(), roleID = role.Info.characterId });
+        EnterWorld(s, role);
+    }
+
+    static void SelectCharacter(Stream s, ReqSelectCharacter req)
+    {
+        Role role = s_account == null ? null : s_account.Roles.Find(r => r.Info.characterId == req.characterId);
+        if (role == null)
+        {
+            Console.WriteLine("no character " + req.characterId);
+            return;
+        }
+        SendProto(s, (int)ResPlayerInfoToLua.MsgID.eMsgID, new ResPlayerInfoToLua { reconnectToken = role.Info.characterId + ":" + Now(), data = RoleData(role) });
+        EnterWorld(s, role);
+    }
+
+    /// <summary>
+    /// The role (read by CMapService._ResPlayerInfo and CRole.InitInstance), its map and position,
+    /// then the monsters and the NPC around it. Monsters come back at full HP on every entry.
+    /// </summary>
+    static void EnterWorld(Stream s, Role role)
+    {
+        s_role = role;
+        s_monsterHp.Clear();
+        foreach (var m in Monsters)
+        {
+            s_monsterHp[m.Id] = MonsterHp;
+        }
+        SendProto(s, (int)Tower.EEventID.PLAYER_INFO, new ResPlayerInfo {
+            roleId = role.Info.characterId, prefession = role.Info.characterPrefession, nickname = role.Info.characterName,
+            level = role.Info.characterLevel, transferLevel = 0, fightPower = 0, diamond = 0, bindDiamond = 0, gold = 0,
+            speed = RoleSpeed, serverTime = Now(), data = RoleData(role),
+        });
+        SendProto(s, (int)Tower.EEventID.PLAYER_ENTER_MAP, new ResPlayerEnterMap {
+            mapId = role.Info.curMainCityId, position = ToKVector(role.Pos), entityId = RoleEntityId,
+            direction = ToKVector(Facing), lineId = LineId, worldServeId = WorldServerId,
+        });
+        SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, WriteScreenEntities);
+        Console.WriteLine("character " + role.Info.characterId + " entered map " + role.Info.curMainCityId + " at " + role.Pos);
+    }
+
+    /// <summary>
+    /// The JSON CRole.InitInstance reads. It reads buffs, titles, VIP, activity states, guild and
+    /// chat quota only when present; they are left out.
+    /// </summary>
+    static string RoleData(Role role)
+    {
+        return JsonSerializer.Serialize(new {
+            exp = 0, goodEvil = 0, cultivation = 0, expToCultivationTimes = 0, pkMode = 0, partName = "", attackSign = 0,
+            attacker = new {
+                skillMgr = new { skillManager = new[] { new { key = RoleSkill } }, skillExp = 0 },
+                defender = new { camp = RoleCamp, currentHp = RoleHp, Entity = new { } },
+            },
+            createTime = role.CreateTime.ToString(),
+        });
+    }
+
+    /// <summary>
+    /// ADD_SCREEN_ENTITY_LIST: an Int16 count per kind, in the order CMapService's constructor
+    /// queues them (player, monster, NPC, pet, goods, transfer gate, escort, collection, statue,
+    /// fly board, beauty); each entry is an Int16 id, an Int32 template id, then what the kind's
+    /// InitInstance chain reads.
+    /// </summary>
+    static void WriteScreenEntities(BinaryWriter w)
+    {
+        w.Write((short)0);
+        w.Write((short)Monsters.Length);
+        foreach (var m in Monsters)
+        {
+            w.Write((short)m.Id);
+            w.Write(MonsterTemplateId);
+            WriteEntity(w, m.Id, m.Pos);
+            // CDefender: current HP, max HP, level, camp, buff count.
+            w.Write(MonsterHp);
+            w.Write(MonsterHp);
+            w.Write(MonsterLevel);
+            w.Write(MonsterCamp);
+            w.Write((short)0);
+            // CMover: speed, fly time, fly skill id, path point count.
+            w.Write(MonsterSpeed);
+            w.Write(0);
+            w.Write(0);
+            w.Write((short)0);
+            // CAttacker: skill count.
+            w.Write((short)0);
+            // CMonster: has an owner, owner id, fury, exclusive role name.
+            w.Write(0);
+            w.Write(0);
+            w.Write(0);
+            WriteString(w, "");
+        }
+        w.Write((short)1);
+        w.Write((short)NpcEntityId);
+        w.Write(NpcTemplateId);
+        WriteEntity(w, NpcEntityId, NpcPos);
+        // CNPC: function ids, spawner id, extra data, interaction flags.
+        WriteString(w, "");
+        w.Write(NpcSpawnerId);
+        WriteString(w, "");
+        w.Write(0);
+        for (int i = 0; i < 8; i++)
+        {
+            w.Write((short)0);
+        }
+    }
+
+    /// <summary>
+    /// CEntity: id, state, position, direction, state parameter, an Int32 the client drops.
+    /// </summary>
+    static void WriteEntity(BinaryWriter w, int id, Vector3 pos)
+    {
+        w.Write(id);
+        w.Write((int)CEntity.EEntityState.Idle);
+        WriteVector(w, pos);
+        WriteVector(w, Facing);
+        WriteString(w, "");
+        w.Write(0);
+    }
+
+    /// <summary>
+    /// The role casts its skill on its own screen as it sends the request
+    /// (CRoleUseSkillActivity), so no ResUseSkill goes back to it: that one is for the other
+    /// clients in view, and queued on the role it would cut the cast short. The hit is answered
+    /// with ResUseEffect as CBattleService.ResUseEffect reads it; a monster at 0 HP leaves the
+    /// screen.
+    /// </summary>
+    static void UseSkill(Stream s, ReqUseSkill req)
+    {
+        int target = req.selectTarget;
+        float hp;
+        if (!s_monsterHp.TryGetValue(target, out hp))
+        {
+            Console.WriteLine("skill " + req.skillID + " on " + target + ": no such monster");
+            return;
+        }
+        float damage = Math.Min(hp, SkillDamage);
+        hp -= damage;
+        s_monsterHp[target] = hp;
+        Console.WriteLine("skill " + req.skillID + " hits " + target + ", HP " + hp);
+        SendBinary(s, (int)ResUseEffect.MsgID.eMsgID, w => {
+            // Attacker, effect id, defender, max HP, HP change, HP now, critical, attacker HP change.
+            w.Write(RoleEntityId);
+            w.Write(SkillEffectId);
+            w.Write(target);
+            w.Write(MonsterHp);
+            w.Write(-damage);
+            w.Write(hp);
+            w.Write((short)0);
+            w.Write(0f);
+        });
+        if (hp <= 0)
+        {
+            s_monsterHp.Remove(target);
+            // DEL_SCREEN_ENTITY_LIST: an Int32 count, then an Int32 id each.
+            SendBinary(s, (int)Tower.EEventID.DEL_SCREEN_ENTITY_LIST, w => {
+                w.Write(1);
+                w.Write(target);
+            });
+        }
+    }
+
+    static T Read<T>(byte[] payload) where T : ProtoBuf.IExtensible
+    {
+        return MessageTools.deserialize<T>(payload, payload.Length);
+    }
+
+    static void SendProto<T>(Stream s, int msgId, T msg) where T : ProtoBuf.IExtensible
+    {
+        Send(s, msgId, 0, MessageTools.Serialize(msg));
+    }
+
+    static void SendBinary(Stream s, int msgId, Action<BinaryWriter> write)
+    {
+        MemoryStream body = new MemoryStream();
+        using (BinaryWriter w = new BinaryWriter(body))
+        {
+            write(w);
+        }
+        Send(s, msgId, 1, body.ToArray());
+    }
+
+    static void Send(Stream s, int msgId, byte type, byte[] payload)
+    {
+        byte[] frame = new byte[9 + payload.Length];
+        BinaryPrimitives.WriteInt32BigEndian(frame, frame.Length);
+        BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(4), msgId);
+        frame[8] = type;
+        payload.CopyTo(frame, 9);
+        s.Write(frame, 0, frame.Length);
+    }
+
+    static void WriteString(BinaryWriter w, string value)
+    {
+        byte[] bytes = Encoding.UTF8.GetBytes(value);
+        w.Write((short)bytes.Length);
+        w.Write(bytes);
+    }
+
+    static void WriteVector(BinaryWriter w, Vector3 v)
+    {
+        w.Write(v.X);
+        w.Write(v.Y);
+        w.Write(v.Z);
+    }
+
+    static KVector3 ToKVector(Vector3 v)
+    {
+        return new KVector3 { x = v.X, y = v.Y, z = v.Z };
+    }
+
+    static Vector3 ToVector(KVector3 v)
+    {
+        return new Vector3(v.x, v.y, v.z);
+    }
+
+    static long Now()
+    {
+        return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+    }
+}
