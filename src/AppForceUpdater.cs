@@ -28,6 +28,7 @@ public class AppForceUpdater : BaseDownloader
     {
         mCallback = callback;
         string localVersion = LocalConfig.Singleton.AppVersion;
+        Debuger.Log("程序版本 本地", localVersion, "服务器", mVersion);
         if (VersionCompare.CompareVersion(mVersion, localVersion) <= 0)
         {
             if (mCallback != null)

@@ -63,6 +63,10 @@ public abstract class BaseDownloader
             Debuger.Err("下载失败", GetType().Name, path);
             onLoadFail();
         }
+        else
+        {
+            Debuger.Log("下载完成", GetType().Name, path, data.Length, "字节");
+        }
     }
 
     protected virtual void onLoadUpdate(string path, float progress)

@@ -49,10 +49,11 @@ public class CoroutineManager : MonoBehaviour
         }
     }
 
-    // 逐步转交 routine 的 yield, 停止本协程即停止 routine.
+    // 逐步转交 routine 的 yield, 停止本协程即停止 (并释放) routine.
     private IEnumerator _Run(long id, IEnumerator routine)
     {
-        while (routine.MoveNext()) yield return routine.Current;
+        using (routine as IDisposable)
+            while (routine.MoveNext()) yield return routine.Current;
         m_running.Remove(id);
     }
 

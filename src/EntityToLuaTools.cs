@@ -1625,7 +1625,7 @@ public class EntityToLuaTools
              }
            
             System.Random tempRandom = new System.Random();
-            int mun = tempRandom.Next(0, loginMsgList.Count-1);
+            int mun = tempRandom.Next(0, loginMsgList.Count);
             // The chosen entry leaves the candidate list, so a failed download retries with a
             // different one.
             loginMsg.Add(arg2, loginMsgList[mun]);
@@ -1666,7 +1666,7 @@ public class EntityToLuaTools
             }
 
             System.Random tempRandom = new System.Random();
-            int mun = tempRandom.Next(0, loginMsgList.Count - 1);
+            int mun = tempRandom.Next(0, loginMsgList.Count);
             loginMsg[userId] = loginMsgList[mun];
             loginMsgList.RemoveAt(mun);
 

@@ -55,6 +55,7 @@ public class ForceFileList : BaseDownloader
     {
         this.localVersion = localVersion;
         mCallback = callback;
+        Debuger.Log("资源版本 本地", localVersion, "服务器", mVersion);
         if (VersionCompare.CompareVersion(mVersion, localVersion) <= 0)
         {
             finish();
@@ -100,6 +101,7 @@ public class ForceFileList : BaseDownloader
                 }
             }
         }
+        Debuger.Log("强制更新文件", fileList.Count, "个", totalSize, "字节");
 
         if (fileList.Count == 0)
         {
@@ -149,6 +151,7 @@ public class ForceFileList : BaseDownloader
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(file));
                 File.WriteAllBytes(file, data);
+                Debuger.Log("已下载", file, data.Length, "字节");
                 ABManager.Singleton.RemoveServerToLocal(entry.resName);
                 loadedSet.Add(entry);
                 loadedSize += entry.size;

@@ -97,5 +97,6 @@ public class LocalConfig
         json.Add("forceResVersion", ForceResVersion);
         json.Add("configUrls", urls);
         File.WriteAllText(PathUtil.GetConfigPath() + FILE_NAME, json.ToString());
+        Debuger.Log("保存本地配置 资源版本", ForceResVersion);
     }
 }

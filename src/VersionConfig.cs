@@ -80,6 +80,7 @@ public class VersionConfig : BaseDownloader
         NoticeVersion = json["noticeVersion"].Value;
         isInAuditing = json["isInAuditing"].AsBool;
         UseLoginServer = json["useLoginServer"].AsBool;
+        Debuger.Log("版本文件 程序", AppVersion, "资源", ForceResVersion, "后台资源", BackResVersion, "服务器列表", ServerListVersion, "公告", NoticeVersion);
 
         ConfigUrlList = ReadUrlList(json["configUrls"], path);
         if (ConfigUrlList.Count == 0)

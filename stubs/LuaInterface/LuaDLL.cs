@@ -137,14 +137,14 @@ namespace LuaInterface
 		}
 
 		// The native libraries tolua links in are not here: each opener yields an empty module
-		// table and records it in package.loaded under its usual name.
-		public static int luaopen_pb(IntPtr L) => EmptyModule(L, "pb");
+		// table and records it in package.loaded under its usual name; pb's gets its work (Pb.cs).
+		public static int luaopen_pb(IntPtr L) => Pb.Open(L);
 		public static int luaopen_struct(IntPtr L) => EmptyModule(L, "struct");
 		public static int luaopen_lpeg(IntPtr L) => EmptyModule(L, "lpeg");
 		public static int luaopen_cjson(IntPtr L) => EmptyModule(L, "cjson");
 		public static int luaopen_cjson_safe(IntPtr L) => EmptyModule(L, "cjson.safe");
 
-		static int EmptyModule(IntPtr L, string name)
+		internal static int EmptyModule(IntPtr L, string name)
 		{
 			KLua l = KLua.FromIntPtr(L);
 			l.GetSubTable((int)KeraLua.LuaRegistry.Index, "_LOADED");

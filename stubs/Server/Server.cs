@@ -23,7 +23,7 @@ using System.Text;
 using System.Text.Json;
 using Message;
 
-public static class Server
+public static partial class Server
 {
     // What the world holds. The client's config tables need rows for these ids: t_map MapId,
     // t_player "0+1" (role level 1), t_job for the profession the player picks, t_skill RoleSkill,
@@ -51,7 +51,7 @@ public static class Server
     static readonly Vector3 NpcPos = new Vector3(20f, 0f, 16f);
     static readonly Vector3 Facing = new Vector3(0f, 0f, 1f);
     const float SkillDamage = 300f;             // every skill takes this much HP off its target
-    const int SkillEffectId = 0;                // t_skill_effect id sent with a hit: none
+    const int SkillEffectId = 1001;             // t_skill_effect id sent with a hit
 
     class Role
     {
@@ -174,9 +174,22 @@ public static class Server
                 UseSkill(s, Read<ReqUseSkill>(payload));
                 break;
             default:
-                Console.WriteLine("ignored request " + msgId + " (" + payload.Length + " bytes)");
+                Action<Stream, byte[]> handler = null;
+                if (s_handlers != null && s_handlers.TryGetValue(msgId, out handler)) handler(s, payload);
+                else Console.WriteLine("ignored request " + msgId + " (" + payload.Length + " bytes)");
                 break;
         }
+    }
+
+    // The server's other files add the handlers of their requests through On, from a static field
+    // initializer: static readonly bool registered = On(id, handler);
+    static Dictionary<int, Action<Stream, byte[]>> s_handlers;
+
+    static bool On(int msgId, Action<Stream, byte[]> handler)
+    {
+        if (s_handlers == null) s_handlers = new Dictionary<int, Action<Stream, byte[]>>();
+        s_handlers.Add(msgId, handler);
+        return true;
     }
 
     static void Login(Stream s, ReqLogin req)

@@ -1,5 +1,6 @@
 using System;
 using System.Buffers.Binary;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -16,7 +17,7 @@ public class NetworkTests
     const int Ping = 998198, ToCSharp = 1031101, ToLua = 1001201, WorldConnect = 1007, WorldDisconnect = 1008;
 
     [Fact]
-    public void SendToGameWritesBigEndianFramesThroughTheWorldConnectionAndALargeOneArrivesWhole()
+    public void SentMessagesBecomeBigEndianFramesAndALargeOneArrivesWhole()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         Socket server = null;
@@ -24,26 +25,27 @@ public class NetworkTests
         {
             server = ConnectWorld(listener);
             byte[] small = { 1, 2, 3 };
-            byte[] large = Enumerable.Range(0, 20000).Select(i => (byte)i).ToArray();
+            byte[] large = Enumerable.Range(0, 20000).Select(i => (byte)(i % 251)).ToArray();
             long before = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-            CRole.GetInstance().setInWorld(true);
-            NetworkManager.GetInstance().SendToGame(1032101, small);
-            NetworkManager.GetInstance().SendToGame(1032102, large);
+            // What SendToGame does while the role is in the world (CRole needs the tables, so not here).
+            NetworkManager.GetOtherInstance().SendTo(1032101, small.Length, small);
+            NetworkManager.GetOtherInstance().SendTo(1032102, large.Length, large);
 
-            var frames = new[] { ReadClientFrame(server), ReadClientFrame(server), ReadClientFrame(server) };
-            var got = frames.Where(f => f.id != Ping).Take(2).ToArray();
+            var frames = new List<(int length, long time, int magic, int id, byte[] payload)>();
+            while (frames.Count(f => f.id != Ping) < 2 && frames.Count < 5)
+                frames.Add(ReadClientFrame(server));
+            var got = frames.Where(f => f.id != Ping).ToArray();
             Assert.Equal((23, 1032101), (got[0].length, got[0].id));
             Assert.InRange(got[0].time, before, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
             Assert.Equal(small, got[0].payload);
             Assert.Equal((20020, 1032102), (got[1].length, got[1].id));
             Assert.Equal(large, got[1].payload);
-            // Magic = counter ^ (988 << 16) ^ Length, the counter rising by one a frame.
-            int first = Array.IndexOf(frames, got[0]);
-            Assert.Equal(got[0].magic ^ (988 << 16) ^ 23, (got[1].magic ^ (988 << 16) ^ 20020) - (Array.IndexOf(frames, got[1]) - first));
+            // Magic = counter ^ (988 << 16) ^ Length, the counter rising by one a frame, pings included.
+            int[] counters = frames.Select(f => f.magic ^ (988 << 16) ^ f.length).ToArray();
+            Assert.Equal(Enumerable.Range(counters[0], counters.Length), counters);
         }
         finally
         {
-            CRole.GetInstance().setInWorld(false);
             Disconnect(server, listener);
         }
     }

@@ -1,9 +1,21 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Tower;
 using UnityEngine;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("StartFirst", "Program.Tests")]
+
+// GameLauncher starts as in the program only while no other test has loaded the tables: its test runs first.
+public class StartFirst : ITestCollectionOrderer
+{
+    public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections) =>
+        collections.OrderBy(c => c.DisplayName.Contains(nameof(StartTests)) ? 0 : 1);
+}
 
 public class StartTests
 {
@@ -17,7 +29,8 @@ public class StartTests
         Global.g_eventDispatcher.AddEventListener(EEventID.LoginWndOpen_Event, p => opened = true, this);
 
         new GameObject("GameLauncher").AddComponent<GameLauncher>();
-        for (int i = 0; i < 300 && !(opened && !string.IsNullOrEmpty(EntityToLuaTools.GetServiceJson())); i++)
+        DateTime until = DateTime.UtcNow.AddSeconds(30);
+        while (DateTime.UtcNow < until && !(opened && !string.IsNullOrEmpty(EntityToLuaTools.GetServiceJson())))
         {
             FrameLoop.Step(1f / 30);
             Thread.Sleep(5);

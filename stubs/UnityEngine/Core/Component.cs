@@ -73,7 +73,7 @@ namespace UnityEngine
 			}
 			return FrameLoop.StartCoroutine(this, routine);
 		}
-		public void StopCoroutine(Coroutine routine) { if (routine is not null) routine.m_done = true; }
+		public void StopCoroutine(Coroutine routine) { if (routine is not null) FrameLoop.Stop(routine); }
 		public void StopCoroutine(IEnumerator routine) => FrameLoop.StopCoroutines(this, routine);
 		public void StopAllCoroutines() => FrameLoop.StopCoroutines(this, null);
 

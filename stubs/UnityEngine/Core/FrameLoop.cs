@@ -113,6 +113,7 @@ namespace UnityEngine
 			foreach (GameObject go in GameObject.Snapshot())
 				if (!go.m_destroyed && go.transform.parent is null) go.DestroyNow();
 			s_behaviours.Clear();
+			foreach (Coroutine c in s_coroutines) Stop(c);
 			s_coroutines.Clear();
 			s_invokes.Clear();
 			s_destroy.Clear();
@@ -156,7 +157,14 @@ namespace UnityEngine
 		internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine)
 		{
 			foreach (Coroutine c in s_coroutines)
-				if (ReferenceEquals(c.m_owner, owner) && (routine is null || ReferenceEquals(c.m_routine, routine))) c.m_done = true;
+				if (ReferenceEquals(c.m_owner, owner) && (routine is null || ReferenceEquals(c.m_routine, routine))) Stop(c);
+		}
+
+		// A stopped routine is disposed, so its finally blocks run.
+		internal static void Stop(Coroutine c)
+		{
+			if (!c.m_done) (c.m_routine as IDisposable)?.Dispose();
+			c.m_done = true;
 		}
 
 		// Runs the routine to its next yield and notes what it waits for; a nested routine starts at once.

@@ -4,67 +4,7 @@
 
 local settings = require("settings")
 
--- Protocol-buffer fields as the login messages use them: varints and length-delimited strings.
-local pb = {}
-
-local function varint(n)
-    local out = {}
-    if n < 0 then n = n + 18446744073709551616 end
-    repeat
-        local b = n % 128
-        n = n // 128
-        out[#out + 1] = string.char(n > 0 and b + 128 or b)
-    until n == 0
-    return table.concat(out)
-end
-
--- fields: list of {number, value}; a number value is a varint, a string is length-delimited.
-function pb.encode(fields)
-    local out = {}
-    for _, f in ipairs(fields) do
-        if type(f[2]) == "string" then
-            out[#out + 1] = varint(f[1] * 8 + 2) .. varint(#f[2]) .. f[2]
-        else
-            out[#out + 1] = varint(f[1] * 8) .. varint(math.tointeger(f[2]))
-        end
-    end
-    return table.concat(out)
-end
-
--- Returns field number -> list of values (varints as integers, the rest as strings).
-function pb.decode(s)
-    local fields, i = {}, 1
-    local function read()
-        local n, shift = 0, 0
-        repeat
-            local b = s:byte(i)
-            i = i + 1
-            n = n | ((b & 127) << shift)
-            shift = shift + 7
-        until b < 128
-        return n
-    end
-    while i <= #s do
-        local key = read()
-        local num, wire, value = key >> 3, key & 7, nil
-        if wire == 0 then
-            value = read()
-        elseif wire == 2 then
-            local len = read()
-            value = s:sub(i, i + len - 1)
-            i = i + len
-        elseif wire == 5 then
-            value = s:sub(i, i + 3)
-            i = i + 4
-        else
-            value = s:sub(i, i + 7)
-            i = i + 8
-        end
-        fields[num] = fields[num] or {}
-        table.insert(fields[num], value)
-    end
-    return fields
-end
+local pb = require("pb")
 
 local MSG_CONNECT, MSG_DISCONNECT = 1000, 1001
 local REQ_LOGIN, RES_LOGIN = 1002201, 1001201
@@ -76,8 +16,8 @@ local server = nil
 local loginState = "none"
 local nextWindowId = 0
 
-local function send(msgId, fields)
-    NetworkManager.GetInstance():SendToGame(msgId, pb.encode(fields))
+local function send(msgId, typeName, msg)
+    NetworkManager.GetInstance():SendToGame(msgId, pb.encode(typeName, msg))
 end
 
 -- The server list is a JSON array of {"id", "name", "ip", "port"}; the first entry is taken.
@@ -101,31 +41,30 @@ local function onMessage(id, code, content)
             return
         end
         print("login: connected, account " .. settings.account)
-        send(REQ_LOGIN, { { 1, settings.account }, { 2, tonumber(server.id) or 0 }, { 3, 0 }, { 4, os.time() }, { 5, "" } })
+        send(REQ_LOGIN, "Message.ReqLogin", { UserName = settings.account, ServerId = tonumber(server.id) or 0, PlatformId = 0, LoginTime = os.time(), LoginKey = "" })
     elseif id == MSG_DISCONNECT then
         print("login: disconnected (" .. code .. ")")
         loginState = "none"
     elseif id == RES_LOGIN then
-        local res = pb.decode(content)
-        local result = res[1] and res[1][1] or -1
-        if result ~= 0 then
-            print("login: refused, reason " .. tostring(res[2] and res[2][1]))
+        local res = pb.decode("Message.ResLogin", content)
+        if res.loginResult ~= 0 then
+            print("login: refused, reason " .. tostring(res.failedReason))
             loginState = "failed"
             return
         end
         print("login: logged in")
-        send(REQ_CHARACTER_LIST, {})
+        send(REQ_CHARACTER_LIST, "Message.ReqCharacterList", {})
     elseif id == RES_CHARACTER_LIST then
-        local characters = pb.decode(content)[1]
+        local characters = pb.decode("Message.ResCharacterList", content).characters
         -- The in-game state takes the world messages that follow the choice.
         EntityToLuaTools.InitGameManagerInCS()
-        if characters and #characters > 0 then
-            local character = pb.decode(characters[1])
-            print("login: select character " .. character[3][1])
-            send(REQ_SELECT_CHARACTER, { { 1, character[1][1] } })
+        if #characters > 0 then
+            local character = characters[1]
+            print("login: select character " .. character.characterName)
+            send(REQ_SELECT_CHARACTER, "Message.ReqSelectCharacter", { characterId = character.characterId })
         else
             print("login: create character " .. settings.characterName)
-            send(REQ_CREATE_CHARACTER, { { 1, settings.profession }, { 2, settings.characterName } })
+            send(REQ_CREATE_CHARACTER, "Message.ReqCreateCharacter", { prefession = settings.profession, characterName = settings.characterName })
         end
         loginState = "ingame"
     elseif id == RES_PLAYER_INFO_TO_LUA then
@@ -154,9 +93,10 @@ function Update(deltaTime, unscaledDeltaTime)
     end
     local handle = MessageHandle.GetInstance()
     while true do
-        local id, code, content = handle:GetMessage(nil, nil, nil, nil, false)
+        local id, code, content, len = handle:GetMessage(nil, nil, nil, nil, false)
         if id == 0 then break end
-        onMessage(id, code, content)
+        -- The socket's pooled buffer may be longer than the message.
+        onMessage(id, code, content:sub(1, len))
     end
 end
 

@@ -31,7 +31,7 @@ function showUpdatePopup(title, tip, size)
 end
 
 function showNewAppPopup(oldVer, newVer, size)
-    print("start-up: new app " .. tostring(newVer) .. ": yes")
+    print("start-up: new app " .. tostring(oldVer) .. " -> " .. tostring(newVer) .. ", " .. tostring(size) .. " bytes: yes")
     StartUpLuaBridge.Singleton:OnChooseYes()
 end
 
