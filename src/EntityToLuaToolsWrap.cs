@@ -3,7 +3,7 @@ using LuaInterface;
 
 /// <summary>
 /// Lua binding for the EntityToLuaTools calls of the start and login path: the downloaded server
-/// list, the chosen server id and the start of the in-game state.
+/// list, the chosen server id and the start of the in-game state; the role's battle skills.
 /// </summary>
 public class EntityToLuaToolsWrap
 {
@@ -13,6 +13,7 @@ public class EntityToLuaToolsWrap
 		L.RegFunction("GetServiceJson", GetServiceJson);
 		L.RegFunction("SetServerID", SetServerID);
 		L.RegFunction("InitGameManagerInCS", InitGameManagerInCS);
+		L.RegFunction("SetRoleSkills", SetRoleSkills);
 		L.RegFunction("__tostring", Lua_ToString);
 		L.EndClass();
 	}
@@ -67,6 +68,27 @@ public class EntityToLuaToolsWrap
 		{
 			ToLua.CheckArgsCount(L, 0);
 			EntityToLuaTools.InitGameManagerInCS();
+			return 0;
+		}
+		catch (Exception ex)
+		{
+			returnValue = LuaDLL.toluaL_exception(L, ex, null);
+		}
+
+		return returnValue;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int SetRoleSkills(IntPtr L)
+	{
+		int returnValue;
+
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			string[] skills = ToLua.CheckStringArray(L, 1);
+			string[] normalSkills = ToLua.CheckStringArray(L, 2);
+			EntityToLuaTools.SetRoleSkills(skills, normalSkills);
 			return 0;
 		}
 		catch (Exception ex)

@@ -267,5 +267,6 @@ public class GameLauncher : BaseBehaviour
         ThreadHandler.StopAll();
         NetworkManager.GetInstance().StopNetworkManager();
         NetworkManager.GetOtherInstance().StopNetworkManager();
+        NetworkManager.GetChatInstance().StopNetworkManager();
     }
 }

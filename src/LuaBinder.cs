@@ -22,6 +22,7 @@ public static class LuaBinder
 		LuaUIListenerWrap.Register(L);
 		MessageHandleWrap.Register(L);
 		NetworkManagerWrap.Register(L);
+		OrderInfoWrap.Register(L);
 		PetHangPointWndWrap.Register(L);
 		PingWndWrap.Register(L);
 		PlayerTicklingWrap.Register(L);
@@ -80,6 +81,7 @@ public static class LuaBinder
 		Tower_TitleDataWrap.Register(L);
 		Tower_TwoParam_int_intWrap.Register(L);
 		UnityEngine_AnimatorRecorderModeWrap.Register(L);
+		WindowManagerWrap.Register(L);
 		ZUICheckBoxWrap.Register(L);
 		ZUIDoubleProgressBarWrap.Register(L);
 		ZUIEventTypeWrap.Register(L);

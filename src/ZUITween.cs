@@ -102,16 +102,16 @@ public abstract class ZUITween : MonoBehaviour {
             {
                 return;
             }
-            // The value is seconds elapsed after the delay, not a fraction. Subclasses divide it
-            // by Duration.
-            float value = Mathf.Max(0, flowedTime - delayTime);
+            // The eases work on the fraction of Duration elapsed after the delay; the eased
+            // fraction goes on in seconds, which subclasses divide by Duration.
+            float value = Mathf.Max(0, flowedTime - delayTime) / Duration;
             if (method == Method.EaseIn)
             {
                 value = 1.0f - Mathf.Sin(0.5f * Mathf.PI * (1.0f - value));
             }
             else if (method == Method.EaseOut)
             {
-                // With Duration 1, 0.5 s gives sin(π/4) ≈ 0.707.
+                // Halfway gives sin(π/4) ≈ 0.707.
                 value = Mathf.Sin(0.5f * Mathf.PI * value);
             }
             else if (method == Method.EaseInOut)
@@ -126,7 +126,7 @@ public abstract class ZUITween : MonoBehaviour {
             }
             else
             {
-                UpdateTarget(value);
+                UpdateTarget(value * Duration);
             }
         }
     }

@@ -359,7 +359,7 @@ namespace Tower
 
 		/// <summary>
 		/// Passing -1 restores the volumes from the settings, and any other value forces music,
-		/// ambient and effect volumes. Type Other is never changed.
+		/// ambient (scaled by offset) and effect volumes. Type Other is never changed.
 		/// </summary>
 		public void _SetVolume(float volume = -1f)
 		{
@@ -375,7 +375,7 @@ namespace Tower
 			{
 				if (keyValuePair.Value.m_sndType == SndTypeMusic.SndTypeMusic || keyValuePair.Value.m_sndType == SndTypeMusic.SndTypeEnvironment)
 				{
-					keyValuePair.Value.m_source.volume = num;
+					keyValuePair.Value.m_source.volume = (keyValuePair.Value.m_sndType == SndTypeMusic.SndTypeEnvironment) ? num * offset : num;
 				}
 				else if (keyValuePair.Value.m_sndType == SndTypeMusic.SndTypeEffect)
 				{

@@ -79,6 +79,7 @@ namespace Tower
                 }
 
                 m_entityMap.Add(objEntity.GetEntityID(), objEntity);
+                Debuger.Log("添加实体", objEntity.GetEntityType(), objEntity.GetEntityID(), objEntity.GetPosition());
                 // Display settings are told first, and the enter event goes out after EnterMap, so
                 // listeners see an entity that is already on the map.
                 CEntityDisplaySetting.GetInstance().OnEntityAdd(objEntity);
@@ -113,6 +114,7 @@ namespace Tower
 
                 Global.g_eventDispatcher.DispatchEvent(EEventID.EntityRemove_Event, StaticParam._EntityRemove_EventParam);
 
+                Debuger.Log("移除实体", obj.GetEntityType(), id);
                 obj.LeaveMap();
                 m_entityMap.Remove(id);
                 CEntityDisplaySetting.GetInstance().OnEntityRemove(obj);

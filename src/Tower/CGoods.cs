@@ -381,7 +381,7 @@ namespace Tower
 
         public override EEntityType GetEntityType()
         {
-            return EEntityType.TransforGate;
+            return EEntityType.Goods;
         }
 
         public override void LeaveMap()

@@ -118,6 +118,7 @@ namespace Tower
 
 
             PlayBGM();
+            MapSoundManager.GetInstance().Initialize(m_id);
 
             //地图切换完成
             Global.g_eventDispatcher.DispatchEvent(EEventID.ChangeMap_Event);

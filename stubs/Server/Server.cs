@@ -1,9 +1,10 @@
 // Stands in for the game server, which is not part of the project: a plain TCP server on loopback,
 // one client at a time, state in memory. It reads the client's frames, answers pings, logs in,
-// lists, creates and selects characters, enters the world with a few monsters and one NPC on
-// screen, keeps the role's position and answers skill use with hits. Replies are built from the
-// client's own Message contracts (protobuf) or, for the ids the client reads field by field, in
-// the order its handlers read them. Any other request is logged and ignored.
+// lists, creates and selects characters, enters the world with a few monsters, one NPC and another
+// player on screen (World.cs; the player leaves a few seconds later), keeps the role's position
+// and answers skill use with hits. Replies are built from the client's own Message contracts
+// (protobuf) or, for the ids the client reads field by field, in the order its handlers read them.
+// Any other request is logged and ignored.
 //
 // Run: dotnet run --project stubs/Server -- <port>
 //
@@ -20,6 +21,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Numerics;
 using System.Text;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 using Message;
 
@@ -230,13 +232,13 @@ public static partial class Server
             Console.WriteLine("no character " + req.characterId);
             return;
         }
-        SendProto(s, (int)ResPlayerInfoToLua.MsgID.eMsgID, new ResPlayerInfoToLua { reconnectToken = role.Info.characterId + ":" + Now(), data = RoleData(role) });
         EnterWorld(s, role);
     }
 
     /// <summary>
-    /// The role (read by CMapService._ResPlayerInfo and CRole.InitInstance), its map and position,
-    /// then the monsters and the NPC around it. Monsters come back at full HP on every entry.
+    /// The role (its data for Lua, then the role read by CMapService._ResPlayerInfo and
+    /// CRole.InitInstance), its map and position, then the monsters, the NPC and the other player
+    /// around it. Monsters come back at full HP on every entry.
     /// </summary>
     static void EnterWorld(Stream s, Role role)
     {
@@ -246,6 +248,7 @@ public static partial class Server
         {
             s_monsterHp[m.Id] = MonsterHp;
         }
+        SendProto(s, (int)ResPlayerInfoToLua.MsgID.eMsgID, new ResPlayerInfoToLua { reconnectToken = role.Info.characterId + ":" + Now(), data = RoleData(role) });
         SendProto(s, (int)Tower.EEventID.PLAYER_INFO, new ResPlayerInfo {
             roleId = role.Info.characterId, prefession = role.Info.characterPrefession, nickname = role.Info.characterName,
             level = role.Info.characterLevel, transferLevel = 0, fightPower = 0, diamond = 0, bindDiamond = 0, gold = 0,
@@ -256,6 +259,7 @@ public static partial class Server
             direction = ToKVector(Facing), lineId = LineId, worldServeId = WorldServerId,
         });
         SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, WriteScreenEntities);
+        ScheduleOtherPlayerLeave(s);
         Console.WriteLine("character " + role.Info.characterId + " entered map " + role.Info.curMainCityId + " at " + role.Pos);
     }
 
@@ -272,8 +276,11 @@ public static partial class Server
                 defender = new { camp = RoleCamp, currentHp = RoleHp, Entity = new { } },
             },
             createTime = role.CreateTime.ToString(),
-        });
+        }, RoleDataOptions);
     }
+
+    // Characters as they are ('+' in skill ids, names), not \u escapes.
+    static readonly JsonSerializerOptions RoleDataOptions = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
     /// <summary>
     /// ADD_SCREEN_ENTITY_LIST: an Int16 count per kind, in the order CMapService's constructor
@@ -283,7 +290,8 @@ public static partial class Server
     /// </summary>
     static void WriteScreenEntities(BinaryWriter w)
     {
-        w.Write((short)0);
+        w.Write((short)1);
+        WriteOtherPlayer(w);
         w.Write((short)Monsters.Length);
         foreach (var m in Monsters)
         {
@@ -406,7 +414,11 @@ public static partial class Server
         BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(4), msgId);
         frame[8] = type;
         payload.CopyTo(frame, 9);
-        s.Write(frame, 0, frame.Length);
+        // The other player's leave timer writes from another thread.
+        lock (s)
+        {
+            s.Write(frame, 0, frame.Length);
+        }
     }
 
     static void WriteString(BinaryWriter w, string value)

@@ -69,12 +69,21 @@ local function onMessage(id, code, content)
         loginState = "ingame"
     elseif id == RES_PLAYER_INFO_TO_LUA then
         print("login: character data received")
+        -- The role's skills, as its data lists them, fill the battle skill bar; with no skill
+        -- screen to tell them apart, the same ones make the normal-attack combo.
+        local skills = {}
+        for key in pb.decode("Message.ResPlayerInfoToLua", content).data:gmatch('"key"%s*:%s*"([^"]+)"') do
+            skills[#skills + 1] = key
+        end
+        EntityToLuaTools.SetRoleSkills(skills, skills)
     end
 end
 
 -- Called by GameLauncher once main.lua is loaded.
 function init(isGod, lowDevice, highDevice, isInAuditing)
     print("main: init")
+    -- The UI root that the in-game labels and the joystick are placed under.
+    local _ = WindowManager.Singleton
     -- The login window is open (none is drawn).
     Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.LoginWndOpen_Event, nil)
     loginState = "serverlist"
@@ -130,6 +139,7 @@ function FriendRed(type, show) end
 function GetServerId() return server and server.id or "" end
 function GetServerName() return server and server.name or "" end
 function IsManualMountDown() return false end
+function MountUpDown(up) end
 function IsEnemy(roleId) return false end
 function IsInClone() return false end
 function HasTask() return false end

@@ -1,0 +1,97 @@
+// The stand-in server's other player on screen: one more character in view when the role enters
+// the world, who leaves the screen a few seconds later (DEL_SCREEN_ENTITY_LIST, sent from a timer).
+using System;
+using System.IO;
+using System.Numerics;
+using System.Threading;
+
+public static partial class Server
+{
+    const int OtherPlayerEntityId = 301;
+    const string OtherPlayerName = "路人";
+    const string OtherPlayerRoleId = "200001";
+    const int OtherPlayerProfession = 1;        // t_job row
+    const int OtherPlayerLevel = 1;
+    const int OtherPlayerLeaveMs = 5000;        // after entering the world
+    static readonly Vector3 OtherPlayerPos = new Vector3(22f, 0f, 18f);
+
+    static Timer s_leaveTimer;
+
+    /// <summary>
+    /// A player entry of ADD_SCREEN_ENTITY_LIST: an Int16 id (no template id), then what
+    /// CPlayer.InitInstance and its bases read.
+    /// </summary>
+    static void WriteOtherPlayer(BinaryWriter w)
+    {
+        w.Write((short)OtherPlayerEntityId);
+        WriteEntity(w, OtherPlayerEntityId, OtherPlayerPos);
+        // CDefender: current HP, max HP, level, camp, buff count.
+        w.Write(RoleHp);
+        w.Write(RoleHp);
+        w.Write(OtherPlayerLevel);
+        w.Write(RoleCamp);
+        w.Write((short)0);
+        // CMover: speed, fly time, fly skill id, path point count.
+        w.Write(RoleSpeed);
+        w.Write(0);
+        w.Write(0);
+        w.Write((short)0);
+        // CAttacker: skill count.
+        w.Write((short)0);
+        // CPlayer: profession, mount id, mounted, wings, name, good/evil, role id, attack sign,
+        // transfer level, owns a boss, guild id, guild name, title (-1: none), pet id, VIP level,
+        // guild job, fight power, magic weapon, holy weapon, activity skin (-1: none shown), beauty
+        // id, realm, partner name, equipment count, fashion count.
+        w.Write(OtherPlayerProfession);
+        w.Write(0);
+        w.Write((byte)0);
+        WriteString(w, "");
+        WriteString(w, OtherPlayerName);
+        w.Write(0);
+        WriteString(w, OtherPlayerRoleId);
+        w.Write(0);
+        w.Write((short)0);
+        w.Write((short)0);
+        w.Write(0L);
+        WriteString(w, "");
+        w.Write(-1);
+        w.Write(0);
+        w.Write(0);
+        w.Write(0);
+        w.Write(0);
+        w.Write(-1);
+        w.Write(-1);
+        w.Write(-1);
+        w.Write(0);
+        w.Write(0);
+        WriteString(w, "");
+        w.Write((short)0);
+        w.Write((short)0);
+    }
+
+    /// <summary>
+    /// The other player leaves the screen OtherPlayerLeaveMs after each entry into the world.
+    /// </summary>
+    static void ScheduleOtherPlayerLeave(Stream s)
+    {
+        if (s_leaveTimer != null)
+        {
+            s_leaveTimer.Dispose();
+        }
+        s_leaveTimer = new Timer(_ => {
+            try
+            {
+                // DEL_SCREEN_ENTITY_LIST: an Int32 count, then an Int32 id each.
+                SendBinary(s, (int)Tower.EEventID.DEL_SCREEN_ENTITY_LIST, w => {
+                    w.Write(1);
+                    w.Write(OtherPlayerEntityId);
+                });
+                Console.WriteLine("player " + OtherPlayerEntityId + " left the screen");
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+            {
+                // The client is gone.
+            }
+        }, null, OtherPlayerLeaveMs, Timeout.Infinite);
+    }
+}

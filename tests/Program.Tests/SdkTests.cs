@@ -1,0 +1,293 @@
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using LuaInterface;
+using Message;
+using SimpleJSON;
+using Tower;
+using UnityEngine;
+using Xunit;
+
+// The SDK as SDKManager sets it up (CALBEBEX, its listener on a scene object), paid for from Lua
+// through the bound dispatcher; the other bridges called as their own code calls them; the
+// recharge check against a TcpListener on loopback playing the server's part.
+public class SdkTests
+{
+    class Scripts : LuaFileUtils
+    {
+        public string code;
+        public override byte[] ReadFile(string fileName) => Encoding.UTF8.GetBytes(code);
+    }
+
+    // What the SDK's Java side is sent as a pay: it answers on the listener's object (CALBEBEX's
+    // names), so a second receiver there sees the pay's data.
+    class PayRequests : MonoBehaviour
+    {
+        public List<string> sent = new List<string>();
+        public void onPayFailed(string data) => sent.Add(data);
+    }
+
+    readonly string run = Path.Combine(Path.GetTempPath(), "sdk-" + Guid.NewGuid().ToString("N"));
+    readonly List<string> answers = new List<string>(), errors = new List<string>();
+
+    void OnLog(string condition, string stackTrace, LogType type)
+    {
+        if (type == LogType.Error) errors.Add(condition);
+    }
+
+    // The SDK set up on a scene object as GameLauncher does; the pay answers and the errors logged
+    // are heard here.
+    PayRequests SetUpSdk()
+    {
+        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
+        FrameLoop.Reset();
+        var go = new GameObject("SdkTests");
+        SDKManager.Singleton.Initialize(go);
+        foreach (EEventID id in new[] { EEventID.PaySuccess, EEventID.PayFailed, EEventID.PayCancel })
+            Global.g_eventDispatcher.AddEventListener(id, p => answers.Add(id.ToString()), this);
+        Application.logMessageReceived += OnLog;
+        // Logs are raised on the frame loop's thread.
+        FrameLoop.Step(0f);
+        return go.AddComponent<PayRequests>();
+    }
+
+    void TearDownSdk()
+    {
+        Application.logMessageReceived -= OnLog;
+        Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
+        FrameLoop.Reset();
+        Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
+        if (Directory.Exists(run)) Directory.Delete(run, true);
+    }
+
+    static OrderInfo Order() => new OrderInfo { goodsID = "101", goodsName = "diamonds", goodsDesc = "60 diamonds", cpOrderID = "cp-1",
+        extrasParams = "extra-1", callbackUrl = "", quantifier = "", price = 60, amount = 60, count = 2 };
+
+    static GameRoleInfo Role() => new GameRoleInfo { gameRoleID = "100001", gameRoleName = "player1", serverID = "1001", serverName = "local",
+        gameRoleLevel = "1", vipLevel = "0", gameRoleBalance = "0", partyName = "", roleCreateTime = "1700000000000", type = "2" };
+
+    static void Pay(OrderInfo order, GameRoleInfo role)
+    {
+        var pay = new StaticParam.CPayInfoParam();
+        pay.SetOrderInfo(order);
+        pay.SetRoleInfo(role);
+        Global.g_eventDispatcher.DispatchEvent(EEventID.SDKPay, pay);
+    }
+
+    [Fact]
+    public void APayFromLuaReachesTheSdkAndComesBackUnpaidToLuasPayCallback()
+    {
+        PayRequests sdk = SetUpSdk();
+        LuaFileUtils saved = LuaFileUtils.Instance;
+        LuaFileUtils.Instance = new Scripts { code = @"
+            local order = OrderInfo.New()
+            order.goodsID = '101'; order.goodsName = 'diamonds'; order.goodsDesc = '60 diamonds'
+            order.cpOrderID = 'cp-1'; order.extrasParams = 'extra-1'; order.price = 60; order.count = 1
+            local role = GameRoleInfo.New()
+            role.gameRoleID = '100001'; role.gameRoleName = 'player1'; role.serverID = '1001'; role.serverName = 'local'
+            role.gameRoleLevel = '1'; role.vipLevel = '0'; role.gameRoleBalance = '0'; role.partyName = ''
+            local pay = Tower.StaticParam.CPayInfoParam.New()
+            pay:SetOrderInfo(order)
+            pay:SetRoleInfo(role)
+            local dispatcher = Tower.Global.g_eventDispatcher
+            local answers, answerParam = {}, nil
+            local function on(id, name)
+                dispatcher:AddLuaEventListener(id, function(obj, param) answers[#answers + 1] = name; answerParam = param end, pay)
+            end
+            on(Tower.EEventID.PaySuccess, 'PaySuccess')
+            on(Tower.EEventID.PayFailed, 'PayFailed')
+            on(Tower.EEventID.PayCancel, 'PayCancel')
+            dispatcher:DispatchEvent(Tower.EEventID.SDKPay, pay)
+            dispatcher:RemoveEventListenerOfObj(pay)
+            function answer() return table.concat(answers, ' '), answerParam end" };
+        var state = new LuaState();
+        try
+        {
+            LuaBinder.Bind(state);
+            state.Start();
+            state.DoFile("test.lua");
+            object[] answer = state.GetFunction("answer").Call();
+
+            Assert.Single(sdk.sent);
+            Assert.Equal("PayFailed", answer[0]);
+            Assert.Same(StaticParam.sPayResultParam, answer[1]);
+            Assert.Equal("extra-1", StaticParam.sPayResultParam.GetPayResult().extraParam);
+        }
+        finally
+        {
+            LuaFileUtils.Instance = saved;
+            state.Dispose();
+            TearDownSdk();
+        }
+    }
+
+    [Fact]
+    public void APayWithoutAPayInfoOrWithoutAnOrderIsRefusedBeforeTheSdk()
+    {
+        PayRequests sdk = SetUpSdk();
+        try
+        {
+            Global.g_eventDispatcher.DispatchEvent(EEventID.SDKPay, null);
+            Pay(null, Role());
+
+            Assert.Empty(sdk.sent);
+            Assert.Empty(answers);
+            Assert.Equal(2, errors.Count);
+            Assert.Equal("请求支付，但是支付信息为空", errors[0]);
+            Assert.StartsWith("支付失败，订单信息： 角色信息：", errors[1]);
+        }
+        finally
+        {
+            TearDownSdk();
+        }
+    }
+
+    [Fact]
+    public void EachBridgeScalesThePayAmountAsItsCodeDoes()
+    {
+        PayRequests sdk = SetUpSdk();
+        try
+        {
+            // CALBEBEX: price × 0.1 in the order itself, sent as productPrice.
+            OrderInfo order = Order();
+            Pay(order, Role());
+            Assert.Equal((6.0, 60.0, 2), (Math.Round(order.price, 9), order.amount, order.count));
+            Assert.Equal("6", JSONNode.Parse(sdk.sent[0])["productPrice"].Value);
+
+            // ValvaNix: amount × 100 and count 1 in the order itself (its native pay is not reached here).
+            order = Order();
+            ValvaNixSDK.Instance.Pay(order, Role());
+            Assert.Equal((60.0, 6000.0, 1), (order.price, order.amount, order.count));
+
+            // SelroTor: the amount and count sent as they stand.
+            order = Order();
+            selrotor.SelroTor.getInstance().Pay(order, Role());
+            Assert.Equal((60.0, 60.0, 2), (order.price, order.amount, order.count));
+            JSONNode sent = JSONNode.Parse(sdk.sent[1]);
+            Assert.Equal(("60", "2"), (sent["totalMoney"].Value, sent["count"].Value));
+
+            // PGMP: the price and count passed on as they stand.
+            order = Order();
+            PGMPSDK.getInstance().Pay(order, Role());
+            Assert.Equal((60.0, 60.0, 2), (order.price, order.amount, order.count));
+        }
+        finally
+        {
+            TearDownSdk();
+        }
+    }
+
+    [Fact]
+    public void ARechargeCheckReachesTheServerAndItsAnswerRaisesRechargeEvent()
+    {
+        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
+        FrameLoop.Reset();
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        // The launcher's teardown (StartTests) stops the network threads without waiting for them.
+        Thread.Sleep(150);
+        NetworkManager.GetInstance().StartNetworkManager();
+        MessageHandle.GetInstance().Clear();
+        ResCheckRecharge answer = null;
+        Global.g_eventDispatcher.AddEventListener(EEventID.RECHARGE_EVENT, p =>
+        {
+            var net = (StaticParam.CNetworkByte)p;
+            answer = MessageTools.deserialize<ResCheckRecharge>((byte[])net.m_content, net.m_len);
+        }, this);
+        Application.logMessageReceived += OnLog;
+        FrameLoop.Step(0f);
+        Socket server = null;
+        try
+        {
+            // Connected as main.lua connects; the connect event (1000) is Lua's.
+            MessageHandle.GetInstance().BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            Task<Socket> accept = listener.AcceptSocketAsync();
+            Assert.True(accept.Wait(5000));
+            server = accept.Result;
+            server.ReceiveTimeout = 7000;
+            for (int i = 0; i < 500 && Take(false) != 1000; i++)
+                Thread.Sleep(10);
+            RechargeService.GetInstance().InitService();
+
+            // SendToGame takes the game connection while the role is not in the world (CRole reads
+            // the tables that the launcher loaded: StartTests runs first).
+            RechargeService.GetInstance().ReqCheckRecharge("purchase-1", "param-1");
+            var (id, payload) = ReadRequest(server);
+            Assert.Equal(1312207, id);
+            ReqCheckRecharge req = MessageTools.deserialize<ReqCheckRecharge>(payload, payload.Length);
+            Assert.Equal((-1, "purchase-1", "param-1"), (req.payId, req.data, req.param));
+            Reply(server, (int)EEventID.RECHARGE_EVENT, MessageTools.Serialize(new ResCheckRecharge { result = "no record", param = "" }));
+
+            // The game's frame takes the C#-routed messages off the queue and raises them.
+            GameManagerInCS game = new GameObject("GameManagerInCS").AddComponent<GameManagerInCS>();
+            for (int i = 0; i < 500 && answer == null; i++)
+            {
+                game.Update();
+                Thread.Sleep(10);
+            }
+            Assert.Equal("no record", answer?.result);
+            // RechargeService's own handler takes it as not paid.
+            Assert.Contains("支付验证失败暂时不处理", errors);
+        }
+        finally
+        {
+            Application.logMessageReceived -= OnLog;
+            Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
+            server?.Close();
+            listener.Stop();
+            for (int i = 0; i < 200 && server != null && Take(false) != 1001; i++)
+                Thread.Sleep(10);
+            MessageHandle.GetInstance().Clear();
+            FrameLoop.Reset();
+            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
+            if (Directory.Exists(run)) Directory.Delete(run, true);
+        }
+    }
+
+    static int Take(bool toSharp)
+    {
+        MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, toSharp);
+        return id;
+    }
+
+    // Client to server: int32 Length (header included), int64 Times, int32 Magic, int32 MsgId,
+    // payload; pings skipped.
+    static (int id, byte[] payload) ReadRequest(Socket s)
+    {
+        while (true)
+        {
+            byte[] head = Receive(s, 20);
+            byte[] payload = Receive(s, BinaryPrimitives.ReadInt32BigEndian(head) - 20);
+            int id = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
+            if (id != (int)EEventID.eEventNetWorkResponse) return (id, payload);
+        }
+    }
+
+    static byte[] Receive(Socket s, int count)
+    {
+        byte[] data = new byte[count];
+        for (int got = 0; got < count;)
+        {
+            int n = s.Receive(data, got, count - got, SocketFlags.None);
+            if (n == 0) throw new EndOfStreamException();
+            got += n;
+        }
+        return data;
+    }
+
+    // Server to client: int32 Length (9 + payload), int32 MsgId, byte Type (0: protobuf), payload.
+    static void Reply(Socket s, int id, byte[] payload)
+    {
+        byte[] frame = new byte[9 + payload.Length];
+        BinaryPrimitives.WriteInt32BigEndian(frame, frame.Length);
+        BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(4), id);
+        payload.CopyTo(frame, 9);
+        s.Send(frame);
+    }
+}
