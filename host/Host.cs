@@ -16,6 +16,9 @@ public static class Host
             return 1;
         }
         new GameObject("GameLauncher").AddComponent(launcher);
+        // Ctrl+C closes the player as closing its window does: the frame loop ends and the scene's
+        // objects are destroyed.
+        Console.CancelKeyPress += (sender, e) => { e.Cancel = true; Application.Quit(); };
         FrameLoop.Run();
         return 0;
     }

@@ -117,17 +117,23 @@ public class SoundTests
         InRun(() => WithLauncher("", (launcher, lua) =>
         {
             CMap.GetInstance().Load(1001, new Vector3(20, 0, 20));
-            Frames(0.1f);
-
-            AudioSource bgm = Source("bgm_1001"), ambient = Source("snd_amb_1001");
-            Assert.True(bgm.isPlaying && bgm.loop);
-            Assert.Equal(0.8f, bgm.volume);
-            // t_map_sound 1001: one point at "26+0+20", scope 12; at 0.17 of the music volume.
-            Assert.True(ambient.isPlaying && ambient.loop);
-            Assert.Equal((new Vector3(26, 0, 20), 12f, 1f), (ambient.transform.position, ambient.maxDistance, ambient.spatialBlend));
-            Assert.Equal(0.8f * 0.17f, ambient.volume, 5);
-
-            CMap.GetInstance().UnLoad();
+            AudioSource bgm, ambient;
+            try
+            {
+                Frames(0.1f);
+                bgm = Source("bgm_1001");
+                ambient = Source("snd_amb_1001");
+                Assert.True(bgm.isPlaying && bgm.loop);
+                Assert.Equal(0.8f, bgm.volume);
+                // t_map_sound 1001: one point at "26+0+20", scope 12; at 0.17 of the music volume.
+                Assert.True(ambient.isPlaying && ambient.loop);
+                Assert.Equal((new Vector3(26, 0, 20), 12f, 1f), (ambient.transform.position, ambient.maxDistance, ambient.spatialBlend));
+                Assert.Equal(0.8f * 0.17f, ambient.volume, 5);
+            }
+            finally
+            {
+                CMap.GetInstance().UnLoad();
+            }
             Assert.False(bgm.isPlaying || ambient.isPlaying);
         }));
     }
@@ -144,10 +150,8 @@ public class SoundTests
             {
                 SndBridge.PlayBGM("bgm_1001");
                 MapSoundManager.GetInstance().Initialize(1001);
-                SndBridge.PlayEffect("snd_amb_1001", false);
-                AudioSource bgm = Source("bgm_1001");
-                AudioSource[] amb = UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(s => s.clip != null && s.clip.name == "snd_amb_1001").ToArray();
-                AudioSource ambient = amb.Single(s => s.loop), effect = amb.Single(s => !s.loop);
+                SndBridge.PlayEffect("snd_story_1001", false);
+                AudioSource bgm = Source("bgm_1001"), ambient = Source("snd_amb_1001"), effect = Source("snd_story_1001");
 
                 lua.GetFunction("set").Call(0.5);
 
@@ -257,6 +261,67 @@ public class SoundTests
             Assert.Empty(camera.GetComponents<MonoBehaviour>().Where(c => c is not USSequencer));
             Assert.False(seq.IsPlaying);
         });
+    }
+
+    // Java DataOutputStream layout, as the tables are written: ints big-endian, strings with a
+    // 2-byte length.
+    static byte[] Row(params object[] cells)
+    {
+        var s = new MemoryStream();
+        foreach (object c in cells)
+        {
+            byte[] b = c is string str ? Encoding.UTF8.GetBytes(str) : BitConverter.GetBytes((int)c);
+            if (c is string) { s.WriteByte((byte)(b.Length >> 8)); s.WriteByte((byte)b.Length); }
+            else Array.Reverse(b);
+            s.Write(b, 0, b.Length);
+        }
+        return s.ToArray();
+    }
+
+    [Fact]
+    public void ASceneEffectShowsWhileTheRoleIsWithinItsRangeInXAndZ()
+    {
+        InRun(() => WithLauncher("", (launcher, lua) =>
+        {
+            // t_sceneeffect row: id, x range 10, z range 5, name, map file 1001, at "x,z" 20,30;
+            // downloaded, so it is read before the shipped table.
+            string table = PathUtil.GetBackABPath("t_sceneeffectbean.bytes");
+            File.WriteAllBytes(table, Row(1, 10, 5, "eff_scene_1001", 1001, "20,30"));
+            ConfigManager.Singleton.LoadBean();
+            GameDataManager.Instance.t_sceneeffectContainer.loadDataFromBin();
+            FieldInfo instance = typeof(SceneEffects).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static);
+            object saved = instance.GetValue(null);
+            instance.SetValue(null, null);
+            CMap.GetInstance().Load(1001, new Vector3(20, 0, 20));
+            SceneEffects.GetInstance().Init();
+            try
+            {
+                CRole role = CRole.GetInstance();
+                var shown = new List<bool>();
+                foreach (Vector3 pos in new[] { new Vector3(28, 0, 34), new Vector3(28, 0, 36), new Vector3(10, 0, 25), new Vector3(9, 0, 25) })
+                {
+                    role.SetPosition(pos);
+                    if (shown.Count == 0)
+                        role.GetEventDispatcher().DispatchEvent(EEventID.RoleEnterMap_Event, null);
+                    Frames(0.1f);
+                    var effects = (Dictionary<int, SceneEffects.SceneEffectShowObj>)typeof(SceneEffects)
+                        .GetField("m_sceneEffectMap", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(SceneEffects.GetInstance());
+                    shown.Add(effects[1].m_effectObj?.GetRealObj()?.activeInHierarchy == true);
+                }
+
+                // A box, edges in: (8, 4) in, (8, 6) out, (-10, -5) in, (-11, -5) out.
+                Assert.Equal(new[] { true, false, true, false }, shown);
+            }
+            finally
+            {
+                SceneEffects.GetInstance().Uninit();
+                instance.SetValue(null, saved);
+                CMap.GetInstance().UnLoad();
+                File.Delete(table);
+                ConfigManager.Singleton.LoadBean();
+                GameDataManager.Instance.t_sceneeffectContainer.loadDataFromBin();
+            }
+        }));
     }
 
     [Fact]
