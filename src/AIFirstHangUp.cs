@@ -279,20 +279,20 @@ public class AIFirstHangUp : CAIHangUp
                 return false;
             }
 
-            CCollection collection = CEntityManager.GetInstance().GetEntity(firstEntityIds[typeGoods]) as CCollection;
+            CCollection collection = CEntityManager.GetInstance().GetEntity(firstEntityIds[typeCollection]) as CCollection;
             if (collection != null)
             {
                 float distance = Vector3.Distance(m_role.GetPosition(), entity.GetPosition());
-                if (miniFirstDistanceArr[typeGoods] < 0 || miniFirstDistanceArr[typeGoods] > distance)
+                if (miniFirstDistanceArr[typeCollection] < 0 || miniFirstDistanceArr[typeCollection] > distance)
                 {
-                    firstEntityIds[typeGoods] = entity.GetEntityID();
-                    miniFirstDistanceArr[typeGoods] = Vector3.Distance(m_role.GetPosition(), entity.GetPosition());
+                    firstEntityIds[typeCollection] = entity.GetEntityID();
+                    miniFirstDistanceArr[typeCollection] = Vector3.Distance(m_role.GetPosition(), entity.GetPosition());
                 }
             }
             else
             {
-                firstEntityIds[typeGoods] = entity.GetEntityID();
-                miniFirstDistanceArr[typeGoods] = Vector3.Distance(m_role.GetPosition(), entity.GetPosition());
+                firstEntityIds[typeCollection] = entity.GetEntityID();
+                miniFirstDistanceArr[typeCollection] = Vector3.Distance(m_role.GetPosition(), entity.GetPosition());
             }
         }
         return false;

@@ -89,7 +89,8 @@ public class ChatExtend
                 m_ChannelName.Add(EChannelType.Anchor, languageBean.t_content);
 
         }
-        return "";
+        string name;
+        return m_ChannelName.TryGetValue(type, out name) ? name : "";
     }
     private Dictionary<EChannelType, string> m_channeRoomMap;
 

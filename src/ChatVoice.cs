@@ -296,8 +296,9 @@ public class ChatVoice:ZUIListCellView
     /// <param name="arg2"></param>
     private void _Onplay(GameObject arg1, UnityEngine.EventSystems.PointerEventData arg2)
     {
+        // The main-screen feed has no chat window; there the clip just plays.
         //当前存在语音播放
-        if (m_ChatWnd.GetIsVoice() && m_ChatWnd.GetChatVoice() != null)
+        if (m_ChatWnd != null && m_ChatWnd.GetIsVoice() && m_ChatWnd.GetChatVoice() != null)
         {
             //如果当前播放语音是当前这个
             if (m_ChatWnd.GetChatVoice().Equals(this))//再次点击暂停
@@ -315,8 +316,8 @@ public class ChatVoice:ZUIListCellView
         }
 
         //保存语音的声音
-        m_ChatWnd.SetChatVoice(this);
-        m_ChatWnd.SetIsVoice(true);
+        m_ChatWnd?.SetChatVoice(this);
+        m_ChatWnd?.SetIsVoice(true);
 
         //播放显示动画
 
@@ -343,9 +344,9 @@ public class ChatVoice:ZUIListCellView
     /// <param name="isShow"> 音量,文本</param>
     public void SetChatVoicePlayingShow(bool isShow)
     {
-        m_texmiaoshu.gameObject.SetActive(!isShow);
-        m_btnvoice.gameObject.SetActive(!isShow);
-        m_vioceChatAni.gameObject.SetActive(isShow);
+        m_texmiaoshu?.gameObject.SetActive(!isShow);
+        m_btnvoice?.gameObject.SetActive(!isShow);
+        m_vioceChatAni?.gameObject.SetActive(isShow);
     }
 
 
@@ -361,8 +362,8 @@ public class ChatVoice:ZUIListCellView
             m_vioceChatAni.gameObject.SetActive(false);
         }
         
-        m_ChatWnd.SetIsVoice(false);
-        m_ChatWnd.SetChatVoice(null);      
+        m_ChatWnd?.SetIsVoice(false);
+        m_ChatWnd?.SetChatVoice(null);      
     }
     
     /// <summary>

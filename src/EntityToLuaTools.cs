@@ -952,9 +952,9 @@ public class EntityToLuaTools
     {
         Vector3 pos=CRole.GetInstance().GetPosition();
         string mapName = ConfigBean.getBean<t_mapBean, int>(CMap.GetInstance().GetMapID()).t_mapName;
-        // The label shows coordinates truncated to int, while the link payload "1+map+x+y+z"
+        // The label shows coordinates truncated to int, while the link payload "1+map+x+y+z+line"
         // carries the full floats. For example, (12.7, 0, 30.2) shows [12,0,30].
-        ChatService.GetInstance().ReqSendData((int)EChannelType.TEAM,(int)EChatMsgType.Text_Type,ChatTools.CreateChatHyperlink(string.Format("{0}{1}[{2},{3},{4}]",ConfigBean.getBean<t_languageBean,int>(116020).t_content, mapName, (int)pos.x, (int)pos.y, (int)pos.z),string.Format("1+{0}+{1}+{2}+{3}", CMap.GetInstance().GetMapID(), pos.x, pos.y, pos.z), showColor));
+        ChatService.GetInstance().ReqSendData((int)EChannelType.TEAM,(int)EChatMsgType.Text_Type,ChatTools.CreateChatHyperlink(string.Format("{0}{1}[{2},{3},{4}]",ConfigBean.getBean<t_languageBean,int>(116020).t_content, mapName, (int)pos.x, (int)pos.y, (int)pos.z),string.Format("1+{0}+{1}+{2}+{3}+{4}", CMap.GetInstance().GetMapID(), pos.x, pos.y, pos.z, CRole.GetInstance().GetLineId()), showColor));
 
     }
 
@@ -962,7 +962,7 @@ public class EntityToLuaTools
     {
         Vector3 pos = CRole.GetInstance().GetPosition();
         string mapName = ConfigBean.getBean<t_mapBean, int>(CMap.GetInstance().GetMapID()).t_mapName;
-        ChatService.GetInstance().ReqSendData(type, (int)EChatMsgType.Text_Type, ChatTools.CreateChatHyperlink(string.Format("{0}{1}[{2},{3},{4}]", ConfigBean.getBean<t_languageBean, int>(116020).t_content, mapName, (int)pos.x, (int)pos.y, (int)pos.z), string.Format("1+{0}+{1}+{2}+{3}", CMap.GetInstance().GetMapID(), pos.x, pos.y, pos.z), showColor));
+        ChatService.GetInstance().ReqSendData(type, (int)EChatMsgType.Text_Type, ChatTools.CreateChatHyperlink(string.Format("{0}{1}[{2},{3},{4}]", ConfigBean.getBean<t_languageBean, int>(116020).t_content, mapName, (int)pos.x, (int)pos.y, (int)pos.z), string.Format("1+{0}+{1}+{2}+{3}+{4}", CMap.GetInstance().GetMapID(), pos.x, pos.y, pos.z, CRole.GetInstance().GetLineId()), showColor));
 
     }
     

@@ -369,7 +369,7 @@ public class EntityTopHeadWnd : MonoBehaviour
         // as one boss layer with a thin sliver.
         if (m_hp == m_maxhp)
         {
-            m_hp = m_maxhp - 0.00001f;
+            m_hp = m_maxhp * 0.99999f;
         }
         if (m_hp == 0)
         {
@@ -414,6 +414,7 @@ public class EntityTopHeadWnd : MonoBehaviour
                 m_boosProgressBar.TweenPreToValue(boosValue, -1.0f);
             }
             m_boosProgressBar.Value = boosValue;
+            Debug.Log(string.Format("目标头像 boss {0} {1} 顶层{2} {3}", m_name, m_bloodCount.text, m_boosProgressBar.Foreground.name, boosValue));
         }
         else
         {

@@ -123,6 +123,7 @@ public class GoodHangPointWnd : MonoBehaviour
         }
         Global.g_eventDispatcher.RemoveEventListener(EEventID.CameraChangePos_Event, _CameraChangePos, this);
         gameObject.SetActive(false);
+        Debug.Log("挂点 Good 归还 " + m_name);
     }
 
     /// <summary>

@@ -21,6 +21,7 @@ public static class LuaBinder
 		GameRoleInfoWrap.Register(L);
 		LuaUIListenerWrap.Register(L);
 		MessageHandleWrap.Register(L);
+		MonsterHangPointWndWrap.Register(L);
 		NetworkManagerWrap.Register(L);
 		OrderInfoWrap.Register(L);
 		PetHangPointWndWrap.Register(L);
@@ -41,6 +42,7 @@ public static class LuaBinder
 		Tower_CLevelTipsWrap.Register(L);
 		Tower_CNPCHangPointParamWrap.Register(L);
 		Tower_CNPCParamWrap.Register(L);
+		Tower_CNewAIParamWrap.Register(L);
 		Tower_EEventIDWrap.Register(L);
 		Tower_FriendBaseDataWrap.Register(L);
 		Tower_FriendChatDataWrap.Register(L);
@@ -81,6 +83,8 @@ public static class LuaBinder
 		Tower_TitleDataWrap.Register(L);
 		Tower_TwoParam_int_intWrap.Register(L);
 		UnityEngine_AnimatorRecorderModeWrap.Register(L);
+		UnityEngine_GameObjectWrap.Register(L);
+		WindowGroupWrap.Register(L);
 		WindowManagerWrap.Register(L);
 		ZUICheckBoxWrap.Register(L);
 		ZUIDoubleProgressBarWrap.Register(L);

@@ -104,6 +104,7 @@ public class MonsterHangPointWnd : MonoBehaviour
             m_Hide = false;
             m_entity = monster;
             _SetExclusiveRoleName(null);
+            Debug.Log("挂点 Monster 取用 " + m_txtRoleName.text);
             _SetHPBar();
             // Must precede the first WorldToScreenPoint, which reads scrWid, scrHei and stuiPoint.
             calculateFix();
@@ -176,6 +177,7 @@ public class MonsterHangPointWnd : MonoBehaviour
     {
         if(m_entity != null)
         {
+            Debug.Log("挂点 Monster 归还 " + m_txtRoleName.text);
             m_entity.GetEventDispatcher().RemoveEventListenerOfObj(this);
             m_entity = null;
         }

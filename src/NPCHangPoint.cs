@@ -114,6 +114,7 @@ public class NPCHangPoint : MonoBehaviour
         Tower.Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
         gameObject.SetActive(false);
         m_entity = null;
+        Debug.Log("挂点 Npc 归还 " + m_entityId);
     }
     private enum TaskState
     {

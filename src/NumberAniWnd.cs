@@ -230,6 +230,7 @@ public class NumberAniWnd : MonoBehaviour
 
 		#endregion
 		aniobj.gameObject.SetActive(true);
+		Debug.Log("飘字窗 " + aniParam.m_showType + " " + aniParam.m_deltaHP + " " + type + " " + text.text);
 
 		//0.95s显示时间
 		CTimerManager.GetInstance().AddDelay(0.95f, this, (param) =>

@@ -3,13 +3,15 @@ using LuaInterface;
 
 /// <summary>
 /// Lua binding for WindowManager: reading Singleton builds the UI root ([GlobalUI_Root] with its
-/// canvas and layers) that HangPointManager and CJoystick find by path.
+/// canvas and layers) that HangPointManager and CJoystick find by path; AddToLayer puts a window
+/// under its layer.
 /// </summary>
 public class WindowManagerWrap
 {
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(WindowManager), typeof(System.Object), null);
+		L.RegFunction("AddToLayer", AddToLayer);
 		L.RegFunction("__tostring", Lua_ToString);
 		L.RegVar("Singleton", get_Singleton, null);
 		L.EndClass();
@@ -31,6 +33,24 @@ public class WindowManagerWrap
 		}
 
 		return returnValue;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int AddToLayer(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			WindowManager obj = (WindowManager)ToLua.CheckObject(L, 1, typeof(WindowManager));
+			UILayer arg0 = (UILayer)ToLua.CheckObject(L, 2, typeof(UILayer));
+			UnityEngine.GameObject arg1 = (UnityEngine.GameObject)ToLua.CheckUnityObject(L, 3, typeof(UnityEngine.GameObject));
+			obj.AddToLayer(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, null);
+		}
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -237,7 +237,7 @@ public class YoumeTalkService : BaseBehaviour {
     public void ClearMuteList() {
         var enumerator = m_muteList.GetEnumerator();
         while (enumerator.MoveNext()) {
-            YouMe.YouMeVoiceAPI.GetInstance().SetListenOtherVoice(enumerator.Current.Key, false);
+            YouMe.YouMeVoiceAPI.GetInstance().SetListenOtherVoice(enumerator.Current.Key, true);
         }
         enumerator.Dispose();
         // The dictionary is cleared only after the loop, because changing it during enumeration

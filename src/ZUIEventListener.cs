@@ -5,12 +5,10 @@ using UnityEngine;
 public enum ZUIEventType
 {
 	Click,
-	Press,
 	Down,
 	Up,
 	Exit,
 	Enter,
-	DropItem,
 	BeginDrag,
 	Drag,
 	EndDrag,

@@ -261,6 +261,7 @@ namespace Tower
 				cDefender.SetProperty(CDefender.EPropertyType.HP, CDefender.EPropertyFlag.BASE, deltaCureHp);
 			}
 			cDefender.ChangeProperty(CDefender.EPropertyType.CURRENT_HP, CDefender.EPropertyFlag.BASE, (float)deltaPropHp);
+			Debuger.Log("受击", receiver, deltaPropHp, "血量", cDefender.GetPropertyWithType(CDefender.EPropertyType.CURRENT_HP));
 			if (cDefender == CRole.GetInstance() && cDefender is CPlayer)
 			{
 				CEntityDisplaySetting.GetInstance().AddLockPlayer(cDefender.GetEntityID());

@@ -333,6 +333,7 @@ namespace Tower
 			StaticParam.BuffEventParam.m_entityId = m_defender.GetEntityID();
 			// The remaining time is truncated to whole seconds, e.g. 2.9 becomes 2.
 			StaticParam.BuffEventParam.m_time = GetBuffTime(buffid);
+			Debuger.Log("添加buff", buffid, m_defender.GetEntityID(), time);
 			m_defender.GetEventDispatcher().DispatchEvent(EEventID.AddBuff_Event, StaticParam.BuffEventParam);
 
 		}
@@ -363,6 +364,7 @@ namespace Tower
 			// AddBuff on this shared param.
 			StaticParam.BuffEventParam.m_buffId = buffId;
 			
+			Debuger.Log("移除buff", buffId, m_defender.GetEntityID());
 			m_defender.GetEventDispatcher().DispatchEvent(EEventID.RemoveBuff_Event, StaticParam.BuffEventParam);
 		}
 		//获得buff列表

@@ -115,6 +115,7 @@ namespace Tower
 
             // 抛出一个死亡事件.
             StaticParam.DeadEventParam.m_entityId = m_entity.GetEntityID();
+            Debuger.Log("实体死亡", m_entity.GetEntityType(), m_entity.GetEntityID());
             m_entity.GetEventDispatcher().DispatchEvent(EEventID.EntityDead_Event, StaticParam.DeadEventParam);
 
             // 以下死亡处理便于观察.

@@ -417,6 +417,7 @@ namespace Tower
                         pos.Set(x, y, z);
                         path.Add(pos);
                     }
+                    Debuger.Log("实体移动", entity.GetEntityType(), entityid, pos);
                     CMoveCmd moveCmd = CClassCacheManager.New<CMoveCmd>();
                     moveCmd.SetPath(path);
                     entity.GetActivityCmdMgr().Add(moveCmd, true);
@@ -465,6 +466,7 @@ namespace Tower
                     activity.ToggleSendStopCmd(false);
                 }
 
+                Debuger.Log("实体停止", entity.GetEntityType(), entityid, entity.GetPosition());
                 CStopCmd stopCmd = CClassCacheManager.New<CStopCmd>();
                 stopCmd.SetForward(dir);
                 stopCmd.SetStopPos(stopPos);

@@ -852,6 +852,10 @@ namespace Tower
                             }
                             Global.g_eventDispatcher.DispatchEvent(EEventID.InputInterruptSkill, null);
                         }
+                        else
+                        {
+                            Debuger.Log("技能未就绪", skillID);
+                        }
                     }
                 }
             }

@@ -129,7 +129,7 @@ namespace Tower
             m_selectorMap.Add((int)ESelectorType.DISTANCE, new DistanceTargetSelector());
             m_selectorMap.Add((int)ESelectorType.RANGE, new CRangeTargetSelector());
             m_selectorMap.Add((int)ESelectorType.SINGLE, new CSingleTargetSelector());
-            m_selectorMap.Add((int)ESelectorType.TYPE, new CFactionTargetSelector());
+            m_selectorMap.Add((int)ESelectorType.TYPE, new CTypeTargetSelector());
 
         }
 

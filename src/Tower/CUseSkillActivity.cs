@@ -60,6 +60,7 @@ namespace Tower
 
             m_doEftId = 0;
             m_eftTriggered = false;
+            breakEvtSent = false;
             m_timePassedTotal = 0;
 
             if(null!=temp)
@@ -616,6 +617,7 @@ namespace Tower
                 if(skill.HasBreakMeSkill(m_timePassedTotal))
                 {
                     m_entity.GetEventDispatcher().DispatchEvent(EEventID.HasBreakSkill,null);
+                    breakEvtSent = true;
                 }
             }
 

@@ -161,6 +161,7 @@ namespace Tower
             m_blackList.Clear();
             m_chatChannelMsg.Clear();
             m_allChatMsg.Clear();
+            m_channelTime.Clear();
         }
 
         /// <summary>

@@ -86,12 +86,14 @@ namespace LuaInterface
 			}
 		}
 
-		// Any Lua value as C#: tables become LuaTable, functions LuaFunction.
+		// Any Lua value as C#: a table of just x, y and z is a Vector3 (as tolua gives its Lua
+		// Vector3), other tables become LuaTable, functions LuaFunction.
 		public static object ToVarObject(IntPtr L, int stackPos)
 		{
 			KLua l = KLua.FromIntPtr(L);
 			switch (l.Type(stackPos))
 			{
+				case LuaType.Table when HasFields(l, stackPos, "xyz") && FieldCount(l, stackPos) == 3: return ToVector3(L, stackPos);
 				case LuaType.Table: return ToRef(l, stackPos, false);
 				case LuaType.Function: return ToRef(l, stackPos, true);
 				default: return ToObject(L, stackPos);
@@ -272,6 +274,19 @@ namespace LuaInterface
 				if (!ok) return false;
 			}
 			return true;
+		}
+
+		static int FieldCount(KLua l, int table)
+		{
+			table = l.AbsIndex(table);
+			int n = 0;
+			l.PushNil();
+			while (l.Next(table))
+			{
+				n++;
+				l.Pop(1);
+			}
+			return n;
 		}
 
 		internal static bool IsNumber(Type t)

@@ -29,7 +29,7 @@ public static partial class Server
 {
     // What the world holds. The client's config tables need rows for these ids: t_map MapId,
     // t_player "0+1" (role level 1), t_job for the profession the player picks, t_skill RoleSkill,
-    // t_monster MonsterTemplateId, t_npc NpcTemplateId.
+    // t_monster MonsterTemplateId and BossTemplateId, t_npc NpcTemplateId.
     const int MapId = 1001;                     // every character's main city
     const int LineId = 1;
     const int WorldServerId = 1;
@@ -40,6 +40,8 @@ public static partial class Server
     const string RoleSkill = "1001+1";          // skill id "name+level", as t_skill keys it
     static readonly Vector3 RoleStart = new Vector3(20f, 0f, 20f);
     const int MonsterTemplateId = 2001;
+    const int BossMonsterId = 103;              // this one of the monsters is a boss (t_type 3)
+    const int BossTemplateId = 2002;
     const int MonsterLevel = 1;
     const int MonsterSpeed = 300;
     const float MonsterHp = 1000f;
@@ -155,23 +157,6 @@ public static partial class Server
             case (int)ReqSelectCharacter.MsgID.eMsgID:
                 SelectCharacter(s, Read<ReqSelectCharacter>(payload));
                 break;
-            // Moves: with one client nobody else sees the role, so nothing is answered
-            // (START/STOP_MOVE_NOTICE are for the other clients in view); only the position is
-            // kept, the end of the path while moving, the stop position once stopped.
-            case (int)ReqStartMove.MsgID.eMsgID:
-                ReqStartMove start = Read<ReqStartMove>(payload);
-                if (s_role != null && start.paths.Count > 0)
-                {
-                    s_role.Pos = ToVector(start.paths[start.paths.Count - 1]);
-                }
-                break;
-            case (int)ReqStopMove.MsgID.eMsgID:
-                ReqStopMove stop = Read<ReqStopMove>(payload);
-                if (s_role != null && stop.stopPos != null)
-                {
-                    s_role.Pos = ToVector(stop.stopPos);
-                }
-                break;
             case (int)ReqUseSkill.MsgID.eMsgID:
                 UseSkill(s, Read<ReqUseSkill>(payload));
                 break;
@@ -238,7 +223,7 @@ public static partial class Server
     /// <summary>
     /// The role (its data for Lua, then the role read by CMapService._ResPlayerInfo and
     /// CRole.InitInstance), its map and position, then the monsters, the NPC and the other player
-    /// around it. Monsters come back at full HP on every entry.
+    /// around it, and its friend list (Friends.cs). Monsters come back at full HP on every entry.
     /// </summary>
     static void EnterWorld(Stream s, Role role)
     {
@@ -259,7 +244,10 @@ public static partial class Server
             direction = ToKVector(Facing), lineId = LineId, worldServeId = WorldServerId,
         });
         SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, WriteScreenEntities);
+        ShowGate(s);
+        SendFriendList(s);
         ScheduleOtherPlayerLeave(s);
+        ScheduleMonsterWalk(s);
         Console.WriteLine("character " + role.Info.characterId + " entered map " + role.Info.curMainCityId + " at " + role.Pos);
     }
 
@@ -296,7 +284,7 @@ public static partial class Server
         foreach (var m in Monsters)
         {
             w.Write((short)m.Id);
-            w.Write(MonsterTemplateId);
+            w.Write(m.Id == BossMonsterId ? BossTemplateId : MonsterTemplateId);
             WriteEntity(w, m.Id, m.Pos);
             // CDefender: current HP, max HP, level, camp, buff count.
             w.Write(MonsterHp);
@@ -349,8 +337,8 @@ public static partial class Server
     /// The role casts its skill on its own screen as it sends the request
     /// (CRoleUseSkillActivity), so no ResUseSkill goes back to it: that one is for the other
     /// clients in view, and queued on the role it would cut the cast short. The hit is answered
-    /// with ResUseEffect as CBattleService.ResUseEffect reads it; a monster at 0 HP leaves the
-    /// screen.
+    /// with ResUseEffect as CBattleService.ResUseEffect reads it and gives the role a buff; a
+    /// monster at 0 HP dies (Battle.cs).
     /// </summary>
     static void UseSkill(Stream s, ReqUseSkill req)
     {
@@ -366,24 +354,23 @@ public static partial class Server
         s_monsterHp[target] = hp;
         Console.WriteLine("skill " + req.skillID + " hits " + target + ", HP " + hp);
         SendBinary(s, (int)ResUseEffect.MsgID.eMsgID, w => {
-            // Attacker, effect id, defender, max HP, HP change, HP now, critical, attacker HP change.
+            // Attacker, effect id, defender, max HP, HP change, HP before the hit (the client sets
+            // it, then applies the change), critical, attacker HP change.
             w.Write(RoleEntityId);
             w.Write(SkillEffectId);
             w.Write(target);
             w.Write(MonsterHp);
             w.Write(-damage);
-            w.Write(hp);
+            w.Write(hp + damage);
             w.Write((short)0);
             w.Write(0f);
         });
+        HitBuff(s);
         if (hp <= 0)
         {
             s_monsterHp.Remove(target);
-            // DEL_SCREEN_ENTITY_LIST: an Int32 count, then an Int32 id each.
-            SendBinary(s, (int)Tower.EEventID.DEL_SCREEN_ENTITY_LIST, w => {
-                w.Write(1);
-                w.Write(target);
-            });
+            Die(s, target);
+            Drop(s, target);
         }
     }
 

@@ -1,4 +1,4 @@
-// Stands in for the engine's audio: AudioClip keeps its samples, AudioSource tracks play state by Time.time, the listener and microphone are silent.
+// Stands in for the engine's audio: AudioClip keeps its samples, AudioSource tracks play state by Time.time, the listener is silent and the microphone hears a steady tone.
 using System;
 
 namespace UnityEngine
@@ -82,11 +82,19 @@ namespace UnityEngine
 
 	public class AudioListener : Behaviour { }
 
-	// No recording device: the list is empty and a recording is a silent clip.
+	// One recording device that hears a steady 440 Hz tone at a quarter of full scale: a recording is a clip
+	// of the whole length asked for, already filled with it.
 	public static class Microphone
 	{
-		public static string[] devices => new string[0];
-		public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency) => AudioClip.Create("Microphone", lengthSec * frequency, 1, frequency, false, false);
+		public static string[] devices => new[] { "Microphone" };
+		public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
+		{
+			AudioClip clip = AudioClip.Create("Microphone", lengthSec * frequency, 1, frequency, false, false);
+			float[] samples = new float[clip.samples];
+			for (int i = 0; i < samples.Length; i++) samples[i] = 0.25f * Mathf.Sin(2f * Mathf.PI * 440f * i / frequency);
+			clip.SetData(samples, 0);
+			return clip;
+		}
 		public static void End(string deviceName) { }
 	}
 }

@@ -15,6 +15,8 @@ local RES_PLAYER_INFO_TO_LUA = 1001208
 local server = nil
 local loginState = "none"
 local nextWindowId = 0
+-- The open windows by id: {go = the prefab's object, wnd = its C# window or nil, prefab = its name}.
+local windows = {}
 
 local function send(msgId, typeName, msg)
     NetworkManager.GetInstance():SendToGame(msgId, pb.encode(typeName, msg))
@@ -76,7 +78,27 @@ local function onMessage(id, code, content)
             skills[#skills + 1] = key
         end
         EntityToLuaTools.SetRoleSkills(skills, skills)
+        -- The in-game views that nothing in C# opens: floating combat numbers (NumberAniWnd starts
+        -- itself, the script drives no C# window) and the ping.
+        OpenWindow("InGame/NumberAni", "wnd_numberAni")
+        OpenWindow("InGame/PingWnd", "wnd_ping")
     end
+end
+
+-- One move order once the role is first in the map, given as a click on the ground gives it
+-- (CPlayerInput: InputMoveEvent with LuaParam.RoleMoveParam, type 0): to a point past the blocked
+-- patch of map 1001 (x 30-34, z 18-22), so the role walks a found path round it.
+local MOVE_TARGET = { x = 40, y = 0, z = 20 }
+local moveOrder = "none"
+
+local function orderMove()
+    local param = Tower.LuaParam.RoleMoveParam
+    param.evtId = Tower.EEventID.InputMoveEvent
+    param.moveType = 0
+    param.stopMoveWhenEnd = false
+    param.targetPos = MOVE_TARGET
+    print("move: to " .. MOVE_TARGET.x .. ", " .. MOVE_TARGET.z)
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.InputMoveEvent, param)
 end
 
 -- Called by GameLauncher once main.lua is loaded.
@@ -86,6 +108,10 @@ function init(isGod, lowDevice, highDevice, isInAuditing)
     local _ = WindowManager.Singleton
     -- The login window is open (none is drawn).
     Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.LoginWndOpen_Event, nil)
+    -- The map is loaded before the role is placed in it: the order waits for the next frame.
+    Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.ChangeMap_Event, function()
+        if moveOrder == "none" then moveOrder = "due" end
+    end, nil)
     loginState = "serverlist"
 end
 
@@ -99,6 +125,10 @@ function Update(deltaTime, unscaledDeltaTime)
             MessageHandle.GetInstance():BeginConnect(server.ip, server.port)
             loginState = "connecting"
         end
+    end
+    if moveOrder == "due" then
+        moveOrder = "given"
+        orderMove()
     end
     local handle = MessageHandle.GetInstance()
     while true do
@@ -120,16 +150,36 @@ CWndFakeLoading = {
     SetDownloadProgress = function(loaded, total) end,
 }
 
--- What the C# asks of the game's screens (Tower.LuaBrigde). No screen is drawn: windows get ids
--- and nothing else; questions about Lua-side game state get "no".
-function OpenWindow(luaPath, prefabName, param)
+-- What the C# asks of the game's screens (Tower.LuaBrigde); questions about Lua-side game state
+-- get "no". A window is its prefab put under the UI root at the layer its WindowGroup names
+-- (Popup, WindowGroup's default, without one); the C# window its script drives is the component
+-- named like the script ("InGame/EntityTopHeadWnd"), started through its Init with the
+-- parameters the C# gave. Closing runs the C# window's Close where it has one and frees the object.
+function OpenWindow(luaPath, prefabName, ...)
     nextWindowId = nextWindowId + 1
-    print("window " .. nextWindowId .. ": " .. tostring(luaPath) .. " " .. tostring(prefabName))
+    local go = ResManager.Singleton:LoadObjSync(prefabName, nil, nil)
+    local group = go:GetComponent("WindowGroup")
+    local layer = group ~= nil and group.layerToInt or 4
+    WindowManager.Singleton:AddToLayer(layer, go)
+    local wnd = go:GetComponent(luaPath:match("[^/]+$"))
+    windows[nextWindowId] = { go = go, wnd = wnd, prefab = prefabName }
+    print("window " .. nextWindowId .. ": " .. luaPath .. " " .. prefabName .. " on layer " .. layer)
+    if wnd ~= nil then wnd:Init(...) end
     return nextWindowId
 end
 OpenWindow1 = OpenWindow
 OpenWindowSync = OpenWindow
-function CloseWindw(id) end
+function CloseWindw(id)
+    local window = windows[id]
+    if window == nil then return end
+    windows[id] = nil
+    if window.wnd ~= nil and window.wnd.Close ~= nil then window.wnd:Close() end
+    UnityEngine.GameObject.Destroy(window.go)
+    ResManager.Singleton:ReturnObj(window.prefab)
+    print(string.format("window %d closed", id))
+end
+-- The target portrait's sprite for a job and transfer level: none drawn.
+function GetPlayerIconName(job, transferLevel) return "" end
 function ShowTip(type, content) print("tip: " .. tostring(content)) end
 function IsLoading() return false end
 function ShowFakeLoading(show) end
@@ -146,16 +196,33 @@ function HasTask() return false end
 function IsRoleBagFull() return false end
 function IsRoleHasItem() return false end
 function IsEquipOn() return false end
-function IsTypeTaskFinish() return false end
-function IsWindowShowingByPrefab() return false end
+-- No task list is kept: the task the role is sent on (LuaParam.RoleTaskParam) is one to hand in.
+function IsTypeTaskFinish() return true end
+function IsWindowShowingByPrefab(prefabName)
+    for _, window in pairs(windows) do
+        if window.prefab == prefabName then return true end
+    end
+    return false
+end
 function EntityIsInTeam() return false end
 function AutoGoFirstTaskAI() return false end
 function DoTaskSubmitAction() return false end
+-- The way to a point on another map: the gate of this map that leads there (t_transfor_gate), then
+-- the point; an empty list where no gate leads.
+local GATES = { [1001] = { [1002] = { x = 20, y = 0, z = 40 } } }
+function FindAcrossMapPoint(fromMapId, toMapId, pos)
+    local gate = GATES[fromMapId] and GATES[fromMapId][toMapId]
+    if gate == nil then return {} end
+    return { gate, pos }
+end
 function GetTaskIdByType() return 0 end
 function GetNpcTaskState() return 0 end
+-- Talking to an NPC the role has come to (CNPC): no dialogue is drawn.
+function VisitNpc(spawerId) print("npc: talk at spawner " .. tostring(spawerId)) end
 function GetBestMissBoss() return 0 end
 function GetBossRefreshTime() return 0 end
 function GetRoleGuildId() return "" end
 function GetRoleGuildName() return "" end
-function GetBubbleId() return "" end
-function GetFrameId() return "" end
+-- The chat bubble and head frame worn: none (-1, as the chat cells read it).
+function GetBubbleId() return "-1" end
+function GetFrameId() return "-1" end

@@ -1,0 +1,614 @@
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Data.Beans;
+using Data.Containers;
+using LuaInterface;
+using Tower;
+using UnityEngine;
+using Xunit;
+
+// The role's AI: CAIManager's stack of AIs started by the "Input..." events, over the shipped tables
+// (t_role_ai, t_map 1001 with t_ai "0+800", t_skill "1001+1", t_monster 2001, t_item 31001) and walk
+// grid; the role enters map 1001 at (20, 0, 20) and its entities come in the server's screen lists,
+// as in the program. Other maps are rows added to the loaded t_map for one test.
+public class AiTests
+{
+    static readonly Vector3 Start = new Vector3(20, 0, 20);
+
+    // Rows added to the loaded tables for one test, taken out again after it.
+    static readonly List<Action> s_undo = new List<Action>();
+
+    static void Add<T>(Data.Containers.BaseContainer table, int id, T row)
+    {
+        table.getMap()[id] = row;
+        table.getList().Add(row);
+        s_undo.Add(() => { table.getMap().Remove(id); table.getList().Remove(row); });
+    }
+
+    // A map like 1001 (its walk grid and settings) with another t_ai.
+    static void Map(int id, string ai, int isClone = 0)
+    {
+        t_mapBean map = new t_mapBean();
+        foreach (var p in typeof(t_mapBean).GetProperties())
+            if (p.CanWrite) p.SetValue(map, p.GetValue(ConfigBean.getBean<t_mapBean, int>(1001)));
+        map.t_id = id;
+        map.t_mapId = id;
+        map.t_ai = ai;
+        map.t_isclone = isClone;
+        Add(GameDataManager.Instance.t_mapContainer, id, map);
+    }
+
+    // Made fresh for each test (the frame loop's reset destroys the selection effects they hold and
+    // the assets they were made from) and put back after.
+    static readonly System.Reflection.FieldInfo[] s_singletons = {
+        typeof(ResManager).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static),
+        typeof(CPlayerInput).GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static),
+        typeof(CPlayerInput).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static),
+    };
+
+    static void InWorld(Action test)
+    {
+        string run = Path.Combine(Path.GetTempPath(), "ai-" + Guid.NewGuid().ToString("N"));
+        object[] saved = s_singletons.Select(f => f.GetValue(null)).ToArray();
+        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
+        FrameLoop.Reset();
+        foreach (var f in s_singletons) f.SetValue(null, null);
+        PathUtil.InitPath();
+        ConfigManager.Singleton.LoadBean();
+        GameDataManager.Instance.loadAll();
+        CMapSetting.Initialize();
+        LuaParam.Initialize();
+        StaticParam.Initialize();
+        CMapService.GetInstance().InitService();
+        try
+        {
+            var info = new Message.ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = 1, speed = 500,
+                serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
+                    ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
+            CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
+            // As main.lua passes them.
+            EntityToLuaTools.SetRoleSkills(new[] { "1001+1" }, new[] { "1001+1" });
+            test();
+        }
+        finally
+        {
+            s_undo.ForEach(undo => undo());
+            s_undo.Clear();
+            CEntityManager.GetInstance().ClearAllEntity();
+            // Its last step, the launcher's Lua GC, has no launcher here; the map is unloaded by then.
+            try { CMap.GetInstance().UnLoad(); } catch (NullReferenceException) { }
+            CRole.GetInstance().DestoryMe();
+            CMapService.GetInstance().UninitService();
+            FrameLoop.Reset();
+            for (int i = 0; i < s_singletons.Length; i++) s_singletons[i].SetValue(null, saved[i]);
+            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
+            PathUtil.InitPath();
+            Directory.Delete(run, true);
+        }
+    }
+
+    // PLAYER_ENTER_MAP as the server sends it (protobuf), then the screen list.
+    static void Enter(int mapId, Vector3 pos, Payload screen = null)
+    {
+        byte[] bytes = MessageTools.Serialize(new Message.ResPlayerEnterMap { mapId = mapId, entityId = 1, lineId = 1, worldServeId = 1,
+            position = new Message.KVector3 { x = pos.x, y = pos.y, z = pos.z }, direction = new Message.KVector3 { z = 1 } });
+        StaticParam.NetowrkByte.m_content = bytes;
+        StaticParam.NetowrkByte.m_len = bytes.Length;
+        Global.g_eventDispatcher.DispatchEvent(EEventID.PLAYER_ENTER_MAP, StaticParam.NetowrkByte);
+        StaticParam.NetowrkByte.m_content = null;
+        if (screen != null) Receive(EEventID.ADD_SCREEN_ENTITY_LIST, screen);
+    }
+
+    // A binary message as GameManagerInCS hands it on, and the frames CSeparateManager takes.
+    static void Receive(EEventID id, Payload payload)
+    {
+        byte[] bytes = payload.Bytes();
+        BinaryStreamReader.Singleton.SetBytes(bytes, 0, bytes.Length);
+        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
+        for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
+            CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
+    }
+
+    // Frames of the in-game state: entities (the role's AI with them), then timers.
+    static void Run(float seconds, Func<bool> until = null)
+    {
+        const float dt = 1f / 30;
+        for (float t = 0; t < seconds && (until == null || !until()); t += dt)
+        {
+            FrameLoop.Step(dt);
+            CEntityManager.GetInstance().Update(dt);
+            CTimerManager.GetInstance().Update(dt);
+        }
+    }
+
+    static void Leave(params int[] ids)
+    {
+        var list = new Payload().I32(ids.Length);
+        foreach (int id in ids) list.I32(id);
+        Receive(EEventID.DEL_SCREEN_ENTITY_LIST, list);
+    }
+
+    static CRole Role => CRole.GetInstance();
+
+    // The entity the hang-up on top has chosen (-1: none).
+    static int Target => (int)typeof(CAIHangUp).GetField("m_targetId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Top);
+    static CAIBase Top => Role.GetAIManager().CurAI;
+    static Vector3 WalkGoal => Role.GetWayPoints().Length() > 0 ? Role.GetWayPoints().Last() : Role.GetPosition();
+
+    // The player's choice on the settings screen (CGameSetting HangUpType): 0 keeps the hang-up to
+    // its range around its centre, the default 1 takes anything in view.
+    static void InRange(Action test)
+    {
+        CGameSetting.Setting type = CGameSetting.GetInstance().HangUpType;
+        object was = type.Value;
+        type.Value = 0;
+        try { test(); }
+        finally { type.Value = was; }
+    }
+
+    // What the idle role sends after its countdown (CRoleIdleActivity).
+    static void HangUp()
+    {
+        CNewAIParam p = LuaParam.RoleHangUpParam;
+        p.evtId = EEventID.InputHangUpEvent;
+        p.boolValue = true;
+        Global.g_eventDispatcher.DispatchEvent(EEventID.InputHangUpEvent, p);
+    }
+
+    // The binary layout of the screen lists (little-endian, a string an Int16 byte length then UTF-8):
+    // an Int16 count per kind, in CMapService's order.
+    class Payload
+    {
+        readonly MemoryStream m_stream = new MemoryStream();
+        readonly BinaryWriter m_w;
+
+        public Payload() { m_w = new BinaryWriter(m_stream); }
+
+        public Payload I16(int v) { m_w.Write((short)v); return this; }
+        public Payload I32(int v) { m_w.Write(v); return this; }
+        public Payload I64(long v) { m_w.Write(v); return this; }
+        public Payload F(float v) { m_w.Write(v); return this; }
+        public Payload S(string v) { byte[] b = Encoding.UTF8.GetBytes(v); m_w.Write((short)b.Length); m_w.Write(b); return this; }
+        public Payload V(Vector3 v) => F(v.x).F(v.y).F(v.z);
+        public byte[] Bytes() { m_w.Flush(); return m_stream.ToArray(); }
+
+        // CEntity: id, state, position, direction, state parameter, a dropped Int32.
+        Payload Entity(int id, Vector3 pos) => I32(id).I32((int)CEntity.EEntityState.Idle).V(pos).V(new Vector3(0, 0, 1)).S("").I32(0);
+
+        // The kinds before the first one given are empty; Empty(n) closes the list.
+        public Payload Empty(int kinds) { for (int i = 0; i < kinds; i++) I16(0); return this; }
+
+        // Monsters (template 2001, camp 2): CDefender, CMover, CAttacker, CMonster fields.
+        public Payload Monsters(params (int id, Vector3 pos)[] list)
+        {
+            I16(list.Length);
+            foreach (var m in list)
+                I16(m.id).I32(2001).Entity(m.id, m.pos).F(1000).F(1000).I32(1).I64(2).I16(0).I32(300).I32(0).I32(0).I16(0).I16(0)
+                    .I32(0).I32(0).I32(0).S("");
+            return this;
+        }
+
+        // Goods (t_item 31001): dropper, animation flag, owners.
+        public Payload Goods(params (int id, Vector3 pos, string owner)[] list)
+        {
+            I16(list.Length);
+            foreach (var g in list)
+                I16(g.id).I32(31001).Entity(g.id, g.pos).I32(0).I32(0).I16(1).S(g.owner);
+            return this;
+        }
+
+        // NPCs (template 3001): functions, spawner, extra data, interaction flags.
+        public Payload Npcs(params (int id, Vector3 pos, int spawner)[] list)
+        {
+            I16(list.Length);
+            foreach (var n in list)
+                I16(n.id).I32(3001).Entity(n.id, n.pos).S("").I32(n.spawner).S("").I32(0);
+            return this;
+        }
+
+        // Transfer gates (t_transfor_gate 6001: map 1001 to 1002).
+        public Payload Gates(params (int id, Vector3 pos)[] list)
+        {
+            I16(list.Length);
+            foreach (var g in list)
+                I16(g.id).I32(6001).Entity(g.id, g.pos);
+            return this;
+        }
+
+        // Collections (t_collection 5001, added by the test): spawner, boss id (-1: none), boss type, camp.
+        public Payload Collections(params (int id, Vector3 pos)[] list)
+        {
+            I16(list.Length);
+            foreach (var c in list)
+                I16(c.id).I32(5001).Entity(c.id, c.pos).I32(0).I32(-1).I32(0).I64(0);
+            return this;
+        }
+    }
+
+    [Fact]
+    public void TheIdleRoleStartsHangUpAfterItsCountdownAndAttacksTheNearestMonster()
+    {
+        InWorld(() =>
+        {
+            Enter(1001, Start, new Payload().Empty(1).Monsters((101, new Vector3(26, 0, 20)), (102, new Vector3(20, 0, 25))).Empty(9));
+
+            Run(2.9f);
+            Assert.Null(Top);
+            Run(0.2f);
+            Assert.IsType<CAIHangUp>(Top);
+            Assert.True(Vector3.Distance(WalkGoal, new Vector3(20, 0, 25)) < 0.5f);
+            Run(2, () => Role.GetActivityMgr().GetFirstActivity() is CRoleUseSkillActivity);
+            Assert.IsType<CRoleUseSkillActivity>(Role.GetActivityMgr().GetFirstActivity());
+        });
+    }
+
+    // The role's requests, read off the world connection by a listener standing in for the server
+    // (as NetworkTests joins it; the role sends there while it is in the world).
+    static void WithServer(Action<Func<int, byte[]>> test)
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        OtherMsgHandler handle = OtherMsgHandler.GetInstance();
+        Thread.Sleep(150);
+        NetworkManager.GetOtherInstance().StartNetworkManager();
+        handle.Clear();
+        handle.BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        Task<Socket> accept = listener.AcceptSocketAsync();
+        Assert.True(accept.Wait(5000));
+        Socket server = accept.Result;
+        server.ReceiveTimeout = 5000;
+        Role.setInWorld(true);
+        try
+        {
+            // The payload of the next request with this id (client frames: int32 length, int64
+            // time, int32 magic, int32 id, payload).
+            test(id =>
+            {
+                while (true)
+                {
+                    byte[] head = Read(server, 20);
+                    byte[] payload = Read(server, BinaryPrimitives.ReadInt32BigEndian(head) - 20);
+                    if (BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16)) == id) return payload;
+                }
+            });
+        }
+        finally
+        {
+            Role.setInWorld(false);
+            handle.Clear();
+            server.Close();
+            listener.Stop();
+            for (int i = 0; i < 200; i++)
+            {
+                handle.GetMessage(out int id, out int code, out object content, out int len, false);
+                if (id == 1008) break;
+                Thread.Sleep(10);
+            }
+        }
+    }
+
+    static byte[] Read(Socket server, int count)
+    {
+        byte[] buf = new byte[count];
+        for (int got = 0; got < count; )
+        {
+            int n = server.Receive(buf, got, count - got, SocketFlags.None);
+            Assert.True(n > 0);
+            got += n;
+        }
+        return buf;
+    }
+
+    [Fact]
+    public void TheHangUpWalksToItsDropAndAsksForItWhenNear()
+    {
+        InWorld(() => WithServer(request =>
+        {
+            var drop = new Vector3(26, 0, 20);
+            Enter(1001, Start, new Payload().Empty(4).Goods((401, drop, "100001")).Empty(6));
+            HangUp();
+            Run(2, () => Vector3.Distance(Role.GetPosition(), drop) < 1.5f);
+            Assert.InRange(Vector3.Distance(Role.GetPosition(), drop), 1, 1.5f);
+
+            byte[] pickUp = request((int)Message.ReqPickupGoods.MsgID.eMsgID);
+            Assert.Equal(401, MessageTools.deserialize<Message.ReqPickupGoods>(pickUp, pickUp.Length).entityId);
+        }));
+    }
+
+    // The launcher's Lua state running the shipped main.lua (what LuaBrigde calls), with the given
+    // chunk after it.
+    class Scripts : LuaFileUtils
+    {
+        public string code;
+        public override byte[] ReadFile(string fileName) => fileName == "test.lua" ? Encoding.UTF8.GetBytes("require('main')\n" + code)
+            : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
+    }
+
+    static void WithLua(string code, Action<LuaState> test)
+    {
+        LuaFileUtils savedFiles = LuaFileUtils.Instance;
+        LuaFileUtils.Instance = new Scripts { code = code };
+        var lua = new LuaState();
+        var go = new GameObject("GameLauncher");
+        go.SetActive(false);
+        GameLauncher launcher = go.AddComponent<GameLauncher>();
+        var singleton = typeof(GameLauncher).GetProperty("Singleton");
+        object savedLauncher = singleton.GetValue(null);
+        typeof(GameLauncher).GetField("luaState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(launcher, lua);
+        singleton.SetValue(null, launcher);
+        try
+        {
+            LuaBinder.Bind(lua);
+            lua.OpenLibs(LuaDLL.luaopen_pb);
+            lua.Start();
+            lua.DoFile("test.lua");
+            LuaFileUtils.Instance = savedFiles;
+            test(lua);
+        }
+        finally
+        {
+            LuaFileUtils.Instance = savedFiles;
+            singleton.SetValue(null, savedLauncher);
+            lua.Dispose();
+        }
+    }
+
+    // A task to talk to the NPC of spawner 2 on map 1002, handed in there (deliver type 2), sent as
+    // the task screen sends it.
+    const string TaskOrder = @"
+function order()
+    local p = Tower.LuaParam.RoleTaskParam
+    p.evtId = Tower.EEventID.InputTaskEvent
+    p.taskType = 1
+    p.taskId = 1
+    p.taskScriptType = 10705
+    p.deliverType = 2
+    p.deliverNpcId = 2
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.InputTaskEvent, p)
+end";
+
+    [Fact]
+    public void ATaskOrderWalksTheRoleThroughTheGateToItsNpcOnTheOtherMap()
+    {
+        InWorld(() => WithLua(TaskOrder, lua => WithServer(request =>
+        {
+            var gate = new Vector3(20, 0, 40);
+            Enter(1001, Start, new Payload().Empty(5).Gates((601, gate)).Empty(5));
+            HangUp();
+            using (LuaFunction order = lua.GetFunction("order")) order.Call();
+            Assert.IsType<CAIVisitNPCTask>(Top);
+
+            Run(6, () => Role.GetPosition() == gate);
+            Run(0.2f);
+            byte[] use = request((int)Message.ReqUseTransfroGate.MsgID.eMsgID);
+            Assert.Equal(601, MessageTools.deserialize<Message.ReqUseTransfroGate>(use, use.Length).gateEntityId);
+
+            // The server's answer: the role leaves the map and enters 1002, where the NPC stands.
+            Receive(EEventID.PLAYER_LEAVE_MAP, new Payload());
+            var npc = new Vector3(24, 0, 26);
+            Enter(1002, new Vector3(12, 0, 20), new Payload().Empty(2).Npcs((202, npc, 2)).Empty(8));
+            // Done, and the hang-up it replaced (t_role_ai 104) does not come back.
+            Run(5, () => Top == null);
+            Assert.Null(Top);
+            Assert.InRange(Vector3.Distance(Role.GetPosition(), npc), 0.5f, 1.5f);
+            Assert.Equal(202, CPlayerInput.GetInstance().GetCurrentTarget().GetEntityID());
+        })));
+    }
+
+    [Fact]
+    public void AHangUpWithNoMonsterInRangeWaitsWhereItStartedUntilOneComes()
+    {
+        InWorld(() => InRange(() =>
+        {
+            // 9 from the centre, the range is 8.
+            Enter(1001, Start, new Payload().Empty(1).Monsters((101, new Vector3(29, 0, 20))).Empty(9));
+            HangUp();
+            Run(2);
+            Assert.IsType<CAIHangUp>(Top);
+            Assert.Equal(-1, Target);
+            Assert.Equal((Start, 0), (Role.GetPosition(), Role.GetWayPoints().Length()));
+
+            Receive(EEventID.ADD_SCREEN_ENTITY_LIST, new Payload().Empty(1).Monsters((102, new Vector3(24, 0, 20))).Empty(9));
+            Run(0.6f);
+            Assert.Equal(102, Target);
+            Assert.True(Vector3.Distance(WalkGoal, new Vector3(24, 0, 20)) < 0.5f);
+        }));
+    }
+
+    // The stack: an event's AI goes on top and the one below waits; it carries on when the top one
+    // ends, unless the event's t_role_ai row lists its type (row 101, a move: "1+2+5").
+    [Fact]
+    public void AnEventPushesItsAiOverTheTopAndStopsTheTypesItsRowLists()
+    {
+        InWorld(() =>
+        {
+            Enter(1001, Start, new Payload().Empty(1).Monsters((101, new Vector3(29, 0, 20))).Empty(9));
+            HangUp();
+            CAIBase hangUp = Top;
+
+            // A transfer to the map the role is on ends at once; t_role_ai has no row 118.
+            CAITMParam transfer = LuaParam.TransforMapParam;
+            transfer.evtId = EEventID.InputTransforMap;
+            transfer.mapId = 1001;
+            Global.g_eventDispatcher.DispatchEvent(EEventID.InputTransforMap, transfer);
+            Assert.IsType<CAITransforToMap>(Top);
+            Run(0.1f);
+            Assert.Same(hangUp, Top);
+
+            CAIMoveParam move = LuaParam.RoleMoveParam;
+            move.evtId = EEventID.InputMoveEvent;
+            move.moveType = 0;
+            move.targetPos = new Vector3(22, 0, 20);
+            Global.g_eventDispatcher.DispatchEvent(EEventID.InputMoveEvent, move);
+            Assert.IsType<CAIMove>(Top);
+            Run(2, () => Top == null);
+            Assert.Null(Top);
+            Assert.True(Vector3.Distance(Role.GetPosition(), new Vector3(22, 0, 20)) < 1);
+        });
+    }
+
+    [Fact]
+    public void PausesNestAndTheStackActsOnlyOnceEachIsResumed()
+    {
+        InWorld(() =>
+        {
+            Enter(1001, Start, new Payload().Empty(1).Monsters((101, new Vector3(26, 0, 20))).Empty(9));
+            BoolParam pause = LuaParam.TogglePauseAllAIParam;
+            foreach (bool value in new[] { true, true, false })
+            {
+                pause.value = value;
+                Global.g_eventDispatcher.DispatchEvent(EEventID.TogglePauseAllAI, pause);
+            }
+            HangUp();
+            Run(1);
+            Assert.True(Role.GetAIManager().Paused);
+            Assert.Equal((Start, 0), (Role.GetPosition(), Role.GetWayPoints().Length()));
+
+            pause.value = false;
+            Global.g_eventDispatcher.DispatchEvent(EEventID.TogglePauseAllAI, pause);
+            Run(0.1f);
+            Assert.True(Vector3.Distance(WalkGoal, new Vector3(26, 0, 20)) < 0.5f);
+        });
+    }
+
+    [Fact]
+    public void ClearingTheStackLeavesTheAutoDefenderPickingTheNearestEnemy()
+    {
+        InWorld(() =>
+        {
+            Enter(1001, Start, new Payload().Empty(1).Monsters((101, new Vector3(26, 0, 20))).Empty(9));
+            Run(0.1f);
+            HangUp();
+            Global.g_eventDispatcher.DispatchEvent(EEventID.ClearAI, null);
+            Assert.Null(Top);
+
+            Receive(EEventID.ADD_SCREEN_ENTITY_LIST, new Payload().Empty(1).Monsters((102, new Vector3(21, 0, 20))).Empty(9));
+            Run(0.6f);
+            Assert.Null(Top);
+            Assert.Equal(102, CPlayerInput.GetInstance().GetCurrentTarget().GetEntityID());
+        });
+    }
+
+    // Target choice of each hang-up kind, the first field of the map's t_ai; the second is the
+    // range (hundredths) around the hang-up's centre.
+
+    [Fact]
+    public void TheHangUpTakesItsOwnDropFirstThenTheNearestMonsterInRange()
+    {
+        InWorld(() =>
+        {
+            Enter(1001, Start, new Payload().Empty(1).Monsters((101, new Vector3(26, 0, 20)), (102, new Vector3(20, 0, 25)))
+                .Empty(2).Goods((401, new Vector3(20, 0, 14), "100002"), (402, new Vector3(13, 0, 20), "100001")).Empty(6));
+            HangUp();
+            Assert.Equal(402, Target);
+
+            Leave(402);
+            HangUp();
+            Assert.Equal(102, Target);
+        });
+    }
+
+    [Fact]
+    public void ThePointHangUpOfACloneMapCentresOnItsNearestSpawnPoint()
+    {
+        InWorld(() => InRange(() =>
+        {
+            Map(9101, "1+800", isClone: 1);
+            foreach (var (id, point) in new[] { (91011, "40,0,20"), (91012, "40,0,35") })
+                Add(GameDataManager.Instance.t_spawerContainer, id, new t_spawerBean { t_id = id, t_map_id = 9101, t_spawer_type = 0, t_spaw_point = point });
+            Enter(9101, Start, new Payload().Empty(1).Monsters((101, new Vector3(23, 0, 20)), (102, new Vector3(42, 0, 20)), (103, new Vector3(40, 0, 33))).Empty(9));
+            HangUp();
+            Assert.IsType<CAIPointHangUp>(Top);
+            Assert.Equal(102, Target);
+        }));
+    }
+
+    [Fact]
+    public void ThePlayerHangUpFightsTheNearestMonsterAndLeavesDropsAlone()
+    {
+        InWorld(() =>
+        {
+            Map(9102, "2+800");
+            Enter(9102, Start, new Payload().Empty(1).Monsters((101, new Vector3(26, 0, 20)), (102, new Vector3(20, 0, 25)))
+                .Empty(2).Goods((401, new Vector3(21, 0, 20), "100001")).Empty(6));
+            HangUp();
+            Assert.IsType<CAIPlayerHangUp>(Top);
+            Assert.Equal(102, Target);
+        });
+    }
+
+    [Fact]
+    public void ThePathHangUpCentresOnItsFirstPatrolPoint()
+    {
+        InWorld(() => InRange(() =>
+        {
+            Map(9103, "3+800+40,0,20+40,0,35");
+            Enter(9103, Start, new Payload().Empty(1).Monsters((101, new Vector3(23, 0, 20)), (102, new Vector3(42, 0, 20)), (103, new Vector3(40, 0, 33))).Empty(9));
+            HangUp();
+            Assert.IsType<CAIPathHangUp>(Top);
+            Assert.Equal(102, Target);
+        }));
+    }
+
+    static void Collection() =>
+        Add(GameDataManager.Instance.t_collectionContainer, 5001, new t_collectionBean { t_id = 5001, t_name = "草药", t_range = 150, t_power_time = 2000 });
+
+    [Fact]
+    public void TheCollectingHangUpsTakeTheNearestCollectionTheFirstKindOnlyInRange()
+    {
+        InWorld(() =>
+        {
+            Collection();
+            Map(9104, "4+800");
+            Map(9105, "5+800");
+            // 10 and 12 from the centre; a monster nearer.
+            Enter(9104, Start, new Payload().Empty(1).Monsters((101, new Vector3(22, 0, 20)))
+                .Empty(5).Collections((501, new Vector3(30, 0, 20)), (502, new Vector3(20, 0, 32))).Empty(3));
+            HangUp();
+            Assert.IsType<AICollectionAndHangUp>(Top);
+            Assert.Equal(-1, Target);
+            Receive(EEventID.ADD_SCREEN_ENTITY_LIST, new Payload().Empty(7).Collections((503, new Vector3(26, 0, 20)), (504, new Vector3(20, 0, 25))).Empty(3));
+            HangUp();
+            Assert.Equal(504, Target);
+
+            Leave(503, 504);
+            try { CMap.GetInstance().UnLoad(); } catch (NullReferenceException) { }
+            Enter(9105, Start);
+            HangUp();
+            Assert.IsType<CAICollectionHangUp>(Top);
+            Assert.Equal(501, Target);
+        });
+    }
+
+    [Fact]
+    public void TheFirstHangUpTakesTheKindItsMapRanksHighestThenTheNext()
+    {
+        InWorld(() =>
+        {
+            Collection();
+            // Ranks of players, monsters, collections, goods.
+            Map(9110, "10+800+0+2+3+1");
+            Enter(9110, Start, new Payload().Empty(1).Monsters((101, new Vector3(21, 0, 20)))
+                .Empty(2).Goods((401, new Vector3(22, 0, 20), "100001")).Empty(2).Collections((501, new Vector3(26, 0, 20))).Empty(3));
+            HangUp();
+            Assert.IsType<AIFirstHangUp>(Top);
+            Assert.Equal(501, Target);
+
+            Leave(501);
+            HangUp();
+            Assert.Equal(101, Target);
+
+            Leave(101);
+            HangUp();
+            Assert.Equal(401, Target);
+        });
+    }
+}

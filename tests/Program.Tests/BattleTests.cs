@@ -1,0 +1,468 @@
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Data.Containers;
+using Message;
+using Tower;
+using UnityEngine;
+using Xunit;
+
+// Skills, battle results, buffs and death as the game joins them: the role (PLAYER_INFO, skill
+// "1001+1": 1 s cooldown, 0.8 s cast, breakable after 0.6 s, range 3, targets "6+2;1+2") in map 1001
+// with monsters (template 2001, camp 2) from the screen list; the role's requests over the main
+// connection to a TcpListener on loopback playing the server; the server's binary answers handed to
+// the services as GameManagerInCS hands them on. Then the rules the jobs rest on: cooldowns, break
+// rules, target selection, hit numbers and each message's layout.
+public class BattleTests
+{
+    static readonly Vector3 Start = new Vector3(20, 0, 20);
+    const int UseSkillReq = 1032101, PickupReq = 1032104, ChooseEntityReq = 2182107, Ping = 998198;
+    const int UseSkillRes = 1031101, UseEffectRes = 1031102, DeadRes = 1031105, AddBuffRes = 1041101, RemoveBuffRes = 1041102;
+
+    static CRole Role => CRole.GetInstance();
+
+    // CBattleService is internal to the game.
+    static void Battle(string call)
+    {
+        Type service = typeof(CBuffService).Assembly.GetType("Tower.CBattleService");
+        service.GetMethod(call).Invoke(service.GetMethod("GetInstance").Invoke(null, null), null);
+    }
+
+    // Made fresh for each test (the frame loop's reset destroys the selection effects they hold and
+    // the assets they were made from) and put back after.
+    static readonly FieldInfo[] s_singletons = {
+        typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static),
+        typeof(CPlayerInput).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
+        typeof(CPlayerInput).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
+    };
+
+    static void InWorld(Action test)
+    {
+        string run = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
+        object[] saved = Array.ConvertAll(s_singletons, f => f.GetValue(null));
+        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
+        FrameLoop.Reset();
+        foreach (var f in s_singletons) f.SetValue(null, null);
+        PathUtil.InitPath();
+        ConfigManager.Singleton.LoadBean();
+        GameDataManager.Instance.loadAll();
+        CMapSetting.Initialize();
+        LuaParam.Initialize();
+        StaticParam.Initialize();
+        CMapService.GetInstance().InitService();
+        Battle("InitService");
+        CBuffService.GetInstance().InitService();
+        try
+        {
+            var info = new ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = 1, speed = 500,
+                serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
+                    ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
+            CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
+            byte[] enter = MessageTools.Serialize(new ResPlayerEnterMap { mapId = 1001, entityId = 1, lineId = 1, worldServeId = 1,
+                position = new KVector3 { x = Start.x, y = Start.y, z = Start.z }, direction = new KVector3 { z = 1 } });
+            StaticParam.NetowrkByte.m_content = enter;
+            StaticParam.NetowrkByte.m_len = enter.Length;
+            Global.g_eventDispatcher.DispatchEvent(EEventID.PLAYER_ENTER_MAP, StaticParam.NetowrkByte);
+            StaticParam.NetowrkByte.m_content = null;
+            // The role object is pooled: a frame drops what it left an earlier map doing (LeaveMap
+            // only cancels its activities).
+            Run(0.1f);
+            test();
+        }
+        finally
+        {
+            CEntityManager.GetInstance().ClearAllEntity();
+            try { CMap.GetInstance().UnLoad(); } catch (NullReferenceException) { }
+            CRole.GetInstance().DestoryMe();
+            CBuffService.GetInstance().UninitService();
+            Battle("UninitService");
+            CMapService.GetInstance().UninitService();
+            FrameLoop.Reset();
+            for (int i = 0; i < s_singletons.Length; i++) s_singletons[i].SetValue(null, saved[i]);
+            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
+            PathUtil.InitPath();
+            Directory.Delete(run, true);
+        }
+    }
+
+    // The binary layout of the server's payloads (BinaryStreamReader): little-endian, a string an
+    // Int16 byte length then UTF-8.
+    class Payload
+    {
+        readonly MemoryStream m_stream = new MemoryStream();
+        readonly BinaryWriter m_w;
+
+        public Payload() { m_w = new BinaryWriter(m_stream); }
+
+        public Payload I16(int v) { m_w.Write((short)v); return this; }
+        public Payload I32(int v) { m_w.Write(v); return this; }
+        public Payload I64(long v) { m_w.Write(v); return this; }
+        public Payload F(float v) { m_w.Write(v); return this; }
+        public Payload B(byte v) { m_w.Write(v); return this; }
+        public Payload S(string v) { byte[] b = Encoding.UTF8.GetBytes(v); m_w.Write((short)b.Length); m_w.Write(b); return this; }
+        public Payload V(Vector3 v) => F(v.x).F(v.y).F(v.z);
+        public byte[] Bytes() { m_w.Flush(); return m_stream.ToArray(); }
+
+        // ADD_SCREEN_ENTITY_LIST: no players, the monsters (template 2001, full HP, the given
+        // camp), then an NPC if given and the kinds after it empty.
+        public static Payload Screen((int id, Vector3 pos, long camp)[] monsters, (int id, Vector3 pos)? npc = null)
+        {
+            var p = new Payload().I16(0).I16(monsters.Length);
+            foreach (var m in monsters)
+                p.I16(m.id).I32(2001).Entity(m.id, m.pos).F(1000).F(1000).I32(1).I64(m.camp).I16(0).I32(300).I32(0).I32(0).I16(0).I16(0)
+                    .I32(0).I32(0).I32(0).S("");
+            if (npc == null) p.I16(0);
+            else p.I16(1).I16(npc.Value.id).I32(3001).Entity(npc.Value.id, npc.Value.pos).S("").I32(1).S("").I32(0);
+            for (int i = 0; i < 8; i++) p.I16(0);
+            return p;
+        }
+
+        // A player entry (ids of their own: no template id), camp 1 as the role's.
+        public static Payload Player(int id, Vector3 pos)
+        {
+            var p = new Payload().I16(1).I16(id).Entity(id, pos).F(1000).F(1000).I32(1).I64(1).I16(0).I32(500).I32(0).I32(0).I16(0).I16(0)
+                .I32(1).I32(0).B(0).S("").S("路人").I32(0).S("200001").I32(0).I16(0).I16(0).I64(0).S("").I32(-1).I32(0).I32(0).I32(0).I32(0)
+                .I32(-1).I32(-1).I32(-1).I32(0).I32(0).S("").I16(0).I16(0);
+            for (int i = 0; i < 10; i++) p.I16(0);
+            return p;
+        }
+
+        // CEntity: id, state, position, direction, state parameter, a dropped Int32.
+        Payload Entity(int id, Vector3 pos) => I32(id).I32((int)CEntity.EEntityState.Idle).V(pos).V(new Vector3(0, 0, 1)).S("").I32(0);
+
+        // The server's answers, in the order the services read them.
+        public static Payload UseEffect(int attacker, int defender, float maxHp, float change, float hpBefore, int critical = 0) =>
+            new Payload().I32(attacker).I32(1001).I32(defender).F(maxHp).F(change).F(hpBefore).I16(critical).F(0);
+        public static Payload Dead(int id, int killer) => new Payload().I32(id).I32(killer).S("player1").S("100001").I32(0).I32(0);
+        public static Payload AddBuff(int buff, int entity, int ms) => new Payload().I32(buff).I32(entity).I32(ms);
+        public static Payload RemoveBuff(int buff, int entity) => new Payload().I32(buff).I32(entity);
+    }
+
+    // A binary message as MessageHandle and GameManagerInCS hand it on, and the frames
+    // CSeparateManager takes.
+    static void Receive(int id, Payload payload)
+    {
+        byte[] bytes = payload.Bytes();
+        BinaryStreamReader.Singleton.SetBytes(bytes, 0, bytes.Length);
+        Global.g_eventDispatcher.DispatchEvent((EEventID)id, StaticParam.NetowrkByte);
+        for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
+            CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
+    }
+
+    // Frames of the in-game state: entities, then timers.
+    static void Run(float seconds)
+    {
+        const float dt = 1f / 30;
+        for (float t = 0; t < seconds; t += dt)
+        {
+            FrameLoop.Step(dt);
+            CEntityManager.GetInstance().Update(dt);
+            CTimerManager.GetInstance().Update(dt);
+        }
+    }
+
+    static CEntity Entity(int id) => CEntityManager.GetInstance().GetEntity(id);
+
+    static float Hp(int id) => ((CDefender)Entity(id)).GetPropertyWithType(CDefender.EPropertyType.CURRENT_HP);
+
+    static List<T> Listen<T>(CEntity entity, EEventID id, Func<IParam, T> take)
+    {
+        var got = new List<T>();
+        entity.GetEventDispatcher().AddEventListener(id, p => got.Add(take(p)), got);
+        return got;
+    }
+
+    // The main connection (the role is not yet in the world: SendToGame uses it) to a listener
+    // playing the server.
+    static void OnServer(Action<Socket> test)
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        // The launcher's teardown (StartTests) stops the network threads without waiting for them.
+        Thread.Sleep(150);
+        NetworkManager.GetInstance().StartNetworkManager();
+        MessageHandle.GetInstance().Clear();
+        Socket server = null;
+        try
+        {
+            MessageHandle.GetInstance().BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            Task<Socket> accept = listener.AcceptSocketAsync();
+            Assert.True(accept.Wait(5000));
+            server = accept.Result;
+            server.ReceiveTimeout = 7000;
+            for (int i = 0; i < 500 && Take() != 1000; i++)
+                Thread.Sleep(10);
+            test(server);
+        }
+        finally
+        {
+            server?.Close();
+            listener.Stop();
+            for (int i = 0; i < 200 && server != null && Take() != 1001; i++)
+                Thread.Sleep(10);
+            MessageHandle.GetInstance().Clear();
+        }
+    }
+
+    static int Take()
+    {
+        MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, false);
+        return id;
+    }
+
+    // The client's next request, past pings and the target choice (sent when a target is set):
+    // int32 Length (header included), int64 Times, int32 Magic, int32 MsgId (big-endian), payload.
+    static (int id, byte[] payload) NextRequest(Socket s)
+    {
+        while (true)
+        {
+            byte[] head = ReceiveBytes(s, 20);
+            int length = BinaryPrimitives.ReadInt32BigEndian(head);
+            int id = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
+            byte[] payload = ReceiveBytes(s, length - 20);
+            if (id != Ping && id != ChooseEntityReq) return (id, payload);
+        }
+    }
+
+    static byte[] ReceiveBytes(Socket s, int count)
+    {
+        byte[] data = new byte[count];
+        for (int got = 0; got < count;)
+        {
+            int n = s.Receive(data, got, count - got, SocketFlags.None);
+            if (n == 0) throw new EndOfStreamException();
+            got += n;
+        }
+        return data;
+    }
+
+    [Fact]
+    public void TheRolesSkillOnAMonsterReachesTheServerAndAUseStillCoolingDownSendsNothing()
+    {
+        InWorld(() => OnServer(server =>
+        {
+            Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Screen(new[] { (101, new Vector3(22, 0, 20), 2L) }));
+            CPlayerInput.GetInstance().SetTarget(101, false);
+
+            Role.UseSkill("1001+1");
+            Run(0.1f);
+            var (id, payload) = NextRequest(server);
+            Assert.Equal(UseSkillReq, id);
+            ReqUseSkill req = MessageTools.deserialize<ReqUseSkill>(payload, payload.Length);
+            Assert.Equal(("1001+1", 101), (req.skillID, req.selectTarget));
+
+            // The cast may be broken from 0.6 s; the cooldown (1 s) is not over: refused, nothing
+            // goes out before the next request.
+            Run(0.6f);
+            Role.UseSkill("1001+1");
+            Run(0.1f);
+            NetworkManager.GetInstance().SendToGame(PickupReq, new byte[0]);
+            Assert.Equal(PickupReq, NextRequest(server).id);
+
+            Run(0.3f);
+            Role.UseSkill("1001+1");
+            Run(0.1f);
+            Assert.Equal(UseSkillReq, NextRequest(server).id);
+        }));
+    }
+
+    [Fact]
+    public void TheServersHitsLowerTheMonstersHpWithAHitNumberAndItsDeathKillsIt()
+    {
+        InWorld(() =>
+        {
+            Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Screen(new[] { (101, new Vector3(22, 0, 20), 2L) }));
+            CEntity monster = Entity(101);
+            var hits = Listen(monster, EEventID.BeAttackedEvent, p => ((StaticParam.CBeAttackedEventParam)p).m_deltaHP);
+            var deaths = Listen(monster, EEventID.EntityDead_Event, p => ((StaticParam.CDeadEventParam)p).m_entityId);
+
+            // The HP sent is the one before the hit; the change is applied to it.
+            Receive(UseEffectRes, Payload.UseEffect(1, 101, 1000, -300, 1000));
+            Assert.Equal(700f, Hp(101));
+            Assert.Equal(new[] { -300f }, hits);
+            Assert.Equal((21, 300), (StaticParam.BattleNumberAniParam.m_showType, StaticParam.BattleNumberAniParam.m_deltaHP));
+
+            Receive(UseEffectRes, Payload.UseEffect(1, 101, 1000, -700, 700));
+            Assert.Equal(0f, Hp(101));
+            Assert.Empty(deaths);
+            Assert.True(Role.DebuffAble(monster));
+
+            Receive(DeadRes, Payload.Dead(101, 1));
+            Run(0.1f);
+            Assert.Equal(new[] { 101 }, deaths);
+            Assert.Equal(CEntity.EEntityState.Dead, monster.GetState());
+            Assert.IsType<CDeadActivity>(monster.GetActivityMgr().GetFirstActivity());
+            Assert.False(Role.DebuffAble(monster));
+        });
+    }
+
+    [Fact]
+    public void TheServersBuffIsAddedToTheRoleAndTakenOffAgain()
+    {
+        InWorld(() =>
+        {
+            var added = Listen(Role, EEventID.AddBuff_Event, p => ((StaticParam.CBuffEventParam)p).m_buffId);
+            var removed = Listen(Role, EEventID.RemoveBuff_Event, p => ((StaticParam.CBuffEventParam)p).m_buffId);
+
+            Receive(AddBuffRes, Payload.AddBuff(1001, 1, 3000));
+            Assert.Equal(new[] { 1001 }, Role.GetBuffMgr().GetBuffList());
+            Assert.Equal(3, Role.GetBuffMgr().GetBuffTime(1001));
+            Assert.Equal(new[] { 1001 }, added);
+
+            Receive(RemoveBuffRes, Payload.RemoveBuff(1001, 1));
+            Assert.Null(Role.GetBuffMgr().GetBuffList());
+            Assert.Equal(new[] { 1001 }, removed);
+        });
+    }
+
+    [Fact]
+    public void ACooldownRefusesTheSkillUntilItsTimeHasPassedAndAnotherUseStartsItAgain()
+    {
+        InWorld(() =>
+        {
+            CSkill skill = Role.GetSkillMgr().GetSkill("1001+1");
+            Assert.True(skill.Usable());
+            skill.SkillUsed();
+            Assert.False(skill.Usable());
+            CTimerManager.GetInstance().Update(0.95f);
+            Assert.False(skill.Usable());
+            CTimerManager.GetInstance().Update(0.1f);
+            Assert.True(skill.Usable());
+
+            // A use before the end restarts the whole cooldown; the first one's end does not count.
+            skill.SkillUsed();
+            CTimerManager.GetInstance().Update(0.6f);
+            skill.SkillUsed();
+            CTimerManager.GetInstance().Update(0.6f);
+            Assert.False(skill.Usable());
+            CTimerManager.GetInstance().Update(0.45f);
+            Assert.True(skill.Usable());
+        });
+    }
+
+    [Fact]
+    public void ACastMayBeBrokenOnlyFromItsBreakTimeAndSaysSoOncePerCast()
+    {
+        InWorld(() =>
+        {
+            Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Screen(new[] { (101, new Vector3(22, 0, 20), 2L) }));
+            CPlayerInput.GetInstance().SetTarget(101, false);
+            var breaks = Listen(Role, EEventID.HasBreakSkill, p => 0);
+            CSkill skill = Role.GetSkillMgr().GetSkill("1001+1");
+
+            Role.UseSkill("1001+1");
+            Run(0.4f);
+            var cast = (CUseSkillActivity)Role.GetActivityMgr().GetFirstActivity();
+            Assert.False(skill.CanBreakMe("1001", cast.GetTotalPassedTime()));
+            Assert.Empty(breaks);
+            Run(0.3f);
+            Assert.True(skill.CanBreakMe("1001", cast.GetTotalPassedTime()));
+            Assert.Single(breaks);
+
+            Run(0.5f);
+            Role.UseSkill("1001+1");
+            Run(0.8f);
+            Assert.Equal(2, breaks.Count);
+        });
+    }
+
+    [Fact]
+    public void TheSkillsTargetsAreWhatTheAttackerMayDebuffAndTypeTwoKeepsPlayers()
+    {
+        InWorld(() =>
+        {
+            Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Screen(
+                new[] { (101, new Vector3(22, 0, 20), 2L), (102, new Vector3(20, 0, 22), 1L), (103, new Vector3(18, 0, 20), 2L) },
+                (201, new Vector3(20, 0, 18))));
+            Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Player(301, new Vector3(21, 0, 21)));
+            Receive(DeadRes, Payload.Dead(103, 1));
+            Run(0.1f);
+            CTargetSelectorManager selectors = CTargetSelectorManager.GetInstance();
+            List<CEntity> Select(string rule, int target) => new List<CEntity>(selectors.SelectTarget(Role, rule, Entity(target)));
+
+            // "6+2;1+2": the target, kept when the role may debuff it: another camp's monster, not
+            // its own camp's, a dead one, an NPC or a player in peace mode.
+            Assert.Equal(new[] { Entity(101) }, Select("6+2;1+2", 101));
+            Assert.Empty(Select("6+2;1+2", 102));
+            Assert.Empty(Select("6+2;1+2", 103));
+            Assert.Empty(Select("6+2;1+2", 201));
+            Assert.Empty(Select("6+2;1+2", 301));
+            // "1+1": what it may buff: its own camp's monster and itself.
+            Assert.Equal(new[] { Entity(102) }, Select("6+2;1+1", 102));
+            Assert.Equal(new CEntity[] { Role }, Select("6+1;1+1", 101));
+            // Type 2, code 1: players only.
+            Assert.Equal(new[] { Entity(301) }, Select("6+2;2+1", 301));
+            Assert.Empty(Select("6+2;2+1", 101));
+        });
+    }
+
+    [Fact]
+    public void HitNumbersTellTheRolesOwnHitsCriticalsMissesAndHealsApart()
+    {
+        InWorld(() =>
+        {
+            Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Screen(new[] { (101, new Vector3(22, 0, 20), 2L), (102, new Vector3(20, 0, 22), 2L) }));
+            StaticParam.CBattleNumberAniParam number = StaticParam.BattleNumberAniParam;
+            (int, int, int) Shown() => (number.m_showType, number.numberType, number.m_deltaHP);
+
+            // The role hit: its own max HP is not taken from the message.
+            Receive(UseEffectRes, Payload.UseEffect(101, 1, 5000, -100, 1000));
+            Assert.Equal((11, 1, 100), Shown());
+            Assert.Equal((900f, 1000f), (Hp(1), Role.GetPropertyWithType(CDefender.EPropertyType.HP)));
+
+            Receive(UseEffectRes, Payload.UseEffect(1, 101, 1000, -200, 1000, critical: 1));
+            Assert.Equal((22, 3, 200), Shown());
+            Receive(UseEffectRes, Payload.UseEffect(1, 101, 1000, -200, 800, critical: 2));
+            Assert.Equal((23, 3, 200), Shown());
+            Receive(UseEffectRes, Payload.UseEffect(1, 101, 1000, 0, 600));
+            Assert.Equal((24, 0, 0), Shown());
+            Receive(UseEffectRes, Payload.UseEffect(1, 101, 1000, 50, 600));
+            Assert.Equal((15, 1, 50), Shown());
+            Assert.Equal(650f, Hp(101));
+
+            // Between two others: the HP changes, no number.
+            number.m_showType = 0;
+            Receive(UseEffectRes, Payload.UseEffect(101, 102, 1000, -100, 1000));
+            Assert.Equal((900f, 0), (Hp(102), number.m_showType));
+        });
+    }
+
+    // Each message followed by a marker: the handler must leave exactly the marker unread.
+    static void ReceiveWhole(int id, Payload payload)
+    {
+        Receive(id, payload.I32(0x5EA1));
+        Assert.Equal(0x5EA1, BinaryStreamReader.Singleton.ReadInt32());
+    }
+
+    [Fact]
+    public void EachBattleMessageIsReadInItsOwnLayout()
+    {
+        InWorld(() =>
+        {
+            Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Screen(new[] { (101, new Vector3(22, 0, 20), 2L), (102, new Vector3(20, 0, 22), 2L) }));
+
+            // ResUseSkill: caster, target, position, direction, skill: the monster casts at the role.
+            ReceiveWhole(UseSkillRes, new Payload().I32(101).I32(1).V(new Vector3(22, 0, 20)).V(new Vector3(-1, 0, 0)).S("1001+1"));
+            Run(0.1f);
+            var cast = Assert.IsType<CUseSkillActivity>(Entity(101).GetActivityMgr().GetFirstActivity());
+            Assert.Equal(("1001+1", new Vector3(-1, 0, 0)), (cast.GetSkillID(), Entity(101).GetDirection()));
+
+            ReceiveWhole(UseEffectRes, Payload.UseEffect(1, 102, 1000, -300, 1000));
+            Assert.Equal(700f, Hp(102));
+            ReceiveWhole(DeadRes, Payload.Dead(102, 1));
+            Run(0.1f);
+            Assert.Equal(CEntity.EEntityState.Dead, Entity(102).GetState());
+            ReceiveWhole(AddBuffRes, Payload.AddBuff(1001, 101, 3000));
+            Assert.NotNull(((CDefender)Entity(101)).GetBuffMgr().GetBuff(1001));
+            ReceiveWhole(RemoveBuffRes, Payload.RemoveBuff(1001, 101));
+            Assert.Null(((CDefender)Entity(101)).GetBuffMgr().GetBuff(1001));
+        });
+    }
+}

@@ -1,0 +1,302 @@
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using Message;
+using ProtoBuf;
+using Tower;
+using UnityEngine;
+using Xunit;
+
+// FriendsService as the game joins it: the player's requests through the calls Lua makes
+// (EntityToLuaTools, FriendsService.Req*) against a TcpListener on loopback playing the server's
+// part, and the server's answers raised as the game raises them; then the rules the lists keep.
+public class FriendsTests
+{
+    static FriendData Role(string id, string name, bool online = true, int level = 1, int intimacy = 0) =>
+        new FriendData { roleId = id, roleName = name, onlineState = online ? 1 : 0, profession = 1, offlineTime = "0", level = level, intimacy = intimacy };
+
+    static string[] Ids(IEnumerable<FriendChatData> list) => list.Select(f => f.m_friendData.roleId).ToArray();
+
+    static FriendsService Friends => FriendsService.GetInstance();
+
+    // A run folder of its own (recent contacts are saved there), the service listening.
+    static void InService(Action test)
+    {
+        string run = Path.Combine(Path.GetTempPath(), "friends-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
+        FrameLoop.Reset();
+        PathUtil.InitPath();
+        Directory.CreateDirectory(PathUtil.GetConfigPath());
+        Friends.InitService();
+        try
+        {
+            test();
+        }
+        finally
+        {
+            Friends.UninitService();
+            FrameLoop.Reset();
+            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
+            PathUtil.InitPath();
+            if (Directory.Exists(run)) Directory.Delete(run, true);
+        }
+    }
+
+    // What GameManagerInCS does with a protobuf message: the payload in StaticParam.NetowrkByte,
+    // the id dispatched.
+    static void Receive<T>(EEventID id, T msg) where T : IExtensible
+    {
+        byte[] bytes = MessageTools.Serialize(msg);
+        StaticParam.NetowrkByte.m_content = bytes;
+        StaticParam.NetowrkByte.m_len = bytes.Length;
+        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
+    }
+
+    [Fact]
+    public void ARequestByNameIsAcceptedAndTheServersAnswersKeepIntimacyBlacklistAndRemoval()
+    {
+        InService(() =>
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            // The launcher's teardown (StartTests) stops the network threads without waiting for them.
+            Thread.Sleep(150);
+            NetworkManager.GetInstance().StartNetworkManager();
+            MessageHandle.GetInstance().Clear();
+            FrameLoop.Step(0f);
+            Socket server = null;
+            try
+            {
+                MessageHandle.GetInstance().BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+                Task<Socket> accept = listener.AcceptSocketAsync();
+                Assert.True(accept.Wait(5000));
+                server = accept.Result;
+                server.ReceiveTimeout = 7000;
+                for (int i = 0; i < 500 && Take(false) != 1000; i++)
+                    Thread.Sleep(10);
+                GameManagerInCS game = new GameObject("GameManagerInCS").AddComponent<GameManagerInCS>();
+                // Each request read as the server reads it; the answers taken off the queue by the
+                // game's frame.
+                T Request<T>(int id) where T : IExtensible
+                {
+                    var (got, payload) = ReadRequest(server);
+                    Assert.Equal(id, got);
+                    return MessageTools.deserialize<T>(payload, payload.Length);
+                }
+                void Answer(Func<bool> done, params (EEventID id, IExtensible msg)[] answers)
+                {
+                    foreach (var (id, msg) in answers)
+                        Reply(server, (int)id, MessageTools.Serialize(msg));
+                    for (int i = 0; i < 500 && !done(); i++)
+                    {
+                        game.Update();
+                        Thread.Sleep(10);
+                    }
+                }
+
+                Friends.ReqApplyAddFriendByName("路人");
+                Assert.Equal("路人", Request<ReqApplyAddFriendByName>(1242103).roleName);
+                Answer(() => EntityToLuaTools.IsFriend("200001"), (EEventID.ResAddFriend, new ResAddFriend { friendData = Role("200001", "路人") }));
+                Assert.Equal(new[] { "200001" }, Ids(Friends.GetOnlineList()));
+
+                EntityToLuaTools.GiveFriendGift("200001", 1, 3);
+                ReqGiveGift gift = Request<ReqGiveGift>(1242113);
+                Assert.Equal(("200001", 1, 3), (gift.roleId, gift.itemId, gift.itemnum));
+                Answer(() => EntityToLuaTools.GetIntimacyByRoleId("200001") == 30,
+                    (EEventID.ResGiveGiftTime, new ResGiveGiftTime { flowerCount = 3 }),
+                    (EEventID.ResChangeIntimacy, new ResChangeIntimacy { roleId = "200001", intimacy = 30 }));
+                Assert.Equal((30, 3), (EntityToLuaTools.GetIntimacyByRoleId("200001"), EntityToLuaTools.GetFlowerCount()));
+
+                EntityToLuaTools.ReqFriendService(FriendReqType.AddBlacklist, "200001", false);
+                Assert.Equal("200001", Request<ReqAddBlacklist>(1242107).roleId);
+                Answer(() => Friends.GetIsBlackList("200001"),
+                    (EEventID.ResRemoveFriend, new ResRemoveFriend { roleID = "200001" }),
+                    (EEventID.ResAddBlacklist, new ResAddBlacklist { friendData = Role("200001", "路人") }));
+                Assert.False(EntityToLuaTools.IsFriend("200001"));
+                Assert.Equal(new[] { "200001" }, Ids(Friends.GetOnlineBlackList()));
+
+                EntityToLuaTools.ReqFriendService(FriendReqType.RomveBlacklist, "200001");
+                Assert.Equal("200001", Request<ReqRemoveBlacklist>(1242106).friendRoleID);
+                Answer(() => !Friends.GetIsBlackList("200001"), (EEventID.ResRemoveBlacklist, new ResRemoveBlacklist { blacklistId = "200001" }));
+                Assert.Empty(Friends.GetOnlineBlackList());
+                Assert.Empty(EntityToLuaTools.GetFriendListToLua());
+            }
+            finally
+            {
+                server?.Close();
+                listener.Stop();
+                for (int i = 0; i < 200 && server != null && Take(false) != 1001; i++)
+                    Thread.Sleep(10);
+                MessageHandle.GetInstance().Clear();
+            }
+        });
+    }
+
+    // The window lists each group back to front: the friends kept last show first.
+    [Fact]
+    public void FriendsAreSplitByOnlineStateAndKeptByIntimacyThenLevelThenNameEnemiesOnlineAndHighestLevelFirst()
+    {
+        InService(() =>
+        {
+            var list = new ResFriendList();
+            list.friendList.Add(Role("1", "b", level: 3, intimacy: 5));
+            list.friendList.Add(Role("2", "c", level: 1, intimacy: 5));
+            list.friendList.Add(Role("3", "a", level: 3, intimacy: 5));
+            list.friendList.Add(Role("4", "d", intimacy: 9));
+            list.friendList.Add(Role("5", "e", online: false, intimacy: 7));
+            list.friendList.Add(Role("6", "f", online: false, intimacy: 2));
+            Receive(EEventID.ResFriendList, list);
+            Assert.Equal(new[] { "2", "3", "1", "4" }, Ids(Friends.GetOnlineList()));
+            Assert.Equal(new[] { "6", "5" }, Ids(Friends.GetOfflineList()));
+            Assert.Equal(new[] { "2", "3", "1", "4", "6", "5" }, EntityToLuaTools.GetFriendListToLua().Select(f => f.roleId));
+
+            // A change of intimacy takes the friend to its new place; one for a role that is no
+            // friend changes nothing.
+            Receive(EEventID.ResChangeIntimacy, new ResChangeIntimacy { roleId = "2", intimacy = 20 });
+            Receive(EEventID.ResChangeIntimacy, new ResChangeIntimacy { roleId = "9", intimacy = 50 });
+            Assert.Equal(new[] { "3", "1", "4", "2" }, Ids(Friends.GetOnlineList()));
+            Assert.Null(Friends.GetFriendData("9"));
+
+            // A friend going offline moves to the offline list, in its place there.
+            Receive(EEventID.ResRefreshFriendData, new ResRefreshFriendData { friendData = Role("4", "d", online: false, intimacy: 9) });
+            Assert.Equal(new[] { "3", "1", "2" }, Ids(Friends.GetOnlineList()));
+            Assert.Equal(new[] { "6", "5", "4" }, Ids(Friends.GetOfflineList()));
+
+            Receive(EEventID.ResAddEnemy, new ResAddEnemy { enemy = Role("11", "x", online: false, level: 9) });
+            Receive(EEventID.ResAddEnemy, new ResAddEnemy { enemy = Role("12", "y", level: 1) });
+            Receive(EEventID.ResAddEnemy, new ResAddEnemy { enemy = Role("13", "z", level: 5) });
+            Assert.Equal(new[] { "13", "12", "11" }, Ids(Friends.GetEnemyList()));
+        });
+    }
+
+    [Fact]
+    public void AFriendListReplacesWhatWasKeptAndRemovalsTakeRolesOutOfTheirGroup()
+    {
+        InService(() =>
+        {
+            Receive(EEventID.ResAddFriend, new ResAddFriend { friendData = Role("1", "a") });
+            var list = new ResFriendList();
+            list.friendList.Add(Role("2", "b", online: false));
+            list.blackList.Add(Role("3", "c", online: false));
+            list.applyList.Add(Role("4", "d"));
+            list.applyList.Add(Role("5", "e"));
+            Receive(EEventID.ResFriendList, list);
+            Assert.Empty(Friends.GetOnlineList());
+            Assert.Equal(new[] { "2" }, Ids(Friends.GetOfflineList()));
+            Assert.Equal(new[] { "3" }, Ids(Friends.GetOfflineBlackList()));
+            Assert.True(Friends.GetIsBlackList("3"));
+            Assert.Equal(2, EntityToLuaTools.GetApplyListNum());
+
+            // Answered requests leave the list as they are sent.
+            Friends.ReqHandleApply(true, new List<string> { "4" });
+            Assert.Equal(new[] { "5" }, Friends.GetApplyList().Select(f => f.roleId));
+
+            // Removals find offline friends and blacklisted roles too; an unknown one changes nothing.
+            var removed = new List<string>();
+            Global.g_eventDispatcher.AddEventListener(EEventID.RemoveFriend, p => removed.Add(((FriendChatData)p).m_friendData.roleId), this);
+            try
+            {
+                Receive(EEventID.ResRemoveFriend, new ResRemoveFriend { roleID = "9" });
+                Receive(EEventID.ResRemoveFriend, new ResRemoveFriend { roleID = "2" });
+                Receive(EEventID.ResRemoveBlacklist, new ResRemoveBlacklist { blacklistId = "3" });
+            }
+            finally
+            {
+                Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
+            }
+            Assert.Equal(new[] { "2", "3" }, removed);
+            Assert.Empty(Friends.GetOfflineList());
+            Assert.Empty(Friends.GetOfflineBlackList());
+            Assert.False(Friends.GetIsBlackList("3"));
+        });
+    }
+
+    // Lua's default call asks the player first: the confirmation is raised and nothing is sent.
+    [Fact]
+    public void RemovingAFriendOrBlacklistingAsksForConfirmationFirst()
+    {
+        InService(() =>
+        {
+            var asked = new List<(string, FriendReqType)>();
+            Global.g_eventDispatcher.AddEventListener(EEventID.FriendTips, p =>
+            {
+                var tips = (StaticParam.FrindTipsParam)p;
+                asked.Add((tips.roleId, tips.type));
+            }, this);
+            try
+            {
+                EntityToLuaTools.ReqFriendService(FriendReqType.RemoveFriend, "1");
+                EntityToLuaTools.ReqFriendService(FriendReqType.AddBlacklist, "2");
+            }
+            finally
+            {
+                Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
+            }
+            Assert.Equal(new[] { ("1", FriendReqType.RemoveFriend), ("2", FriendReqType.AddBlacklist) }, asked);
+        });
+    }
+
+    // Recent contacts are saved for the role, newest first, at most ten, and come back with the
+    // next friend list.
+    [Fact]
+    public void RecentContactsKeepTheNewestTenForTheNextFriendList()
+    {
+        InService(() =>
+        {
+            for (int i = 1; i <= 12; i++)
+                Receive(EEventID.ResAddStranger, new ResAddStranger { stranger = Role(i.ToString(), "s" + i) });
+            Assert.Equal(12, Friends.GetRecentContact().Count);
+
+            Receive(EEventID.ResFriendList, new ResFriendList());
+            Assert.Equal(new[] { "12", "11", "10", "9", "8", "7", "6", "5", "4", "3" }, Ids(Friends.GetRecentContact()));
+            Assert.Equal(0, Friends.GetContactOnlineNum());
+        });
+    }
+
+    static int Take(bool toSharp)
+    {
+        MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, toSharp);
+        return id;
+    }
+
+    // Client to server: int32 Length (header included), int64 Times, int32 Magic, int32 MsgId,
+    // payload; pings skipped.
+    static (int id, byte[] payload) ReadRequest(Socket s)
+    {
+        while (true)
+        {
+            byte[] head = ReceiveBytes(s, 20);
+            byte[] payload = ReceiveBytes(s, BinaryPrimitives.ReadInt32BigEndian(head) - 20);
+            int id = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
+            if (id != (int)EEventID.eEventNetWorkResponse) return (id, payload);
+        }
+    }
+
+    static byte[] ReceiveBytes(Socket s, int count)
+    {
+        byte[] data = new byte[count];
+        for (int got = 0; got < count;)
+        {
+            int n = s.Receive(data, got, count - got, SocketFlags.None);
+            if (n == 0) throw new EndOfStreamException();
+            got += n;
+        }
+        return data;
+    }
+
+    // Server to client: int32 Length (9 + payload), int32 MsgId, byte Type (0: protobuf), payload.
+    static void Reply(Socket s, int id, byte[] payload)
+    {
+        byte[] frame = new byte[9 + payload.Length];
+        BinaryPrimitives.WriteInt32BigEndian(frame, frame.Length);
+        BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(4), id);
+        payload.CopyTo(frame, 9);
+        s.Send(frame);
+    }
+}

@@ -1,0 +1,234 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using Data.Containers;
+using LuaInterface;
+using Tower;
+using UnityEngine;
+using Xunit;
+
+// The windows the C# opens through Tower.LuaBrigde (main.lua's window functions over ResManager and
+// WindowManager), the UI root's layers, child windows and the clearing of UI listeners; on the
+// shipped tables and prefabs.
+public class WindowTests
+{
+    class Scripts : LuaFileUtils
+    {
+        public string test;
+        public override byte[] ReadFile(string fileName) => fileName == "test.lua" ? Encoding.UTF8.GetBytes(test)
+            : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
+    }
+
+    static readonly FieldInfo s_windowManager = typeof(WindowManager).GetField("mSingleton", BindingFlags.NonPublic | BindingFlags.Static);
+    static readonly FieldInfo s_resManager = typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+
+    // A fresh run folder with the tables loaded as startGame loads them, and a fresh UI root and
+    // resource manager (the frame loop's reset destroys the objects they hold).
+    static void InRun(Action test)
+    {
+        string run = Path.Combine(Path.GetTempPath(), "window-" + Guid.NewGuid().ToString("N"));
+        object savedWindows = s_windowManager.GetValue(null), savedRes = s_resManager.GetValue(null);
+        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
+        FrameLoop.Reset();
+        s_windowManager.SetValue(null, null);
+        s_resManager.SetValue(null, null);
+        PathUtil.InitPath();
+        ConfigManager.Singleton.LoadBean();
+        GameDataManager.Instance.loadAll();
+        LuaParam.Initialize();
+        StaticParam.Initialize();
+        try
+        {
+            test();
+        }
+        finally
+        {
+            FrameLoop.Reset();
+            s_windowManager.SetValue(null, savedWindows);
+            s_resManager.SetValue(null, savedRes);
+            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
+            PathUtil.InitPath();
+            Directory.Delete(run, true);
+        }
+    }
+
+    // A Lua state bound as the launcher binds it, running main.lua and then code, made the
+    // launcher's state (the one Tower.LuaBrigde calls into).
+    static void WithMainLua(string code, Action<LuaState> test)
+    {
+        LuaFileUtils saved = LuaFileUtils.Instance;
+        LuaFileUtils.Instance = new Scripts { test = "require('main')\n" + code };
+        var state = new LuaState();
+        var go = new GameObject("GameLauncher");
+        go.SetActive(false);
+        GameLauncher launcher = go.AddComponent<GameLauncher>();
+        PropertyInfo singleton = typeof(GameLauncher).GetProperty("Singleton");
+        object savedLauncher = singleton.GetValue(null);
+        typeof(GameLauncher).GetField("luaState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(launcher, state);
+        singleton.SetValue(null, launcher);
+        try
+        {
+            LuaBinder.Bind(state);
+            state.OpenLibs(LuaDLL.luaopen_pb);
+            state.Start();
+            state.DoFile("test.lua");
+            test(state);
+        }
+        finally
+        {
+            LuaFileUtils.Instance = saved;
+            singleton.SetValue(null, savedLauncher);
+            state.Dispose();
+        }
+    }
+
+    static Transform Layer(UILayer layer) => GameObject.Find("[GlobalUI_Root]/GlobalCanavs/" + layer).transform;
+
+    [Fact]
+    public void TheTargetPortraitOpensUnderItsLayerItsClickReachesLuaAndClosingFreesIt()
+    {
+        InRun(() => WithMainLua("", lua =>
+        {
+            CPlayer player = CClassCacheManager.New<CPlayer>();
+            player._SetEntityID(301);
+            CEntityManager.GetInstance().AddEntity(player);
+            try
+            {
+                // What CPlayerInput._SwitchEntityTopHead hands the window for another player.
+                var param = new StaticParam.CEntitySelectParam { m_targetId = 301, entType = (int)CEntity.EEntityType.Player,
+                    hp = 500, maxhp = 1000, name = "路人", job = 1, level = 3, touxiangfasId = -1 };
+                double id = LuaBrigde.GetInstance().OpenWindow("InGame/EntityTopHeadWnd", "wnd_zhujiemian_otherinfo", param);
+
+                EntityTopHeadWnd wnd = Layer(UILayer.HUD).GetComponentInChildren<EntityTopHeadWnd>();
+                Assert.NotNull(wnd);
+                Transform head = wnd.transform.Find("WindowContent/otherPlayer/RoleTouXiang/TouXiang");
+                Assert.Equal(Vector3.one, wnd.transform.Find("WindowContent/otherPlayer").localScale);
+                Assert.Equal("路人", head.Find("txtName").GetComponent<ZUIText>().text);
+                Assert.Equal("500 / 1000", head.Find("BloodBar/txtBlood").GetComponent<ZUIText>().text);
+                Assert.True(LuaBrigde.GetInstance().CallLua<bool>("IsWindowShowingByPrefab", "wnd_zhujiemian_otherinfo"));
+
+                // The portrait's click opens the look window through Lua; with no prefab of its own
+                // it is a blank placeholder on the Popup layer.
+                int popup = Layer(UILayer.Popup).childCount;
+                Assert.True(LuaUIListener.InvokeEvent(head.Find("imgTouXiang").gameObject, ZUIEventType.Click));
+                Assert.Equal(popup + 1, Layer(UILayer.Popup).childCount);
+                GameObject look = Layer(UILayer.Popup).GetChild(popup).gameObject;
+
+                // Closing runs the window's Close, which closes the look window it opened.
+                LuaBrigde.GetInstance().CloseWindw(id);
+                FrameLoop.Step(0.05f);
+                Assert.True(wnd == null);
+                Assert.True(look == null);
+                Assert.False(LuaBrigde.GetInstance().CallLua<bool>("IsWindowShowingByPrefab", "wnd_zhujiemian_otherinfo"));
+            }
+            finally
+            {
+                CEntityManager.GetInstance().ClearAllEntity();
+            }
+        }));
+    }
+
+    [Fact]
+    public void TheUIRootStacksOneLayerPerLevelAndKeepsOneRootWindowALayer()
+    {
+        InRun(() =>
+        {
+            WindowManager manager = WindowManager.Singleton;
+            // Later siblings draw on top: the layers stand in UILayer order, and a prefab's
+            // WindowGroup layer is the UILayer of the same name and number.
+            Transform canvas = GameObject.Find("[GlobalUI_Root]/GlobalCanavs").transform;
+            string[] layers = new string[canvas.childCount];
+            for (int i = 0; i < layers.Length; i++)
+                layers[i] = canvas.GetChild(i).name;
+            Assert.Equal(Enum.GetNames(typeof(UILayer)), layers);
+            foreach (WindowGroup.Layer layer in Enum.GetValues(typeof(WindowGroup.Layer)))
+                Assert.Equal(layer.ToString(), ((UILayer)(int)layer).ToString());
+
+            Assert.False(manager.HasWindowLayer(UILayer.HUD));
+            var label = new GameObject("label");
+            manager.AddToLayer(UILayer.HUD, label);
+            Assert.Same(Layer(UILayer.HUD), label.transform.parent);
+            Assert.True(manager.HasWindowLayer(UILayer.HUD));
+
+            BaseWindow first = manager.Open<BaseWindow>("wnd_first", UILayer.Notice, "", true);
+            BaseWindow second = manager.Open<BaseWindow>("wnd_second", UILayer.Notice, "", true);
+            Assert.Same(Layer(UILayer.Notice), second.transform.parent);
+            Assert.True(first == null);
+            Assert.Null(manager.GetWindow("wnd_first"));
+        });
+    }
+
+    [Fact]
+    public void AChildWindowOpensOnItsParentsLayerReplacesTheChildOfItsIdAndClosesWithItsParent()
+    {
+        InRun(() =>
+        {
+            WindowManager manager = WindowManager.Singleton;
+            BaseWindow parent = manager.Open<BaseWindow>("wnd_parent", UILayer.Popup2);
+            BaseWindow child = parent.OpenChild<BaseWindow>("wnd_child", "", true);
+            Assert.Same(Layer(UILayer.Popup2), child.transform.parent);
+            Assert.Same(parent, child.ParentWindow);
+            Assert.False(parent.gameObject.activeSelf);
+
+            // Another child on the same id closes the first; closing a child shows its parent.
+            BaseWindow other = parent.OpenChild<BaseWindow>("wnd_other");
+            Assert.True(child == null);
+            Assert.Same(other, parent.GetChild());
+            other.Close();
+            Assert.True(parent.gameObject.activeSelf);
+
+            BaseWindow last = parent.OpenChild<BaseWindow>("wnd_last", "", false, 2);
+            parent.Close();
+            Assert.True(last == null);
+            Assert.Null(manager.GetWindow("wnd_last"));
+        });
+    }
+
+    [Fact]
+    public void ClearingAControlsListenersStopsEveryKindAndLuaFunctionsOfDestroyedControlsAreFreedAFrameLater()
+    {
+        InRun(() => WithMainLua(@"
+            clicks = 0
+            local bound = setmetatable({}, { __mode = 'k' })
+            function make()
+                local f = function() clicks = clicks + 1 end
+                bound[f] = true
+                return f
+            end
+            function count()
+                collectgarbage()
+                local n = 0
+                for _ in pairs(bound) do n = n + 1 end
+                return clicks, n
+            end", lua =>
+        {
+            var button = new GameObject("button");
+            int calls = 0;
+            button.AddEventListener(ZUIEventType.Click, (go, e) => calls++);
+            button.AddEventListener(ZUIEventType.Down, (go, e) => calls++);
+            button.ClearAllEventListeners();
+            Assert.False(LuaUIListener.InvokeEvent(button, ZUIEventType.Click));
+            Assert.False(button.GetComponent<ZUIDownListener>().enabled);
+            button.AliveAllEventListeners();
+            Assert.True(LuaUIListener.InvokeEvent(button, ZUIEventType.Click));
+            Assert.Equal(0, calls);
+
+            // A destroyed control's function is queued by ClearNullListeners and freed by a setter
+            // in a later frame; a live control keeps its own.
+            var closed = new GameObject("closed");
+            LuaFunction make = lua.GetFunction("make"), count = lua.GetFunction("count");
+            LuaUIListener.SetListener(closed, ZUIEventType.Click, (LuaFunction)make.Call()[0], null);
+            LuaUIListener.SetListener(button, ZUIEventType.Click, (LuaFunction)make.Call()[0], null);
+            UnityEngine.Object.Destroy(closed);
+            FrameLoop.Step(0.05f);
+            LuaUIListener.ClearNullListeners();
+            LuaUIListener.SetListener(null, ZUIEventType.Click, null, null);
+            Assert.Equal(new object[] { 0.0, 2.0 }, count.Call());
+            FrameLoop.Step(0.05f);
+            LuaUIListener.SetListener(null, ZUIEventType.Click, null, null);
+            Assert.True(LuaUIListener.InvokeEvent(button, ZUIEventType.Click));
+            Assert.Equal(new object[] { 1.0, 1.0 }, count.Call());
+        }));
+    }
+}
