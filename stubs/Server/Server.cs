@@ -1,10 +1,10 @@
 // Stands in for the game server, which is not part of the project: a plain TCP server on loopback,
 // one client at a time, state in memory. It reads the client's frames, answers pings, logs in,
 // lists, creates and selects characters, enters the world with a few monsters, one NPC and another
-// player on screen (World.cs; the player leaves a few seconds later), keeps the role's position
-// and answers skill use with hits. Replies are built from the client's own Message contracts
-// (protobuf) or, for the ids the client reads field by field, in the order its handlers read them.
-// Any other request is logged and ignored.
+// player on screen (World.cs; the player leaves a few seconds later), keeps the role's position,
+// walks a monster (Move.cs) and answers skill use with hits. Replies are built from the client's
+// own Message contracts (protobuf) or, for the ids the client reads field by field, in the order
+// its handlers read them. Any other request is logged and ignored.
 //
 // Run: dotnet run --project stubs/Server -- <port>
 //

@@ -254,6 +254,8 @@ public class BattleTests
             Role.UseSkill("1001+1");
             Run(0.1f);
             var (id, payload) = NextRequest(server);
+            // A move an earlier test left the role in may still be stopping: its requests go first.
+            while (id == 101201 || id == 101202) (id, payload) = NextRequest(server);
             Assert.Equal(UseSkillReq, id);
             ReqUseSkill req = MessageTools.deserialize<ReqUseSkill>(payload, payload.Length);
             Assert.Equal(("1001+1", 101), (req.skillID, req.selectTarget));

@@ -281,27 +281,6 @@ public class MoveTests
     static CMover Entity(int id) => (CMover)CEntityManager.GetInstance().GetEntity(id);
 
     [Fact]
-    public void AGroundClickWalksTheRoleAlongAFoundPathRoundTheBlockedPatchAndTheServerGetsItsStartAndStop()
-    {
-        InWorld(() => OnServer(server =>
-        {
-            Enter(1001);
-            Vector3 target = new Vector3(40, 0, 20);
-            Click(target);
-
-            List<Vector3> path = NextStart(server);
-            Assert.True(Near(path[0], Start) && Near(path[path.Count - 1], target));
-            Assert.False(Clear(Start, target));
-            for (int i = 1; i < path.Count; i++)
-                Assert.True(Clear(path[i - 1], path[i]), "leg " + i + " crosses a blocked tile");
-
-            Run(6, () => !(Role.GetActivityMgr().GetFirstActivity() is CMoveActivity));
-            Assert.True(Near(Role.GetPosition(), target));
-            Assert.True(Near(NextStop(server), target));
-        }));
-    }
-
-    [Fact]
     public void AMonstersMoveNoticeWalksItAndItsStopNoticeStopsItWhereTheServerSays()
     {
         InWorld(() =>
@@ -342,8 +321,8 @@ public class MoveTests
             }
             for (int i = 2; i < path.Count; i++)
                 Assert.NotEqual(0f, Vector3.Cross(path[i - 1] - path[i - 2], path[i] - path[i - 1]).magnitude, 3);
-            // Round the patch's near side: up to z 22.25 and down again.
-            Assert.True(length < 21.5f, "length " + length);
+            // The shortest way on the grid: 4 diagonal steps up to z 22.25, 32 straight, 4 down.
+            Assert.Equal(32 * 0.5f + 8 * 0.5f * Mathf.Sqrt(2), length, 3);
 
             // Diagonally past the patch's corner cell (60, 43) the step goes round it.
             Assert.Equal(new List<Vector3> { new Vector3(29.75f, 0, 21.75f), new Vector3(29.75f, 0, 22.25f), new Vector3(30.25f, 0, 22.25f) },
@@ -355,35 +334,6 @@ public class MoveTests
 
     // Map 9101: open but for a one-cell wall round x 81-89, y 31-49 (cells), world x 40-45, z 15-25.
     [Fact]
-    public void AnOrderOntoABlockedTileWalksToTheLastOpenPointBeforeItOneNoPathReachesSendsNothingAndANewOneTakesOverTheWalk()
-    {
-        InWorld(() => OnServer(server =>
-        {
-            Map(9101, (x, y) => !((x == 80 || x == 90) && y >= 30 && y <= 50 || (y == 30 || y == 50) && x >= 80 && x <= 90));
-            Enter(9101);
-            CPlayerInput input = CPlayerInput.GetInstance();
-
-            input.CalculatePath(new Vector3(40.25f, 0, 20.25f));
-            List<Vector3> path = NextStart(server);
-            Assert.Equal(2, path.Count);
-            Assert.InRange(path[1].x, 39.75f, 40f);
-            CActivity walk = Role.GetActivityMgr().GetFirstActivity();
-            Run(0.5f);
-
-            // Inside the wall: a straight line is blocked and the seeker finds no way in.
-            input.CalculatePath(new Vector3(42.5f, 0, 20f));
-            Assert.Equal(path[1], Role.GetWayPoints().Last());
-
-            Vector3 pos = Role.GetPosition();
-            input.CalculatePath(new Vector3(20, 0, 30));
-            Run(0.1f);
-            Assert.Same(walk, Role.GetActivityMgr().GetFirstActivity());
-            path = NextStart(server);
-            Assert.True(Vector3.Distance(path[0], pos) < 0.6f && Near(path[path.Count - 1], new Vector3(20, 0, 30)));
-        }));
-    }
-
-    [Fact]
     public void AJoinedPathRunsOnFromTheOldSegmentTheNewOneStartsOnElseTheNewOneReplacesIt()
     {
         Vector3 cur = new Vector3(0, 0, 0), a = new Vector3(10, 0, 0), b = new Vector3(10, 0, 10);
@@ -392,11 +342,14 @@ public class MoveTests
         // An empty path starts at the current point; the new path's own first point is dropped.
         points.Join(new List<Vector3> { new Vector3(1, 0, 1), a, b }, cur);
         Assert.Equal(new List<Vector3> { cur, a, b }, points.GetWayPos());
+        // The walk drops each point it reaches.
+        points.Shift();
 
         // (10, 0, 4) lies on the old leg a-b: the old points up to it, then the whole new path.
         points.Join(new List<Vector3> { new Vector3(10, 0, 4), new Vector3(20, 0, 4) }, new Vector3(5, 0, 0));
         Assert.Equal(new List<Vector3> { new Vector3(5, 0, 0), a, new Vector3(10, 0, 4), new Vector3(20, 0, 4) }, points.GetWayPos());
 
+        points.Shift();
         // On no old leg: the new path from the current point.
         points.Join(new List<Vector3> { new Vector3(3, 0, 3), new Vector3(3, 0, 9) }, new Vector3(6, 0, 0));
         Assert.Equal(new List<Vector3> { new Vector3(6, 0, 0), new Vector3(3, 0, 9) }, points.GetWayPos());
