@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -26,7 +27,7 @@ public class AiTests
     // Rows added to the loaded tables for one test, taken out again after it.
     static readonly List<Action> s_undo = new List<Action>();
 
-    static void Add<T>(Data.Containers.BaseContainer table, int id, T row)
+    static void Add<T>(BaseContainer table, int id, T row)
     {
         table.getMap()[id] = row;
         table.getList().Add(row);
@@ -48,10 +49,10 @@ public class AiTests
 
     // Made fresh for each test (the frame loop's reset destroys the selection effects they hold and
     // the assets they were made from) and put back after.
-    static readonly System.Reflection.FieldInfo[] s_singletons = {
-        typeof(ResManager).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static),
-        typeof(CPlayerInput).GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static),
-        typeof(CPlayerInput).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static),
+    static readonly FieldInfo[] s_singletons = {
+        typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static),
+        typeof(CPlayerInput).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
+        typeof(CPlayerInput).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
     };
 
     static void InWorld(Action test)
@@ -129,6 +130,7 @@ public class AiTests
         }
     }
 
+    // DEL_SCREEN_ENTITY_LIST: an Int32 count, then the ids.
     static void Leave(params int[] ids)
     {
         var list = new Payload().I32(ids.Length);
@@ -139,7 +141,7 @@ public class AiTests
     static CRole Role => CRole.GetInstance();
 
     // The entity the hang-up on top has chosen (-1: none).
-    static int Target => (int)typeof(CAIHangUp).GetField("m_targetId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Top);
+    static int Target => (int)typeof(CAIHangUp).GetField("m_targetId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Top);
     static CAIBase Top => Role.GetAIManager().CurAI;
     static Vector3 WalkGoal => Role.GetWayPoints().Length() > 0 ? Role.GetWayPoints().Last() : Role.GetPosition();
 
@@ -342,7 +344,7 @@ public class AiTests
         GameLauncher launcher = go.AddComponent<GameLauncher>();
         var singleton = typeof(GameLauncher).GetProperty("Singleton");
         object savedLauncher = singleton.GetValue(null);
-        typeof(GameLauncher).GetField("luaState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(launcher, lua);
+        typeof(GameLauncher).GetField("luaState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(launcher, lua);
         singleton.SetValue(null, launcher);
         try
         {
@@ -501,7 +503,7 @@ end";
     // range (hundredths) around the hang-up's centre.
 
     [Fact]
-    public void TheHangUpTakesItsOwnDropFirstThenTheNearestMonsterInRange()
+    public void TheHangUpTakesItsOwnDropBeforeTheNearestMonsterAndLeavesOthersDrops()
     {
         InWorld(() =>
         {
@@ -562,26 +564,34 @@ end";
         Add(GameDataManager.Instance.t_collectionContainer, 5001, new t_collectionBean { t_id = 5001, t_name = "草药", t_range = 150, t_power_time = 2000 });
 
     [Fact]
-    public void TheCollectingHangUpsTakeTheNearestCollectionTheFirstKindOnlyInRange()
+    public void TheCollectionAndHangUpTakesTheNearestCollectionInRangeAndNoMonster()
     {
         InWorld(() =>
         {
             Collection();
             Map(9104, "4+800");
-            Map(9105, "5+800");
-            // 10 and 12 from the centre; a monster nearer.
+            // 10 from the centre; a monster nearer.
             Enter(9104, Start, new Payload().Empty(1).Monsters((101, new Vector3(22, 0, 20)))
-                .Empty(5).Collections((501, new Vector3(30, 0, 20)), (502, new Vector3(20, 0, 32))).Empty(3));
+                .Empty(5).Collections((501, new Vector3(30, 0, 20))).Empty(3));
             HangUp();
             Assert.IsType<AICollectionAndHangUp>(Top);
             Assert.Equal(-1, Target);
-            Receive(EEventID.ADD_SCREEN_ENTITY_LIST, new Payload().Empty(7).Collections((503, new Vector3(26, 0, 20)), (504, new Vector3(20, 0, 25))).Empty(3));
-            HangUp();
-            Assert.Equal(504, Target);
 
-            Leave(503, 504);
-            try { CMap.GetInstance().UnLoad(); } catch (NullReferenceException) { }
-            Enter(9105, Start);
+            Receive(EEventID.ADD_SCREEN_ENTITY_LIST, new Payload().Empty(7).Collections((502, new Vector3(26, 0, 20)), (503, new Vector3(20, 0, 25))).Empty(3));
+            HangUp();
+            Assert.Equal(503, Target);
+        });
+    }
+
+    [Fact]
+    public void TheCollectionHangUpTakesTheNearestCollectionAtAnyRange()
+    {
+        InWorld(() =>
+        {
+            Collection();
+            Map(9105, "5+800");
+            Enter(9105, Start, new Payload().Empty(1).Monsters((101, new Vector3(22, 0, 20)))
+                .Empty(5).Collections((501, new Vector3(30, 0, 20)), (502, new Vector3(20, 0, 32))).Empty(3));
             HangUp();
             Assert.IsType<CAICollectionHangUp>(Top);
             Assert.Equal(501, Target);
