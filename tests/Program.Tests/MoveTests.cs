@@ -227,12 +227,13 @@ public class MoveTests
         return id;
     }
 
-    // The client's next request past pings and target choices: int32 Length (header included),
-    // int64 Times, int32 Magic, int32 MsgId (big-endian), payload.
+    // The client's next request past pings and target choices, within 7 s: int32 Length (header
+    // included), int64 Times, int32 Magic, int32 MsgId (big-endian), payload.
     static (int id, byte[] payload) NextRequest(Socket s)
     {
-        while (true)
+        for (DateTime until = DateTime.UtcNow.AddSeconds(7); ;)
         {
+            if (DateTime.UtcNow > until) throw new TimeoutException("no request");
             byte[] head = ReceiveBytes(s, 20);
             int length = BinaryPrimitives.ReadInt32BigEndian(head);
             int id = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
@@ -279,6 +280,29 @@ public class MoveTests
     }
 
     static CMover Entity(int id) => (CMover)CEntityManager.GetInstance().GetEntity(id);
+
+    [Fact]
+    public void AGroundClickWalksTheRoleAlongAFoundPathRoundTheBlockedPatchAndTheServerGetsItsStartAndStop()
+    {
+        InWorld(() => OnServer(server =>
+        {
+            Enter(1001);
+            Vector3 target = new Vector3(40, 0, 20);
+            Click(target);
+            // The idle role starts walking on its next frame.
+            Run(0.1f);
+
+            List<Vector3> path = NextStart(server);
+            Assert.True(Near(path[0], Start) && Near(path[path.Count - 1], target));
+            Assert.False(Clear(Start, target));
+            for (int i = 1; i < path.Count; i++)
+                Assert.True(Clear(path[i - 1], path[i]), "leg " + i + " crosses a blocked tile");
+
+            Run(6, () => !(Role.GetActivityMgr().GetFirstActivity() is CMoveActivity));
+            Assert.True(Near(Role.GetPosition(), target));
+            Assert.True(Near(NextStop(server), target));
+        }));
+    }
 
     [Fact]
     public void AMonstersMoveNoticeWalksItAndItsStopNoticeStopsItWhereTheServerSays()
@@ -333,6 +357,36 @@ public class MoveTests
     }
 
     // Map 9101: open but for a one-cell wall round x 81-89, y 31-49 (cells), world x 40-45, z 15-25.
+    // Map 9101: open but for a one-cell wall round x 81-89, y 31-49 (cells), world x 40-45, z 15-25.
+    [Fact]
+    public void AnOrderOntoABlockedTileWalksToTheLastOpenPointBeforeItOneNoPathReachesSendsNothingAndANewOneTakesOverTheWalk()
+    {
+        InWorld(() => OnServer(server =>
+        {
+            Map(9101, (x, y) => !((x == 80 || x == 90) && y >= 30 && y <= 50 || (y == 30 || y == 50) && x >= 80 && x <= 90));
+            Enter(9101);
+            CPlayerInput input = CPlayerInput.GetInstance();
+
+            input.CalculatePath(new Vector3(40.25f, 0, 20.25f));
+            Run(0.5f);
+            List<Vector3> path = NextStart(server);
+            Assert.Equal(2, path.Count);
+            Assert.InRange(path[1].x, 39.75f, 40f);
+            CActivity walk = Role.GetActivityMgr().GetFirstActivity();
+
+            // Inside the wall: a straight line is blocked and the seeker finds no way in.
+            input.CalculatePath(new Vector3(42.5f, 0, 20f));
+            Assert.Equal(path[1], Role.GetWayPoints().Last());
+
+            Vector3 pos = Role.GetPosition();
+            input.CalculatePath(new Vector3(20, 0, 30));
+            Run(0.1f);
+            Assert.Same(walk, Role.GetActivityMgr().GetFirstActivity());
+            path = NextStart(server);
+            Assert.True(Vector3.Distance(path[0], pos) < 0.6f && Near(path[path.Count - 1], new Vector3(20, 0, 30)));
+        }));
+    }
+
     [Fact]
     public void AJoinedPathRunsOnFromTheOldSegmentTheNewOneStartsOnElseTheNewOneReplacesIt()
     {
