@@ -2,6 +2,7 @@
 // component) and runs the frame loop until the program quits.
 using System;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 
 public static class Host
@@ -19,6 +20,8 @@ public static class Host
         // Ctrl+C closes the player as closing its window does: the frame loop ends and the scene's
         // objects are destroyed.
         Console.CancelKeyPress += (sender, e) => { e.Cancel = true; Application.Quit(); };
+        // The console's lines stand in for the player's devices (see Input).
+        new Thread(() => { for (string line; (line = Console.ReadLine()) != null;) Input.Feed(line); }) { IsBackground = true }.Start();
         FrameLoop.Run();
         return 0;
     }

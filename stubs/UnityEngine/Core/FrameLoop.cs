@@ -46,6 +46,7 @@ namespace UnityEngine
 			Time.s_delta = Math.Min(deltaTime, MaximumDeltaTime) * Time.timeScale;
 			Time.s_time += Time.s_delta;
 			s_inStep = true;
+			Input.ReadDevices();
 
 			s_behaviours.RemoveAll(b => b.m_destroyed);
 			MonoBehaviour[] list = s_behaviours.ToArray();
@@ -125,6 +126,13 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour b in list)
 				if (b.m_started && Runs(b)) Messages.Call(b, message);
+		}
+
+		// A message the system sends every live behaviour, as OnApplicationPause.
+		internal static void SendToAll(string message, object value)
+		{
+			foreach (MonoBehaviour b in s_behaviours.ToArray())
+				if (!b.m_destroyed && b.m_awoken) Messages.Call(b, message, value);
 		}
 
 		internal static void Register(MonoBehaviour b) => s_behaviours.Add(b);

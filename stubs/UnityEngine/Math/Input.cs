@@ -1,5 +1,15 @@
-// Stands in for UnityEngine.Input, KeyCode, Touch and TouchPhase: a player with no input device, so nothing is ever pressed or touched.
+// Stands in for UnityEngine.Input, KeyCode, Touch and TouchPhase: a player with no mouse, touch or
+// keys of its own. The console it runs from stands in for its devices: the host hands on each line
+// typed there (Feed, from any thread) and the frame loop acts on it at the start of the next frame:
+//   axis <name> <value>   holds a keyboard axis ("Horizontal", "Vertical") at the value
+//   click <object path>   a pointer click on the active object at that path (as GameObject.Find)
+//   pause | resume        the system suspends or resumes the player (OnApplicationPause)
+//   quit                  closes the player
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Globalization;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
@@ -13,7 +23,40 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) => false;
 		public static bool GetMouseButtonUp(int button) => false;
 		public static bool GetKeyDown(KeyCode key) => false;
-		public static float GetAxis(string axisName) => 0f;
+		public static float GetAxis(string axisName) => s_axes.TryGetValue(axisName, out float value) ? value : 0f;
+
+		static readonly ConcurrentQueue<string> s_lines = new ConcurrentQueue<string>();
+		static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
+
+		public static void Feed(string line) => s_lines.Enqueue(line);
+
+		internal static void ReadDevices()
+		{
+			while (s_lines.TryDequeue(out string line))
+			{
+				string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+				string arg = words.Length > 1 ? words[1].Trim() : "";
+				switch (words.Length > 0 ? words[0] : "")
+				{
+					case "axis":
+						string[] axis = arg.Split(' ');
+						s_axes[axis[0]] = axis.Length > 1 && float.TryParse(axis[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : 0f;
+						break;
+					case "click":
+						GameObject target = GameObject.Find(arg);
+						var data = new PointerEventData(EventSystem.current) { pointerPress = target };
+						if (!ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler)) Debug.Log("input: nothing to click at " + arg);
+						break;
+					case "pause":
+					case "resume":
+						FrameLoop.SendToAll("OnApplicationPause", words[0] == "pause");
+						break;
+					case "quit":
+						Application.Quit();
+						break;
+				}
+			}
+		}
 	}
 
 	public struct Touch

@@ -139,7 +139,7 @@ function Update(deltaTime, unscaledDeltaTime)
     end
 end
 
-function pause(paused) end
+function pause(paused) print("main: pause " .. tostring(paused)) end
 function destroy() end
 function levelLoaded(level) end
 
