@@ -5,7 +5,9 @@
 // the screen. A gate in the main city (t_transfor_gate GateTemplateId) leads to the field map
 // FieldMapId, where one NPC stands (spawner FieldNpcSpawnerId): the client asks to go through it
 // once its role stands in it (ReqUseTransfroGate, sent by CTransforGate) and the role is moved
-// there: the old map left, the new one entered, its entities.
+// there: the old map left, the new one entered, its entities. Once the other player has left, the
+// role gets its first main task (ResTaskInfo, to Lua): to talk to that NPC, where it is handed in
+// (ReqSubmitTask).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,8 +28,12 @@ public static partial class Server
     const int FieldNpcSpawnerId = 2;            // t_spawer row
     static readonly Vector3 FieldNpcPos = new Vector3(24f, 0f, 26f);
 
+    const int MainTaskId = 1;                   // main.lua's task row: talk to the NPC of FieldNpcSpawnerId
+    const int MainTaskType = 1;                 // EAITask.MAIN_TASK
+
     static readonly bool aiRegistered = On((int)ReqPickupGoods.MsgID.eMsgID, PickupGoods)
-        && On((int)ReqUseTransfroGate.MsgID.eMsgID, UseGate);
+        && On((int)ReqUseTransfroGate.MsgID.eMsgID, UseGate)
+        && On((int)ReqSubmitTask.MsgID.eMsgID, SubmitTask);
 
     static int s_mapId;
 
@@ -140,5 +146,16 @@ public static partial class Server
             }
         });
         Console.WriteLine("character " + s_role.Info.characterId + " went through gate " + gateId + " to map " + FieldMapId + " at " + FieldArrival);
+    }
+
+    static void GiveTask(Stream s)
+    {
+        SendProto(s, (int)ResTaskInfo.MsgID.eMsgID, new ResTaskInfo { data = new KTaskData { taskId = MainTaskId, taskType = MainTaskType } });
+        Console.WriteLine("task " + MainTaskId + " given");
+    }
+
+    static void SubmitTask(Stream s, byte[] payload)
+    {
+        Console.WriteLine("task of type " + Read<ReqSubmitTask>(payload).type + " handed in");
     }
 }

@@ -246,7 +246,6 @@ public static partial class Server
         SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, WriteScreenEntities);
         ShowGate(s);
         SendFriendList(s);
-        ScheduleOtherPlayerLeave(s);
         ScheduleMonsterWalk(s);
         Console.WriteLine("character " + role.Info.characterId + " entered map " + role.Info.curMainCityId + " at " + role.Pos);
     }
@@ -371,6 +370,10 @@ public static partial class Server
             s_monsterHp.Remove(target);
             Die(s, target);
             Drop(s, target);
+            if (s_monsterHp.Count == 0)
+            {
+                OtherPlayerStrikes(s);
+            }
         }
     }
 

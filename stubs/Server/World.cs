@@ -1,5 +1,7 @@
 // The stand-in server's other player on screen: one more character in view when the role enters
-// the world, who leaves the screen a few seconds later (DEL_SCREEN_ENTITY_LIST, sent from a timer).
+// the world. Once the role has killed every monster, it strikes the role (ResUseEffect, as
+// UseSkill sends a hit) and leaves the screen a while later (DEL_SCREEN_ENTITY_LIST), when the
+// role gets its task (Ai.cs); both are sent from timers.
 using System;
 using System.IO;
 using System.Numerics;
@@ -12,7 +14,10 @@ public static partial class Server
     const string OtherPlayerRoleId = "200001";
     const int OtherPlayerProfession = 1;        // t_job row
     const int OtherPlayerLevel = 1;
-    const int OtherPlayerLeaveMs = 5000;        // after entering the world
+    const int HeadFrameSlot = 15;
+    const int OtherPlayerStrikeMs = 2000;       // after the last monster's death
+    const float OtherPlayerDamage = 50f;
+    const int OtherPlayerLeaveMs = 30000;       // after its strike
     static readonly Vector3 OtherPlayerPos = new Vector3(22f, 0f, 18f);
 
     static Timer s_leaveTimer;
@@ -66,12 +71,34 @@ public static partial class Server
         w.Write(0);
         WriteString(w, "");
         w.Write((short)0);
-        w.Write((short)0);
+        // One fashion: the head frame (slot 15), -1 for none, as the portrait reads it.
+        w.Write((short)1);
+        w.Write(HeadFrameSlot);
+        w.Write(-1);
     }
 
     /// <summary>
-    /// The other player leaves the screen OtherPlayerLeaveMs after each entry into the world.
+    /// The other player strikes the role OtherPlayerStrikeMs after the last monster died, and
+    /// leaves the screen OtherPlayerLeaveMs after that.
     /// </summary>
+    static void OtherPlayerStrikes(Stream s)
+    {
+        Later(OtherPlayerStrikeMs, () => {
+            SendBinary(s, (int)Message.ResUseEffect.MsgID.eMsgID, w => {
+                w.Write(OtherPlayerEntityId);
+                w.Write(SkillEffectId);
+                w.Write(RoleEntityId);
+                w.Write(RoleHp);
+                w.Write(-OtherPlayerDamage);
+                w.Write(RoleHp);
+                w.Write((short)0);
+                w.Write(0f);
+            });
+            Console.WriteLine("player " + OtherPlayerEntityId + " strikes the role");
+            ScheduleOtherPlayerLeave(s);
+        });
+    }
+
     static void ScheduleOtherPlayerLeave(Stream s)
     {
         if (s_leaveTimer != null)
@@ -87,6 +114,7 @@ public static partial class Server
                     w.Write(OtherPlayerEntityId);
                 });
                 Console.WriteLine("player " + OtherPlayerEntityId + " left the screen");
+                GiveTask(s);
             }
             catch (Exception e) when (e is IOException || e is ObjectDisposedException)
             {

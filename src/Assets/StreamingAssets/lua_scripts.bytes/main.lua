@@ -11,12 +11,18 @@ local REQ_LOGIN, RES_LOGIN = 1002201, 1001201
 local REQ_CHARACTER_LIST, RES_CHARACTER_LIST = 1002202, 1001202
 local REQ_SELECT_CHARACTER, REQ_CREATE_CHARACTER = 1002203, 1002204
 local RES_PLAYER_INFO_TO_LUA = 1001208
+local RES_TASK_INFO, REQ_SUBMIT_TASK = 1111202, 111203
 
 local server = nil
 local loginState = "none"
 local nextWindowId = 0
 -- The open windows by id: {go = the prefab's object, wnd = its C# window or nil, prefab = its name}.
 local windows = {}
+-- The task the server gave (ResTaskInfo) until it is handed in: {id, type (EAITask)}.
+local task = nil
+-- The main tasks' rows the task order needs (t_main_task: script type, hand-in type, hand-in NPC
+-- spawner).
+local MAIN_TASKS = { [1] = { scriptType = 10705, deliverType = 2, deliverNpcId = 2 } }
 
 local function send(msgId, typeName, msg)
     NetworkManager.GetInstance():SendToGame(msgId, pb.encode(typeName, msg))
@@ -82,6 +88,10 @@ local function onMessage(id, code, content)
         -- itself, the script drives no C# window) and the ping.
         OpenWindow("InGame/NumberAni", "wnd_numberAni")
         OpenWindow("InGame/PingWnd", "wnd_ping")
+    elseif id == RES_TASK_INFO then
+        local data = pb.decode("Message.ResTaskInfo", content).data
+        task = { id = data.taskId, type = data.taskType }
+        print("task: " .. task.id .. " given")
     end
 end
 
@@ -205,7 +215,22 @@ function IsWindowShowingByPrefab(prefabName)
     return false
 end
 function EntityIsInTeam() return false end
-function AutoGoFirstTaskAI() return false end
+-- The idle new role does its main task before it hangs up: the task order, as the task screen
+-- sends it (InputTaskEvent with LuaParam.RoleTaskParam).
+function AutoGoFirstTaskAI()
+    local row = task and task.type == 1 and MAIN_TASKS[task.id]
+    if not row then return false end
+    local p = Tower.LuaParam.RoleTaskParam
+    p.evtId = Tower.EEventID.InputTaskEvent
+    p.taskType = task.type
+    p.taskId = task.id
+    p.taskScriptType = row.scriptType
+    p.deliverType = row.deliverType
+    p.deliverNpcId = row.deliverNpcId
+    print("task: go to task " .. task.id)
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.InputTaskEvent, p)
+    return true
+end
 function DoTaskSubmitAction() return false end
 -- The way to a point on another map: the gate of this map that leads there (t_transfor_gate), then
 -- the point; an empty list where no gate leads.
@@ -217,8 +242,17 @@ function FindAcrossMapPoint(fromMapId, toMapId, pos)
 end
 function GetTaskIdByType() return 0 end
 function GetNpcTaskState() return 0 end
--- Talking to an NPC the role has come to (CNPC): no dialogue is drawn.
-function VisitNpc(spawerId) print("npc: talk at spawner " .. tostring(spawerId)) end
+-- Talking to an NPC the role has come to (CNPC): no dialogue is drawn; talking to the one a task
+-- is handed in to hands it in.
+function VisitNpc(spawerId)
+    print("npc: talk at spawner " .. tostring(spawerId))
+    local row = task and MAIN_TASKS[task.id]
+    if row and row.deliverNpcId == spawerId then
+        print("task: " .. task.id .. " handed in")
+        send(REQ_SUBMIT_TASK, "Message.ReqSubmitTask", { type = task.type })
+        task = nil
+    end
+end
 function GetBestMissBoss() return 0 end
 function GetBossRefreshTime() return 0 end
 function GetRoleGuildId() return "" end
