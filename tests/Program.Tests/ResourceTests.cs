@@ -167,8 +167,6 @@ public class ResourceTests
             File.WriteAllText(Path.Combine(server, "backfilelist.json"), "[{\"res\": \"" + name + "\", \"ver\": 2, \"level\": 0}]");
             new GameObject("launcher").AddComponent<CoroutineManager>();
             LuaState screen = UseLoadingScreen(server, out Action restore);
-            // A frame-loop reset in a former test may have dropped the downloader's runner before it ended.
-            typeof(WWWLoader).GetField("running", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(WWWLoader.Singleton, false);
             bool done = false, left = true;
             try
             {

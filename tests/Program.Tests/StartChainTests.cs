@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -30,9 +29,6 @@ public class StartChainTests
         Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
         FrameLoop.Reset();
         new GameObject("launcher").AddComponent<CoroutineManager>();
-        // A loader whose coroutine went with an earlier frame loop starts no other; the version file is fetched anew, as at a start.
-        FieldInfo loader = typeof(WWWLoader).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
-        loader.SetValue(null, null);
         VersionConfig.Singleton.Reset(null);
         PathUtil.InitPath();
         LocalConfig.Singleton.Init();
@@ -55,7 +51,6 @@ public class StartChainTests
         }
         finally
         {
-            loader.SetValue(null, null);
             VersionConfig.Singleton.Reset(null);
             PlayerPrefs.DeleteKey("ABVersion_a.txt");
             FrameLoop.Reset();
