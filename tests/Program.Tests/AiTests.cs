@@ -1,5 +1,4 @@
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -15,6 +14,7 @@ using LuaInterface;
 using Tower;
 using UnityEngine;
 using Xunit;
+using static World;
 
 // The role's AI: CAIManager's stack of AIs started by the "Input..." events, over the shipped tables
 // (t_role_ai, t_map 1001 with t_ai "0+800", t_skill "1001+1", t_monster 2001, t_item 31001) and walk
@@ -24,111 +24,25 @@ public class AiTests
 {
     static readonly Vector3 Start = new Vector3(20, 0, 20);
 
-    // Rows added to the loaded tables for one test, taken out again after it.
-    static readonly List<Action> s_undo = new List<Action>();
-
-    static void Add<T>(BaseContainer table, int id, T row)
-    {
-        table.getMap()[id] = row;
-        table.getList().Add(row);
-        s_undo.Add(() => { table.getMap().Remove(id); table.getList().Remove(row); });
-    }
-
     // A map like 1001 (its walk grid and settings) with another t_ai.
     static void Map(int id, string ai, int isClone = 0)
     {
-        t_mapBean map = new t_mapBean();
-        foreach (var p in typeof(t_mapBean).GetProperties())
-            if (p.CanWrite) p.SetValue(map, p.GetValue(ConfigBean.getBean<t_mapBean, int>(1001)));
-        map.t_id = id;
-        map.t_mapId = id;
+        t_mapBean map = AddMap(id);
         map.t_ai = ai;
         map.t_isclone = isClone;
-        Add(GameDataManager.Instance.t_mapContainer, id, map);
     }
 
-    // Made fresh for each test (the frame loop's reset destroys the selection effects they hold and
-    // the assets they were made from) and put back after.
-    static readonly FieldInfo[] s_singletons = {
-        typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static),
-        typeof(CPlayerInput).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
-        typeof(CPlayerInput).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
-    };
-
-    static void InWorld(Action test)
+    static void InWorld(Action test) => World.InWorld(() =>
     {
-        string run = Path.Combine(Path.GetTempPath(), "ai-" + Guid.NewGuid().ToString("N"));
-        object[] saved = s_singletons.Select(f => f.GetValue(null)).ToArray();
-        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
-        FrameLoop.Reset();
-        foreach (var f in s_singletons) f.SetValue(null, null);
-        PathUtil.InitPath();
-        ConfigManager.Singleton.LoadBean();
-        GameDataManager.Instance.loadAll();
-        CMapSetting.Initialize();
-        LuaParam.Initialize();
-        StaticParam.Initialize();
-        CMapService.GetInstance().InitService();
-        try
-        {
-            var info = new Message.ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = 1, speed = 500,
-                serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
-                    ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
-            CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
-            // As main.lua passes them.
-            EntityToLuaTools.SetRoleSkills(new[] { "1001+1" }, new[] { "1001+1" });
-            test();
-        }
-        finally
-        {
-            s_undo.ForEach(undo => undo());
-            s_undo.Clear();
-            CEntityManager.GetInstance().ClearAllEntity();
-            // Its last step, the launcher's Lua GC, has no launcher here; the map is unloaded by then.
-            try { CMap.GetInstance().UnLoad(); } catch (NullReferenceException) { }
-            CRole.GetInstance().DestoryMe();
-            CMapService.GetInstance().UninitService();
-            FrameLoop.Reset();
-            for (int i = 0; i < s_singletons.Length; i++) s_singletons[i].SetValue(null, saved[i]);
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            Directory.Delete(run, true);
-        }
-    }
+        // As main.lua passes them.
+        EntityToLuaTools.SetRoleSkills(new[] { "1001+1" }, new[] { "1001+1" });
+        test();
+    });
 
-    // PLAYER_ENTER_MAP as the server sends it (protobuf), then the screen list.
-    static void Enter(int mapId, Vector3 pos, Payload screen = null)
-    {
-        byte[] bytes = MessageTools.Serialize(new Message.ResPlayerEnterMap { mapId = mapId, entityId = 1, lineId = 1, worldServeId = 1,
-            position = new Message.KVector3 { x = pos.x, y = pos.y, z = pos.z }, direction = new Message.KVector3 { z = 1 } });
-        StaticParam.NetowrkByte.m_content = bytes;
-        StaticParam.NetowrkByte.m_len = bytes.Length;
-        Global.g_eventDispatcher.DispatchEvent(EEventID.PLAYER_ENTER_MAP, StaticParam.NetowrkByte);
-        StaticParam.NetowrkByte.m_content = null;
-        if (screen != null) Receive(EEventID.ADD_SCREEN_ENTITY_LIST, screen);
-    }
+    // PLAYER_ENTER_MAP as the server sends it, then the screen list.
+    static void Enter(int mapId, Vector3 pos, Payload screen = null) => World.Enter(mapId, pos, screen?.Bytes());
 
-    // A binary message as GameManagerInCS hands it on, and the frames CSeparateManager takes.
-    static void Receive(EEventID id, Payload payload)
-    {
-        byte[] bytes = payload.Bytes();
-        BinaryStreamReader.Singleton.SetBytes(bytes, 0, bytes.Length);
-        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
-        for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
-            CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
-    }
-
-    // Frames of the in-game state: entities (the role's AI with them), then timers.
-    static void Run(float seconds, Func<bool> until = null)
-    {
-        const float dt = 1f / 30;
-        for (float t = 0; t < seconds && (until == null || !until()); t += dt)
-        {
-            FrameLoop.Step(dt);
-            CEntityManager.GetInstance().Update(dt);
-            CTimerManager.GetInstance().Update(dt);
-        }
-    }
+    static void Receive(EEventID id, Payload payload) => World.Receive(id, payload.Bytes());
 
     // DEL_SCREEN_ENTITY_LIST: an Int32 count, then the ids.
     static void Leave(params int[] ids)
@@ -270,15 +184,13 @@ public class AiTests
         Role.setInWorld(true);
         try
         {
-            // The payload of the next request with this id (client frames: int32 length, int64
-            // time, int32 magic, int32 id, payload).
+            // The payload of the next request with this id.
             test(id =>
             {
                 while (true)
                 {
-                    byte[] head = Read(server, 20);
-                    byte[] payload = Read(server, BinaryPrimitives.ReadInt32BigEndian(head) - 20);
-                    if (BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16)) == id) return payload;
+                    var (got, payload) = NextRequest(server);
+                    if (got == id) return payload;
                 }
             });
         }
@@ -295,18 +207,6 @@ public class AiTests
                 Thread.Sleep(10);
             }
         }
-    }
-
-    static byte[] Read(Socket server, int count)
-    {
-        byte[] buf = new byte[count];
-        for (int got = 0; got < count; )
-        {
-            int n = server.Receive(buf, got, count - got, SocketFlags.None);
-            Assert.True(n > 0);
-            got += n;
-        }
-        return buf;
     }
 
     [Fact]
@@ -525,7 +425,7 @@ end";
         {
             Map(9101, "1+800", isClone: 1);
             foreach (var (id, point) in new[] { (91011, "40,0,20"), (91012, "40,0,35") })
-                Add(GameDataManager.Instance.t_spawerContainer, id, new t_spawerBean { t_id = id, t_map_id = 9101, t_spawer_type = 0, t_spaw_point = point });
+                AddRow(GameDataManager.Instance.t_spawerContainer, id, new t_spawerBean { t_id = id, t_map_id = 9101, t_spawer_type = 0, t_spaw_point = point });
             Enter(9101, Start, new Payload().Empty(1).Monsters((101, new Vector3(23, 0, 20)), (102, new Vector3(42, 0, 20)), (103, new Vector3(40, 0, 33))).Empty(9));
             HangUp();
             Assert.IsType<CAIPointHangUp>(Top);
@@ -561,7 +461,7 @@ end";
     }
 
     static void Collection() =>
-        Add(GameDataManager.Instance.t_collectionContainer, 5001, new t_collectionBean { t_id = 5001, t_name = "草药", t_range = 150, t_power_time = 2000 });
+        AddRow(GameDataManager.Instance.t_collectionContainer, 5001, new t_collectionBean { t_id = 5001, t_name = "草药", t_range = 150, t_power_time = 2000 });
 
     [Fact]
     public void TheCollectionAndHangUpTakesTheNearestCollectionInRangeAndNoMonster()

@@ -1,18 +1,13 @@
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
-using System.Threading;
-using System.Threading.Tasks;
-using Data.Containers;
 using Message;
 using Tower;
 using UnityEngine;
 using Xunit;
+using static World;
 
 // Skills, battle results, buffs and death as the game joins them: the role (PLAYER_INFO, skill
 // "1001+1": 1 s cooldown, 0.8 s cast, breakable after 0.6 s, range 3, targets "6+2;1+2") in map 1001
@@ -23,54 +18,19 @@ using Xunit;
 public class BattleTests
 {
     static readonly Vector3 Start = new Vector3(20, 0, 20);
-    const int UseSkillReq = 1032101, PickupReq = 1032104, ChooseEntityReq = 2182107, Ping = 998198;
+    const int UseSkillReq = 1032101, PickupReq = 1032104;
     const int UseSkillRes = 1031101, UseEffectRes = 1031102, DeadRes = 1031105, AddBuffRes = 1041101, RemoveBuffRes = 1041102;
 
     static CRole Role => CRole.GetInstance();
 
-    // CBattleService is internal to the game.
-    static void Battle(string call)
+    // In the world with the battle and buff services listening, the role on map 1001.
+    static void InWorld(Action test) => World.InWorld(() =>
     {
-        Type service = typeof(CBuffService).Assembly.GetType("Tower.CBattleService");
-        service.GetMethod(call).Invoke(service.GetMethod("GetInstance").Invoke(null, null), null);
-    }
-
-    // Made fresh for each test (the frame loop's reset destroys the selection effects they hold and
-    // the assets they were made from) and put back after.
-    static readonly FieldInfo[] s_singletons = {
-        typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static),
-        typeof(CPlayerInput).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
-        typeof(CPlayerInput).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
-    };
-
-    static void InWorld(Action test)
-    {
-        string run = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
-        object[] saved = Array.ConvertAll(s_singletons, f => f.GetValue(null));
-        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
-        FrameLoop.Reset();
-        foreach (var f in s_singletons) f.SetValue(null, null);
-        PathUtil.InitPath();
-        ConfigManager.Singleton.LoadBean();
-        GameDataManager.Instance.loadAll();
-        CMapSetting.Initialize();
-        LuaParam.Initialize();
-        StaticParam.Initialize();
-        CMapService.GetInstance().InitService();
         Battle("InitService");
         CBuffService.GetInstance().InitService();
         try
         {
-            var info = new ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = 1, speed = 500,
-                serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
-                    ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
-            CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
-            byte[] enter = MessageTools.Serialize(new ResPlayerEnterMap { mapId = 1001, entityId = 1, lineId = 1, worldServeId = 1,
-                position = new KVector3 { x = Start.x, y = Start.y, z = Start.z }, direction = new KVector3 { z = 1 } });
-            StaticParam.NetowrkByte.m_content = enter;
-            StaticParam.NetowrkByte.m_len = enter.Length;
-            Global.g_eventDispatcher.DispatchEvent(EEventID.PLAYER_ENTER_MAP, StaticParam.NetowrkByte);
-            StaticParam.NetowrkByte.m_content = null;
+            Enter(1001, Start);
             // The role object is pooled: a frame drops what it left an earlier map doing (LeaveMap
             // only cancels its activities).
             Run(0.1f);
@@ -78,19 +38,10 @@ public class BattleTests
         }
         finally
         {
-            CEntityManager.GetInstance().ClearAllEntity();
-            try { CMap.GetInstance().UnLoad(); } catch (NullReferenceException) { }
-            CRole.GetInstance().DestoryMe();
             CBuffService.GetInstance().UninitService();
             Battle("UninitService");
-            CMapService.GetInstance().UninitService();
-            FrameLoop.Reset();
-            for (int i = 0; i < s_singletons.Length; i++) s_singletons[i].SetValue(null, saved[i]);
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            Directory.Delete(run, true);
         }
-    }
+    });
 
     // The binary layout of the server's payloads (BinaryStreamReader): little-endian, a string an
     // Int16 byte length then UTF-8.
@@ -145,28 +96,7 @@ public class BattleTests
         public static Payload RemoveBuff(int buff, int entity) => new Payload().I32(buff).I32(entity);
     }
 
-    // A binary message as MessageHandle and GameManagerInCS hand it on, and the frames
-    // CSeparateManager takes.
-    static void Receive(int id, Payload payload)
-    {
-        byte[] bytes = payload.Bytes();
-        BinaryStreamReader.Singleton.SetBytes(bytes, 0, bytes.Length);
-        Global.g_eventDispatcher.DispatchEvent((EEventID)id, StaticParam.NetowrkByte);
-        for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
-            CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
-    }
-
-    // Frames of the in-game state: entities, then timers.
-    static void Run(float seconds)
-    {
-        const float dt = 1f / 30;
-        for (float t = 0; t < seconds; t += dt)
-        {
-            FrameLoop.Step(dt);
-            CEntityManager.GetInstance().Update(dt);
-            CTimerManager.GetInstance().Update(dt);
-        }
-    }
+    static void Receive(int id, Payload payload) => World.Receive((EEventID)id, payload.Bytes());
 
     static CEntity Entity(int id) => CEntityManager.GetInstance().GetEntity(id);
 
@@ -177,70 +107,6 @@ public class BattleTests
         var got = new List<T>();
         entity.GetEventDispatcher().AddEventListener(id, p => got.Add(take(p)), got);
         return got;
-    }
-
-    // The main connection (the role is not yet in the world: SendToGame uses it) to a listener
-    // playing the server.
-    static void OnServer(Action<Socket> test)
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        // The launcher's teardown (StartTests) stops the network threads without waiting for them.
-        Thread.Sleep(150);
-        NetworkManager.GetInstance().StartNetworkManager();
-        MessageHandle.GetInstance().Clear();
-        Socket server = null;
-        try
-        {
-            MessageHandle.GetInstance().BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-            Task<Socket> accept = listener.AcceptSocketAsync();
-            Assert.True(accept.Wait(5000));
-            server = accept.Result;
-            server.ReceiveTimeout = 7000;
-            for (int i = 0; i < 500 && Take() != 1000; i++)
-                Thread.Sleep(10);
-            test(server);
-        }
-        finally
-        {
-            server?.Close();
-            listener.Stop();
-            for (int i = 0; i < 200 && server != null && Take() != 1001; i++)
-                Thread.Sleep(10);
-            MessageHandle.GetInstance().Clear();
-        }
-    }
-
-    static int Take()
-    {
-        MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, false);
-        return id;
-    }
-
-    // The client's next request, past pings and the target choice (sent when a target is set):
-    // int32 Length (header included), int64 Times, int32 Magic, int32 MsgId (big-endian), payload.
-    static (int id, byte[] payload) NextRequest(Socket s)
-    {
-        while (true)
-        {
-            byte[] head = ReceiveBytes(s, 20);
-            int length = BinaryPrimitives.ReadInt32BigEndian(head);
-            int id = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
-            byte[] payload = ReceiveBytes(s, length - 20);
-            if (id != Ping && id != ChooseEntityReq) return (id, payload);
-        }
-    }
-
-    static byte[] ReceiveBytes(Socket s, int count)
-    {
-        byte[] data = new byte[count];
-        for (int got = 0; got < count;)
-        {
-            int n = s.Receive(data, got, count - got, SocketFlags.None);
-            if (n == 0) throw new EndOfStreamException();
-            got += n;
-        }
-        return data;
     }
 
     [Fact]

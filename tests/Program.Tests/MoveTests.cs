@@ -1,20 +1,15 @@
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
-using System.Threading;
-using System.Threading.Tasks;
-using Data.Beans;
-using Data.Containers;
 using Message;
 using Tower;
 using UnityEngine;
 using Xunit;
+using static World;
 
 // Moving as the game joins it: the role (speed 5) enters map 1001 at (20, 0, 20), whose walk grid
 // (128 x 128 cells of 0.5) is blocked at x 30-34, z 18-22; a move order is InputMoveEvent with
@@ -25,85 +20,18 @@ using Xunit;
 public class MoveTests
 {
     static readonly Vector3 Start = new Vector3(20, 0, 20);
-    const int StartMoveReq = 101201, StopMoveReq = 101202, ChooseEntityReq = 2182107, Ping = 998198;
+    const int StartMoveReq = 101201, StopMoveReq = 101202;
 
     static CRole Role => CRole.GetInstance();
 
-    // Rows added to the loaded tables for one test, taken out again after it.
-    static readonly List<Action> s_undo = new List<Action>();
-
-    // Made fresh for each test (the frame loop's reset destroys the effects they hold) and put back
-    // after.
-    static readonly FieldInfo[] s_singletons = {
-        typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static),
-        typeof(CPlayerInput).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
-        typeof(CPlayerInput).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
-    };
-
-    static void InWorld(Action test)
-    {
-        string run = Path.Combine(Path.GetTempPath(), "move-" + Guid.NewGuid().ToString("N"));
-        object[] saved = s_singletons.Select(f => f.GetValue(null)).ToArray();
-        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
-        FrameLoop.Reset();
-        foreach (var f in s_singletons) f.SetValue(null, null);
-        PathUtil.InitPath();
-        ConfigManager.Singleton.LoadBean();
-        GameDataManager.Instance.loadAll();
-        CMapSetting.Initialize();
-        LuaParam.Initialize();
-        StaticParam.Initialize();
-        CMapService.GetInstance().InitService();
-        try
-        {
-            var info = new ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = 1, speed = 500,
-                serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
-                    ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
-            CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
-            test();
-        }
-        finally
-        {
-            s_undo.ForEach(undo => undo());
-            s_undo.Clear();
-            CEntityManager.GetInstance().ClearAllEntity();
-            // Its last step, the launcher's Lua GC, has no launcher here; the map is unloaded by then.
-            try { CMap.GetInstance().UnLoad(); } catch (NullReferenceException) { }
-            CRole.GetInstance().DestoryMe();
-            CMapService.GetInstance().UninitService();
-            FrameLoop.Reset();
-            for (int i = 0; i < s_singletons.Length; i++) s_singletons[i].SetValue(null, saved[i]);
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            Directory.Delete(run, true);
-        }
-    }
-
-    // PLAYER_ENTER_MAP as the server sends it (protobuf), then the screen list if any.
-    static void Enter(int mapId, Payload screen = null)
-    {
-        byte[] bytes = MessageTools.Serialize(new ResPlayerEnterMap { mapId = mapId, entityId = 1, lineId = 1, worldServeId = 1,
-            position = new KVector3 { x = Start.x, y = Start.y, z = Start.z }, direction = new KVector3 { z = 1 } });
-        StaticParam.NetowrkByte.m_content = bytes;
-        StaticParam.NetowrkByte.m_len = bytes.Length;
-        Global.g_eventDispatcher.DispatchEvent(EEventID.PLAYER_ENTER_MAP, StaticParam.NetowrkByte);
-        StaticParam.NetowrkByte.m_content = null;
-        if (screen != null) Receive(EEventID.ADD_SCREEN_ENTITY_LIST, screen);
-    }
+    // PLAYER_ENTER_MAP as the server sends it, then the screen list if any.
+    static void Enter(int mapId, Payload screen = null) => World.Enter(mapId, Start, screen?.Bytes());
 
     // A map like 1001 whose walk grid is cell(x, y) (true: open), written where the game reads it
     // and dropped from the grid cache after the test.
     static void Map(int id, Func<int, int, bool> open)
     {
-        t_mapBean map = new t_mapBean();
-        foreach (var p in typeof(t_mapBean).GetProperties())
-            if (p.CanWrite) p.SetValue(map, p.GetValue(ConfigBean.getBean<t_mapBean, int>(1001)));
-        map.t_id = id;
-        map.t_mapId = id;
-        map.t_bundleFile = "movetest" + id;
-        BaseContainer table = GameDataManager.Instance.t_mapContainer;
-        table.getMap()[id] = map;
-        table.getList().Add(map);
+        AddMap(id).t_bundleFile = "movetest" + id;
         using (var w = new BinaryWriter(File.Create(PathUtil.GetBackABPath("client_movetest" + id))))
         {
             w.Write(128); w.Write(128); w.Write(0.5f); w.Write(0.5f);
@@ -115,7 +43,7 @@ public class MoveTests
         }
         var grids = (System.Collections.IDictionary)typeof(CMapTileManager).GetField("m_mapIdTMapGrid", BindingFlags.NonPublic | BindingFlags.Instance)
             .GetValue(CMapTileManager.GetInstance());
-        s_undo.Add(() => { table.getMap().Remove(id); table.getList().Remove(map); grids.Remove(id); });
+        Undo(() => grids.Remove(id));
     }
 
     // The binary layout of the server's payloads (BinaryStreamReader): little-endian, a string an
@@ -156,27 +84,7 @@ public class MoveTests
         public static Payload StopMove(int id, Vector3 pos, Vector3 facing) => new Payload().I32(id).V(pos).V(facing);
     }
 
-    // A binary message as GameManagerInCS hands it on, and the frames CSeparateManager takes.
-    static void Receive(EEventID id, Payload payload)
-    {
-        byte[] bytes = payload.Bytes();
-        BinaryStreamReader.Singleton.SetBytes(bytes, 0, bytes.Length);
-        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
-        for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
-            CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
-    }
-
-    // Frames of the in-game state: entities (the role's AI with them), then timers.
-    static void Run(float seconds, Func<bool> until = null)
-    {
-        const float dt = 1f / 30;
-        for (float t = 0; t < seconds && (until == null || !until()); t += dt)
-        {
-            FrameLoop.Step(dt);
-            CEntityManager.GetInstance().Update(dt);
-            CTimerManager.GetInstance().Update(dt);
-        }
-    }
+    static void Receive(EEventID id, Payload payload) => World.Receive(id, payload.Bytes());
 
     // What CPlayerInput sends for a click on the ground.
     static void Click(Vector3 ground)
@@ -187,71 +95,6 @@ public class MoveTests
         param.stopMoveWhenEnd = false;
         param.targetPos = ground;
         Global.g_eventDispatcher.DispatchEvent(EEventID.InputMoveEvent, param);
-    }
-
-    // The main connection (the role is not in the world: SendToGame uses it) to a listener playing
-    // the server.
-    static void OnServer(Action<Socket> test)
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        // The launcher's teardown (StartTests) stops the network threads without waiting for them.
-        Thread.Sleep(150);
-        NetworkManager.GetInstance().StartNetworkManager();
-        MessageHandle.GetInstance().Clear();
-        Socket server = null;
-        try
-        {
-            MessageHandle.GetInstance().BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-            Task<Socket> accept = listener.AcceptSocketAsync();
-            Assert.True(accept.Wait(5000));
-            server = accept.Result;
-            server.ReceiveTimeout = 7000;
-            for (int i = 0; i < 500 && Take() != 1000; i++)
-                Thread.Sleep(10);
-            test(server);
-        }
-        finally
-        {
-            server?.Close();
-            listener.Stop();
-            for (int i = 0; i < 200 && server != null && Take() != 1001; i++)
-                Thread.Sleep(10);
-            MessageHandle.GetInstance().Clear();
-        }
-    }
-
-    static int Take()
-    {
-        MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, false);
-        return id;
-    }
-
-    // The client's next request past pings and target choices, within 7 s: int32 Length (header
-    // included), int64 Times, int32 Magic, int32 MsgId (big-endian), payload.
-    static (int id, byte[] payload) NextRequest(Socket s)
-    {
-        for (DateTime until = DateTime.UtcNow.AddSeconds(7); ;)
-        {
-            if (DateTime.UtcNow > until) throw new TimeoutException("no request");
-            byte[] head = ReceiveBytes(s, 20);
-            int length = BinaryPrimitives.ReadInt32BigEndian(head);
-            int id = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
-            byte[] payload = ReceiveBytes(s, length - 20);
-            if (id != Ping && id != ChooseEntityReq) return (id, payload);
-        }
-    }
-
-    static byte[] ReceiveBytes(Socket s, int count)
-    {
-        byte[] data = new byte[count];
-        for (int got = 0; got < count;)
-        {
-            int n = s.Receive(data, got, count - got, SocketFlags.None);
-            if (n == 0) throw new EndOfStreamException();
-            got += n;
-        }
-        return data;
     }
 
     static List<Vector3> NextStart(Socket s)

@@ -1,0 +1,233 @@
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Data.Beans;
+using Data.Containers;
+using Message;
+using ProtoBuf;
+using Tower;
+using UnityEngine;
+using Xunit;
+
+// What the tests of the game share: the role (PLAYER_INFO, skill "1001+1", camp 1, 1000 HP) on the
+// shipped tables entering a map, the server's messages handed on as GameManagerInCS hands them on,
+// frames of the in-game state, and a TcpListener on loopback playing the server on the main
+// connection: it reads the client's framed requests and answers in the server's frames.
+static class World
+{
+    const int Ping = 998198, ChooseEntityReq = 2182107, Connect = 1000, Disconnect = 1001;
+
+    // Made fresh for each test (the frame loop's reset destroys the selection effects they hold and
+    // the assets they were made from) and put back after.
+    static readonly FieldInfo[] s_singletons = {
+        typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static),
+        typeof(CPlayerInput).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
+        typeof(CPlayerInput).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
+    };
+
+    // What a test changes in the loaded tables, put back after it.
+    static readonly List<Action> s_undo = new List<Action>();
+
+    // A run folder of its own, the tables loaded as startGame loads them, the map service listening
+    // and the role made from its PLAYER_INFO; not yet on a map.
+    public static void InWorld(Action test)
+    {
+        string run = Path.Combine(Path.GetTempPath(), "world-" + Guid.NewGuid().ToString("N"));
+        object[] saved = Array.ConvertAll(s_singletons, f => f.GetValue(null));
+        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
+        FrameLoop.Reset();
+        foreach (var f in s_singletons) f.SetValue(null, null);
+        PathUtil.InitPath();
+        ConfigManager.Singleton.LoadBean();
+        GameDataManager.Instance.loadAll();
+        CMapSetting.Initialize();
+        LuaParam.Initialize();
+        StaticParam.Initialize();
+        CMapService.GetInstance().InitService();
+        try
+        {
+            var info = new ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = 1, speed = 500,
+                serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
+                    ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
+            CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
+            test();
+        }
+        finally
+        {
+            s_undo.ForEach(undo => undo());
+            s_undo.Clear();
+            CEntityManager.GetInstance().ClearAllEntity();
+            // Its last step, the launcher's Lua GC, has no launcher here; the map is unloaded by then.
+            try { CMap.GetInstance().UnLoad(); } catch (NullReferenceException) { }
+            CRole.GetInstance().DestoryMe();
+            CMapService.GetInstance().UninitService();
+            FrameLoop.Reset();
+            for (int i = 0; i < s_singletons.Length; i++) s_singletons[i].SetValue(null, saved[i]);
+            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
+            PathUtil.InitPath();
+            Directory.Delete(run, true);
+        }
+    }
+
+    // Runs after the test of InWorld.
+    public static void Undo(Action undo) => s_undo.Add(undo);
+
+    // A row added to a loaded table for the test.
+    public static void AddRow<T>(BaseContainer table, int id, T row)
+    {
+        table.getMap()[id] = row;
+        table.getList().Add(row);
+        Undo(() => { table.getMap().Remove(id); table.getList().Remove(row); });
+    }
+
+    // A map like 1001 (its walk grid and settings) added to t_map for the test, to be changed.
+    public static t_mapBean AddMap(int id)
+    {
+        t_mapBean map = new t_mapBean();
+        foreach (var p in typeof(t_mapBean).GetProperties())
+            if (p.CanWrite) p.SetValue(map, p.GetValue(ConfigBean.getBean<t_mapBean, int>(1001)));
+        map.t_id = id;
+        map.t_mapId = id;
+        AddRow(GameDataManager.Instance.t_mapContainer, id, map);
+        return map;
+    }
+
+    // CBattleService is internal to the game: its InitService or UninitService.
+    public static void Battle(string call)
+    {
+        Type service = typeof(CBuffService).Assembly.GetType("Tower.CBattleService");
+        service.GetMethod(call).Invoke(service.GetMethod("GetInstance").Invoke(null, null), null);
+    }
+
+    // PLAYER_ENTER_MAP as the server sends it (protobuf), then the screen list (binary) if any.
+    public static void Enter(int mapId, Vector3 pos, byte[] screen = null)
+    {
+        Receive(EEventID.PLAYER_ENTER_MAP, new ResPlayerEnterMap { mapId = mapId, entityId = 1, lineId = 1, worldServeId = 1,
+            position = new KVector3 { x = pos.x, y = pos.y, z = pos.z }, direction = new KVector3 { z = 1 } });
+        StaticParam.NetowrkByte.m_content = null;
+        if (screen != null) Receive(EEventID.ADD_SCREEN_ENTITY_LIST, screen);
+    }
+
+    // What GameManagerInCS does with a protobuf message: the payload in StaticParam.NetowrkByte,
+    // the id dispatched.
+    public static void Receive<T>(EEventID id, T msg) where T : IExtensible
+    {
+        byte[] bytes = MessageTools.Serialize(msg);
+        StaticParam.NetowrkByte.m_content = bytes;
+        StaticParam.NetowrkByte.m_len = bytes.Length;
+        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
+    }
+
+    // What it does with a binary message: the payload into BinaryStreamReader, the id dispatched;
+    // then the frames CSeparateManager takes to run the queued commands.
+    public static void Receive(EEventID id, byte[] payload)
+    {
+        BinaryStreamReader.Singleton.SetBytes(payload, 0, payload.Length);
+        StaticParam.NetowrkByte.m_content = null;
+        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
+        for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
+            CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
+    }
+
+    // Frames of the in-game state: entities (the role's AI with them), then timers.
+    public static void Run(float seconds, Func<bool> until = null)
+    {
+        const float dt = 1f / 30;
+        for (float t = 0; t < seconds && (until == null || !until()); t += dt)
+        {
+            FrameLoop.Step(dt);
+            CEntityManager.GetInstance().Update(dt);
+            CTimerManager.GetInstance().Update(dt);
+        }
+    }
+
+    // The main connection (MessageHandle; SendToGame uses it while the role is not in the world)
+    // joined to a listener playing the server, as main.lua joins it; the connect event (1000) and at
+    // the end the disconnect (1001), Lua's, are taken here.
+    public static void OnServer(Action<Socket> test)
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        // The launcher's teardown (StartTests) stops the network threads without waiting for them.
+        Thread.Sleep(150);
+        NetworkManager.GetInstance().StartNetworkManager();
+        MessageHandle.GetInstance().Clear();
+        Socket server = null;
+        try
+        {
+            MessageHandle.GetInstance().BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            Task<Socket> accept = listener.AcceptSocketAsync();
+            Assert.True(accept.Wait(5000));
+            server = accept.Result;
+            server.ReceiveTimeout = 7000;
+            for (int i = 0; i < 500 && Take() != Connect; i++)
+                Thread.Sleep(10);
+            test(server);
+        }
+        finally
+        {
+            server?.Close();
+            listener.Stop();
+            for (int i = 0; i < 200 && server != null && Take() != Disconnect; i++)
+                Thread.Sleep(10);
+            MessageHandle.GetInstance().Clear();
+        }
+    }
+
+    static int Take()
+    {
+        MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, false);
+        return id;
+    }
+
+    // The client's next request past pings and target choices (sent when a target is set), within
+    // 7 s: int32 Length (header included), int64 Times, int32 Magic, int32 MsgId (big-endian), payload.
+    public static (int id, byte[] payload) NextRequest(Socket s)
+    {
+        for (DateTime until = DateTime.UtcNow.AddSeconds(7); ;)
+        {
+            if (DateTime.UtcNow > until) throw new TimeoutException("no request");
+            byte[] head = ReceiveBytes(s, 20);
+            int length = BinaryPrimitives.ReadInt32BigEndian(head);
+            int id = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
+            byte[] payload = ReceiveBytes(s, length - 20);
+            if (id != Ping && id != ChooseEntityReq) return (id, payload);
+        }
+    }
+
+    // The next request, which must be this one, as the server reads it.
+    public static T Request<T>(Socket s, int id) where T : IExtensible
+    {
+        var (got, payload) = NextRequest(s);
+        Assert.Equal(id, got);
+        return MessageTools.deserialize<T>(payload, payload.Length);
+    }
+
+    static byte[] ReceiveBytes(Socket s, int count)
+    {
+        byte[] data = new byte[count];
+        for (int got = 0; got < count;)
+        {
+            int n = s.Receive(data, got, count - got, SocketFlags.None);
+            if (n == 0) throw new EndOfStreamException();
+            got += n;
+        }
+        return data;
+    }
+
+    // Server to client: int32 Length (9 + payload), int32 MsgId, byte Type (0: protobuf), payload.
+    public static void Reply(Socket s, int id, byte[] payload)
+    {
+        byte[] frame = new byte[9 + payload.Length];
+        BinaryPrimitives.WriteInt32BigEndian(frame, frame.Length);
+        BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(4), id);
+        payload.CopyTo(frame, 9);
+        s.Send(frame);
+    }
+}
