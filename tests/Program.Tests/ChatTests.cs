@@ -1,23 +1,19 @@
 using System;
-using System.Buffers.Binary;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
-using System.Threading.Tasks;
 using LuaInterface;
 using Data.Containers;
 using Message;
-using ProtoBuf;
 using Tower;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static World;
 
 // Chat as the game joins it: lines sent through the calls the chat windows make
 // (EntityToLuaTools, ChatService.ReqSendData) with main.lua as the launcher's Lua state, read off a
@@ -91,8 +87,6 @@ public class ChatTests
             singleton.SetValue(null, launcher);
             string savedName = CRole.GetInstance().GetNickname();
             CRole.GetInstance().SetNickname("player1");
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            Socket server = null;
             try
             {
                 LuaBinder.Bind(state);
@@ -100,77 +94,17 @@ public class ChatTests
                 state.Start();
                 state.DoFile("test.lua");
                 LuaFileUtils.Instance = savedFiles;
-                listener.Start();
-                // The launcher's teardown (StartTests) stops the network threads without waiting for them.
-                Thread.Sleep(150);
-                NetworkManager.GetInstance().StartNetworkManager();
-                MessageHandle.GetInstance().Clear();
                 FrameLoop.Step(0f);
-                MessageHandle.GetInstance().BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-                Task<Socket> accept = listener.AcceptSocketAsync();
-                Assert.True(accept.Wait(5000));
-                server = accept.Result;
-                server.ReceiveTimeout = 7000;
-                for (int i = 0; i < 500 && Take() != 1000; i++)
-                    Thread.Sleep(10);
-                test(server);
+                OnServer(test);
             }
             finally
             {
-                server?.Close();
-                listener.Stop();
-                for (int i = 0; i < 200 && server != null && Take() != 1001; i++)
-                    Thread.Sleep(10);
-                MessageHandle.GetInstance().Clear();
                 CRole.GetInstance().SetNickname(savedName);
                 LuaFileUtils.Instance = savedFiles;
                 singleton.SetValue(null, savedLauncher);
                 state.Dispose();
             }
         });
-    }
-
-    static int Take()
-    {
-        MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, false);
-        return id;
-    }
-
-    // The next request as the server reads it (client to server: int32 Length, int64 Times, int32
-    // Magic, int32 MsgId, payload; pings skipped).
-    static T Request<T>(Socket s, int id) where T : IExtensible
-    {
-        while (true)
-        {
-            byte[] head = ReceiveBytes(s, 20);
-            byte[] payload = ReceiveBytes(s, BinaryPrimitives.ReadInt32BigEndian(head) - 20);
-            int got = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
-            if (got == (int)EEventID.eEventNetWorkResponse) continue;
-            Assert.Equal(id, got);
-            return MessageTools.deserialize<T>(payload, payload.Length);
-        }
-    }
-
-    static byte[] ReceiveBytes(Socket s, int count)
-    {
-        byte[] data = new byte[count];
-        for (int got = 0; got < count;)
-        {
-            int n = s.Receive(data, got, count - got, SocketFlags.None);
-            if (n == 0) throw new EndOfStreamException();
-            got += n;
-        }
-        return data;
-    }
-
-    // What GameManagerInCS does with a protobuf message: the payload in StaticParam.NetowrkByte,
-    // the id dispatched.
-    static void Receive<T>(EEventID id, T msg) where T : IExtensible
-    {
-        byte[] bytes = MessageTools.Serialize(msg);
-        StaticParam.NetowrkByte.m_content = bytes;
-        StaticParam.NetowrkByte.m_len = bytes.Length;
-        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
     }
 
     // A line as the server sends it to its channel.

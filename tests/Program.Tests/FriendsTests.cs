@@ -1,17 +1,14 @@
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
-using System.Threading.Tasks;
 using Message;
 using ProtoBuf;
 using Tower;
 using UnityEngine;
 using Xunit;
+using static World;
 
 // FriendsService as the game joins it: the player's requests through the calls Lua makes
 // (EntityToLuaTools, FriendsService.Req*) against a TcpListener on loopback playing the server's
@@ -48,47 +45,18 @@ public class FriendsTests
         }
     }
 
-    // What GameManagerInCS does with a protobuf message: the payload in StaticParam.NetowrkByte,
-    // the id dispatched.
-    static void Receive<T>(EEventID id, T msg) where T : IExtensible
-    {
-        byte[] bytes = MessageTools.Serialize(msg);
-        StaticParam.NetowrkByte.m_content = bytes;
-        StaticParam.NetowrkByte.m_len = bytes.Length;
-        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
-    }
-
     [Fact]
     public void ARequestByNameIsAcceptedAndTheServersAnswersKeepIntimacyBlacklistAndRemoval()
     {
         InService(() =>
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            // The launcher's teardown (StartTests) stops the network threads without waiting for them.
-            Thread.Sleep(150);
-            NetworkManager.GetInstance().StartNetworkManager();
-            MessageHandle.GetInstance().Clear();
             FrameLoop.Step(0f);
-            Socket server = null;
-            try
+            OnServer(server =>
             {
-                MessageHandle.GetInstance().BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-                Task<Socket> accept = listener.AcceptSocketAsync();
-                Assert.True(accept.Wait(5000));
-                server = accept.Result;
-                server.ReceiveTimeout = 7000;
-                for (int i = 0; i < 500 && Take(false) != 1000; i++)
-                    Thread.Sleep(10);
                 GameManagerInCS game = new GameObject("GameManagerInCS").AddComponent<GameManagerInCS>();
                 // Each request read as the server reads it; the answers taken off the queue by the
                 // game's frame.
-                T Request<T>(int id) where T : IExtensible
-                {
-                    var (got, payload) = ReadRequest(server);
-                    Assert.Equal(id, got);
-                    return MessageTools.deserialize<T>(payload, payload.Length);
-                }
+                T Request<T>(int id) where T : IExtensible => World.Request<T>(server, id);
                 void Answer(Func<bool> done, params (EEventID id, IExtensible msg)[] answers)
                 {
                     foreach (var (id, msg) in answers)
@@ -126,15 +94,7 @@ public class FriendsTests
                 Answer(() => !Friends.GetIsBlackList("200001"), (EEventID.ResRemoveBlacklist, new ResRemoveBlacklist { blacklistId = "200001" }));
                 Assert.Empty(Friends.GetOnlineBlackList());
                 Assert.Empty(EntityToLuaTools.GetFriendListToLua());
-            }
-            finally
-            {
-                server?.Close();
-                listener.Stop();
-                for (int i = 0; i < 200 && server != null && Take(false) != 1001; i++)
-                    Thread.Sleep(10);
-                MessageHandle.GetInstance().Clear();
-            }
+            });
         });
     }
 
@@ -257,46 +217,5 @@ public class FriendsTests
             Assert.Equal(new[] { "12", "11", "10", "9", "8", "7", "6", "5", "4", "3" }, Ids(Friends.GetRecentContact()));
             Assert.Equal(0, Friends.GetContactOnlineNum());
         });
-    }
-
-    static int Take(bool toSharp)
-    {
-        MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, toSharp);
-        return id;
-    }
-
-    // Client to server: int32 Length (header included), int64 Times, int32 Magic, int32 MsgId,
-    // payload; pings skipped.
-    static (int id, byte[] payload) ReadRequest(Socket s)
-    {
-        while (true)
-        {
-            byte[] head = ReceiveBytes(s, 20);
-            byte[] payload = ReceiveBytes(s, BinaryPrimitives.ReadInt32BigEndian(head) - 20);
-            int id = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
-            if (id != (int)EEventID.eEventNetWorkResponse) return (id, payload);
-        }
-    }
-
-    static byte[] ReceiveBytes(Socket s, int count)
-    {
-        byte[] data = new byte[count];
-        for (int got = 0; got < count;)
-        {
-            int n = s.Receive(data, got, count - got, SocketFlags.None);
-            if (n == 0) throw new EndOfStreamException();
-            got += n;
-        }
-        return data;
-    }
-
-    // Server to client: int32 Length (9 + payload), int32 MsgId, byte Type (0: protobuf), payload.
-    static void Reply(Socket s, int id, byte[] payload)
-    {
-        byte[] frame = new byte[9 + payload.Length];
-        BinaryPrimitives.WriteInt32BigEndian(frame, frame.Length);
-        BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(4), id);
-        payload.CopyTo(frame, 9);
-        s.Send(frame);
     }
 }

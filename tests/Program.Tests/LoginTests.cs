@@ -1,5 +1,4 @@
 using System;
-using System.Buffers.Binary;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -9,6 +8,7 @@ using System.Threading.Tasks;
 using LuaInterface;
 using Message;
 using Xunit;
+using static World;
 
 // Lua's side of logging in: the pb module (LuaDLL.luaopen_pb) against MessageTools, and main.lua's
 // login against a TcpListener on loopback playing the server's part.
@@ -168,15 +168,5 @@ public class LoginTests
     {
         MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, false);
         return id;
-    }
-
-    // Server to client: int32 Length (9 + payload), int32 MsgId, byte Type (0: protobuf), payload.
-    static void Reply(Socket s, int id, byte[] payload)
-    {
-        byte[] frame = new byte[9 + payload.Length];
-        BinaryPrimitives.WriteInt32BigEndian(frame, frame.Length);
-        BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(4), id);
-        payload.CopyTo(frame, 9);
-        s.Send(frame);
     }
 }

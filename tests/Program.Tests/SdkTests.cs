@@ -1,18 +1,15 @@
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using LuaInterface;
 using Message;
 using SimpleJSON;
 using Tower;
 using UnityEngine;
 using Xunit;
+using static World;
 
 // The SDK as SDKManager sets it up (CALBEBEX, its listener on a scene object), paid for from Lua
 // through the bound dispatcher; the other bridges called as their own code calls them; the
@@ -188,12 +185,6 @@ public class SdkTests
     {
         Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
         FrameLoop.Reset();
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        // The launcher's teardown (StartTests) stops the network threads without waiting for them.
-        Thread.Sleep(150);
-        NetworkManager.GetInstance().StartNetworkManager();
-        MessageHandle.GetInstance().Clear();
         ResCheckRecharge answer = null;
         Global.g_eventDispatcher.AddEventListener(EEventID.RECHARGE_EVENT, p =>
         {
@@ -202,92 +193,39 @@ public class SdkTests
         }, this);
         Application.logMessageReceived += OnLog;
         FrameLoop.Step(0f);
-        Socket server = null;
         try
         {
-            // Connected as main.lua connects; the connect event (1000) is Lua's.
-            MessageHandle.GetInstance().BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-            Task<Socket> accept = listener.AcceptSocketAsync();
-            Assert.True(accept.Wait(5000));
-            server = accept.Result;
-            server.ReceiveTimeout = 7000;
-            for (int i = 0; i < 500 && Take(false) != 1000; i++)
-                Thread.Sleep(10);
-            RechargeService.GetInstance().InitService();
-
-            // SendToGame takes the game connection while the role is not in the world (CRole reads
-            // the tables that the launcher loaded: StartTests runs first).
-            RechargeService.GetInstance().ReqCheckRecharge("purchase-1", "param-1");
-            var (id, payload) = ReadRequest(server);
-            Assert.Equal(1312207, id);
-            ReqCheckRecharge req = MessageTools.deserialize<ReqCheckRecharge>(payload, payload.Length);
-            Assert.Equal((-1, "purchase-1", "param-1"), (req.payId, req.data, req.param));
-            Reply(server, (int)EEventID.RECHARGE_EVENT, MessageTools.Serialize(new ResCheckRecharge { result = "no record", param = "" }));
-
-            // The game's frame takes the C#-routed messages off the queue and raises them.
-            GameManagerInCS game = new GameObject("GameManagerInCS").AddComponent<GameManagerInCS>();
-            for (int i = 0; i < 500 && answer == null; i++)
+            // Connected as main.lua connects.
+            OnServer(server =>
             {
-                game.Update();
-                Thread.Sleep(10);
-            }
-            Assert.Equal("no record", answer?.result);
-            // RechargeService's own handler takes it as not paid.
-            Assert.Contains("支付验证失败暂时不处理", errors);
+                RechargeService.GetInstance().InitService();
+
+                // SendToGame takes the game connection while the role is not in the world (CRole reads
+                // the tables that the launcher loaded: StartTests runs first).
+                RechargeService.GetInstance().ReqCheckRecharge("purchase-1", "param-1");
+                ReqCheckRecharge req = Request<ReqCheckRecharge>(server, 1312207);
+                Assert.Equal((-1, "purchase-1", "param-1"), (req.payId, req.data, req.param));
+                Reply(server, (int)EEventID.RECHARGE_EVENT, MessageTools.Serialize(new ResCheckRecharge { result = "no record", param = "" }));
+
+                // The game's frame takes the C#-routed messages off the queue and raises them.
+                GameManagerInCS game = new GameObject("GameManagerInCS").AddComponent<GameManagerInCS>();
+                for (int i = 0; i < 500 && answer == null; i++)
+                {
+                    game.Update();
+                    Thread.Sleep(10);
+                }
+                Assert.Equal("no record", answer?.result);
+                // RechargeService's own handler takes it as not paid.
+                Assert.Contains("支付验证失败暂时不处理", errors);
+            });
         }
         finally
         {
             Application.logMessageReceived -= OnLog;
             Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
-            server?.Close();
-            listener.Stop();
-            for (int i = 0; i < 200 && server != null && Take(false) != 1001; i++)
-                Thread.Sleep(10);
-            MessageHandle.GetInstance().Clear();
             FrameLoop.Reset();
             Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
             if (Directory.Exists(run)) Directory.Delete(run, true);
         }
-    }
-
-    static int Take(bool toSharp)
-    {
-        MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, toSharp);
-        return id;
-    }
-
-    // Client to server: int32 Length (header included), int64 Times, int32 Magic, int32 MsgId,
-    // payload; pings skipped.
-    static (int id, byte[] payload) ReadRequest(Socket s)
-    {
-        while (true)
-        {
-            byte[] head = Receive(s, 20);
-            byte[] payload = Receive(s, BinaryPrimitives.ReadInt32BigEndian(head) - 20);
-            int id = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
-            if (id != (int)EEventID.eEventNetWorkResponse) return (id, payload);
-        }
-    }
-
-    static byte[] Receive(Socket s, int count)
-    {
-        byte[] data = new byte[count];
-        for (int got = 0; got < count;)
-        {
-            int n = s.Receive(data, got, count - got, SocketFlags.None);
-            if (n == 0) throw new EndOfStreamException();
-            got += n;
-        }
-        return data;
-    }
-
-    // Server to client: int32 Length (9 + payload), int32 MsgId, byte Type (0: protobuf), payload.
-    static void Reply(Socket s, int id, byte[] payload)
-    {
-        byte[] frame = new byte[9 + payload.Length];
-        BinaryPrimitives.WriteInt32BigEndian(frame, frame.Length);
-        BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(4), id);
-        payload.CopyTo(frame, 9);
-        s.Send(frame);
     }
 }
