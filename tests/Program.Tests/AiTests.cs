@@ -42,8 +42,6 @@ public class AiTests
     // PLAYER_ENTER_MAP as the server sends it, then the screen list.
     static void Enter(int mapId, Vector3 pos, Payload screen = null) => World.Enter(mapId, pos, screen?.Bytes());
 
-    static void Receive(EEventID id, Payload payload) => World.Receive(id, payload.Bytes());
-
     // DEL_SCREEN_ENTITY_LIST: an Int32 count, then the ids.
     static void Leave(params int[] ids)
     {
@@ -79,36 +77,15 @@ public class AiTests
         Global.g_eventDispatcher.DispatchEvent(EEventID.InputHangUpEvent, p);
     }
 
-    // The binary layout of the screen lists (little-endian, a string an Int16 byte length then UTF-8):
-    // an Int16 count per kind, in CMapService's order.
-    class Payload
+    // The screen lists: each kind's entries after its count.
+    class Payload : Payload<Payload>
     {
-        readonly MemoryStream m_stream = new MemoryStream();
-        readonly BinaryWriter m_w;
-
-        public Payload() { m_w = new BinaryWriter(m_stream); }
-
-        public Payload I16(int v) { m_w.Write((short)v); return this; }
-        public Payload I32(int v) { m_w.Write(v); return this; }
-        public Payload I64(long v) { m_w.Write(v); return this; }
-        public Payload F(float v) { m_w.Write(v); return this; }
-        public Payload S(string v) { byte[] b = Encoding.UTF8.GetBytes(v); m_w.Write((short)b.Length); m_w.Write(b); return this; }
-        public Payload V(Vector3 v) => F(v.x).F(v.y).F(v.z);
-        public byte[] Bytes() { m_w.Flush(); return m_stream.ToArray(); }
-
-        // CEntity: id, state, position, direction, state parameter, a dropped Int32.
-        Payload Entity(int id, Vector3 pos) => I32(id).I32((int)CEntity.EEntityState.Idle).V(pos).V(new Vector3(0, 0, 1)).S("").I32(0);
-
-        // The kinds before the first one given are empty; Empty(n) closes the list.
-        public Payload Empty(int kinds) { for (int i = 0; i < kinds; i++) I16(0); return this; }
-
-        // Monsters (template 2001, camp 2): CDefender, CMover, CAttacker, CMonster fields.
+        // Monsters (template 2001, camp 2).
         public Payload Monsters(params (int id, Vector3 pos)[] list)
         {
             I16(list.Length);
             foreach (var m in list)
-                I16(m.id).I32(2001).Entity(m.id, m.pos).F(1000).F(1000).I32(1).I64(2).I16(0).I32(300).I32(0).I32(0).I16(0).I16(0)
-                    .I32(0).I32(0).I32(0).S("");
+                Monster(m.id, m.pos);
             return this;
         }
 
@@ -126,7 +103,7 @@ public class AiTests
         {
             I16(list.Length);
             foreach (var n in list)
-                I16(n.id).I32(3001).Entity(n.id, n.pos).S("").I32(n.spawner).S("").I32(0);
+                Npc(n.id, n.pos, n.spawner);
             return this;
         }
 

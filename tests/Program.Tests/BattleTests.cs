@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net.Sockets;
-using System.Text;
 using Message;
 using Tower;
 using UnityEngine;
@@ -43,50 +41,22 @@ public class BattleTests
         }
     });
 
-    // The binary layout of the server's payloads (BinaryStreamReader): little-endian, a string an
-    // Int16 byte length then UTF-8.
-    class Payload
+    class Payload : Payload<Payload>
     {
-        readonly MemoryStream m_stream = new MemoryStream();
-        readonly BinaryWriter m_w;
-
-        public Payload() { m_w = new BinaryWriter(m_stream); }
-
-        public Payload I16(int v) { m_w.Write((short)v); return this; }
-        public Payload I32(int v) { m_w.Write(v); return this; }
-        public Payload I64(long v) { m_w.Write(v); return this; }
-        public Payload F(float v) { m_w.Write(v); return this; }
-        public Payload B(byte v) { m_w.Write(v); return this; }
-        public Payload S(string v) { byte[] b = Encoding.UTF8.GetBytes(v); m_w.Write((short)b.Length); m_w.Write(b); return this; }
-        public Payload V(Vector3 v) => F(v.x).F(v.y).F(v.z);
-        public byte[] Bytes() { m_w.Flush(); return m_stream.ToArray(); }
-
         // ADD_SCREEN_ENTITY_LIST: no players, the monsters (template 2001, full HP, the given
         // camp), then an NPC if given and the kinds after it empty.
         public static Payload Screen((int id, Vector3 pos, long camp)[] monsters, (int id, Vector3 pos)? npc = null)
         {
             var p = new Payload().I16(0).I16(monsters.Length);
             foreach (var m in monsters)
-                p.I16(m.id).I32(2001).Entity(m.id, m.pos).F(1000).F(1000).I32(1).I64(m.camp).I16(0).I32(300).I32(0).I32(0).I16(0).I16(0)
-                    .I32(0).I32(0).I32(0).S("");
+                p.Monster(m.id, m.pos, camp: m.camp);
             if (npc == null) p.I16(0);
-            else p.I16(1).I16(npc.Value.id).I32(3001).Entity(npc.Value.id, npc.Value.pos).S("").I32(1).S("").I32(0);
-            for (int i = 0; i < 8; i++) p.I16(0);
-            return p;
+            else p.I16(1).Npc(npc.Value.id, npc.Value.pos);
+            return p.Empty(8);
         }
 
-        // A player entry (ids of their own: no template id), camp 1 as the role's.
-        public static Payload Player(int id, Vector3 pos)
-        {
-            var p = new Payload().I16(1).I16(id).Entity(id, pos).F(1000).F(1000).I32(1).I64(1).I16(0).I32(500).I32(0).I32(0).I16(0).I16(0)
-                .I32(1).I32(0).B(0).S("").S("路人").I32(0).S("200001").I32(0).I16(0).I16(0).I64(0).S("").I32(-1).I32(0).I32(0).I32(0).I32(0)
-                .I32(-1).I32(-1).I32(-1).I32(0).I32(0).S("").I16(0).I16(0);
-            for (int i = 0; i < 10; i++) p.I16(0);
-            return p;
-        }
-
-        // CEntity: id, state, position, direction, state parameter, a dropped Int32.
-        Payload Entity(int id, Vector3 pos) => I32(id).I32((int)CEntity.EEntityState.Idle).V(pos).V(new Vector3(0, 0, 1)).S("").I32(0);
+        // A player entry, camp 1 as the role's.
+        public static Payload Player(int id, Vector3 pos) => new Payload().I16(1).Player(id, "路人", pos).Empty(10);
 
         // The server's answers, in the order the services read them.
         public static Payload UseEffect(int attacker, int defender, float maxHp, float change, float hpBefore, int critical = 0) =>

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using Message;
 using Tower;
 using UnityEngine;
@@ -46,31 +45,13 @@ public class MoveTests
         Undo(() => grids.Remove(id));
     }
 
-    // The binary layout of the server's payloads (BinaryStreamReader): little-endian, a string an
-    // Int16 byte length then UTF-8.
-    class Payload
+    class Payload : Payload<Payload>
     {
-        readonly MemoryStream m_stream = new MemoryStream();
-        readonly BinaryWriter m_w;
-
-        public Payload() { m_w = new BinaryWriter(m_stream); }
-
-        public Payload I16(int v) { m_w.Write((short)v); return this; }
-        public Payload I32(int v) { m_w.Write(v); return this; }
-        public Payload I64(long v) { m_w.Write(v); return this; }
-        public Payload F(float v) { m_w.Write(v); return this; }
-        public Payload S(string v) { byte[] b = Encoding.UTF8.GetBytes(v); m_w.Write((short)b.Length); m_w.Write(b); return this; }
-        public Payload V(Vector3 v) => F(v.x).F(v.y).F(v.z);
-        public byte[] Bytes() { m_w.Flush(); return m_stream.ToArray(); }
-
         // ADD_SCREEN_ENTITY_LIST: no players, one idle monster (template 2001, camp 2, speed 300),
         // the other kinds empty.
         public static Payload Monster(int id, Vector3 pos)
         {
-            var p = new Payload().I16(0).I16(1).I16(id).I32(2001).I32(id).I32((int)CEntity.EEntityState.Idle).V(pos).V(new Vector3(0, 0, 1))
-                .S("").I32(0).F(1000).F(1000).I32(1).I64(2).I16(0).I32(300).I32(0).I32(0).I16(0).I16(0).I32(0).I32(0).I32(0).S("");
-            for (int i = 0; i < 9; i++) p.I16(0);
-            return p;
+            return new Payload().I16(0).I16(1).Monster(id, pos, template: 2001).Empty(9);
         }
 
         // START_MOVE_NOTICE: the entity, an Int32 point count, the points; STOP_MOVE_NOTICE: the
@@ -83,8 +64,6 @@ public class MoveTests
         }
         public static Payload StopMove(int id, Vector3 pos, Vector3 facing) => new Payload().I32(id).V(pos).V(facing);
     }
-
-    static void Receive(EEventID id, Payload payload) => World.Receive(id, payload.Bytes());
 
     // What CPlayerInput sends for a click on the ground.
     static void Click(Vector3 ground)

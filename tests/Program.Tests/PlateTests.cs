@@ -9,6 +9,7 @@ using LuaInterface;
 using Tower;
 using UnityEngine;
 using Xunit;
+using static World;
 
 // Name plates and head-top views: HangPointManager's pools of plates for the entities of the
 // server's screen lists, the target portrait's boss layers, the floating combat numbers and the
@@ -34,13 +35,6 @@ public class PlateTests
 
     static readonly string[] s_plates = { "wnd_hangPoint", "Wnd_hangPoint_pet", "wnd_hangPoint_collection", "wnd_hangPoint_npc",
         "Wnd_hangPoint_good", "wnd_hangPoint_yb", "wnd_hangPoint_transfor", "wnd_hangPoint_tombstone" };
-
-    // CBattleService is internal to the game.
-    static void Battle(string call)
-    {
-        Type service = typeof(CBuffService).Assembly.GetType("Tower.CBattleService");
-        service.GetMethod(call).Invoke(service.GetMethod("GetInstance").Invoke(null, null), null);
-    }
 
     // The tables, main.lua as the launcher's Lua state, the UI root and the plate pools (GameManagerInCS
     // loads them, GameStateInGame places them), the services, then the role in map 1001.
@@ -87,12 +81,7 @@ public class PlateTests
                 serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
                     ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
             CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
-            byte[] enter = MessageTools.Serialize(new Message.ResPlayerEnterMap { mapId = 1001, entityId = 1, lineId = 1, worldServeId = 1,
-                position = new Message.KVector3 { x = 20, z = 20 }, direction = new Message.KVector3 { z = 1 } });
-            StaticParam.NetowrkByte.m_content = enter;
-            StaticParam.NetowrkByte.m_len = enter.Length;
-            Global.g_eventDispatcher.DispatchEvent(EEventID.PLAYER_ENTER_MAP, StaticParam.NetowrkByte);
-            StaticParam.NetowrkByte.m_content = null;
+            Enter(1001, new Vector3(20, 0, 20));
             test();
         }
         finally
@@ -138,33 +127,14 @@ public class PlateTests
         }
     }
 
-    // The binary layout of the server's messages (little-endian, a string an Int16 byte length then
-    // UTF-8); the screen lists have an Int16 count per kind, in CMapService's order.
-    class Payload
+    // The screen lists: each kind's entries after its count.
+    class Payload : Payload<Payload>
     {
-        readonly MemoryStream m_stream = new MemoryStream();
-        readonly BinaryWriter m_w;
-
-        public Payload() { m_w = new BinaryWriter(m_stream); }
-
-        public Payload I16(int v) { m_w.Write((short)v); return this; }
-        public Payload I32(int v) { m_w.Write(v); return this; }
-        public Payload I64(long v) { m_w.Write(v); return this; }
-        public Payload F(float v) { m_w.Write(v); return this; }
-        public Payload B(byte v) { m_w.Write(v); return this; }
-        public Payload S(string v) { byte[] b = Encoding.UTF8.GetBytes(v); m_w.Write((short)b.Length); m_w.Write(b); return this; }
-        public Payload V(Vector3 v) => F(v.x).F(v.y).F(v.z);
-        public byte[] Bytes() { m_w.Flush(); return m_stream.ToArray(); }
-
-        Payload Entity(int id, Vector3 pos) => I32(id).I32((int)CEntity.EEntityState.Idle).V(pos).V(new Vector3(0, 0, 1)).S("").I32(0);
-
         public Payload Players(params (int id, string name, Vector3 pos)[] list)
         {
             I16(list.Length);
             foreach (var p in list)
-                I16(p.id).Entity(p.id, p.pos).F(1000).F(1000).I32(1).I64(1).I16(0).I32(500).I32(0).I32(0).I16(0).I16(0)
-                    .I32(1).I32(0).B(0).S("").S(p.name).I32(0).S("200001").I32(0).I16(0).I16(0).I64(0).S("").I32(-1).I32(0).I32(0).I32(0).I32(0)
-                    .I32(-1).I32(-1).I32(-1).I32(0).I32(0).S("").I16(0).I16(0);
+                Player(p.id, p.name, p.pos);
             return this;
         }
 
@@ -173,8 +143,7 @@ public class PlateTests
         {
             I16(list.Length);
             foreach (var m in list)
-                I16(m.id).I32(template).Entity(m.id, m.pos).F(1000).F(1000).I32(1).I64(2).I16(0).I32(300).I32(0).I32(0).I16(0).I16(0)
-                    .I32(0).I32(0).I32(0).S("");
+                Monster(m.id, m.pos, template);
             return this;
         }
 
@@ -182,21 +151,9 @@ public class PlateTests
         {
             I16(ids.Length);
             foreach (int id in ids)
-                I16(id).I32(3001).Entity(id, new Vector3(20, 0, 16)).S("").I32(1).S("").I32(0);
+                Npc(id, new Vector3(20, 0, 16));
             return this;
         }
-
-        public Payload Empty(int kinds) { for (int i = 0; i < kinds; i++) I16(0); return this; }
-    }
-
-    // A binary message as GameManagerInCS hands it on, and the frames CSeparateManager takes.
-    static void Receive(EEventID id, Payload payload)
-    {
-        byte[] bytes = payload.Bytes();
-        BinaryStreamReader.Singleton.SetBytes(bytes, 0, bytes.Length);
-        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
-        for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
-            CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
     }
 
     static void Leave(params int[] ids)

@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Data.Beans;
@@ -134,6 +135,56 @@ static class World
         for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
             CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
     }
+
+    // A binary payload of the server's (as BinaryStreamReader reads it): little-endian, a string an
+    // Int16 byte length then UTF-8; the screen lists an Int16 count per kind, in CMapService's order.
+    // Each test class's Payload (class Payload : Payload<Payload>) adds the messages it sends.
+    public class Payload<T> where T : Payload<T>
+    {
+        readonly MemoryStream m_stream = new MemoryStream();
+        readonly BinaryWriter m_w;
+
+        protected Payload() { m_w = new BinaryWriter(m_stream); }
+
+        public T I16(int v) { m_w.Write((short)v); return (T)this; }
+        public T I32(int v) { m_w.Write(v); return (T)this; }
+        public T I64(long v) { m_w.Write(v); return (T)this; }
+        public T F(float v) { m_w.Write(v); return (T)this; }
+        public T B(byte v) { m_w.Write(v); return (T)this; }
+        public T S(string v) { byte[] b = Encoding.UTF8.GetBytes(v); m_w.Write((short)b.Length); m_w.Write(b); return (T)this; }
+        public T V(Vector3 v) => F(v.x).F(v.y).F(v.z);
+        public byte[] Bytes() { m_w.Flush(); return m_stream.ToArray(); }
+
+        // The kinds before the first one given are empty; Empty(n) closes the list.
+        public T Empty(int kinds) { for (int i = 0; i < kinds; i++) I16(0); return (T)this; }
+
+        // CEntity: id, state, position, direction, state parameter, an Int32 the client drops.
+        public T Entity(int id, CEntity.EEntityState state, Vector3 pos, string param = "") =>
+            I32(id).I32((int)state).V(pos).V(new Vector3(0, 0, 1)).S(param).I32(0);
+        public T Entity(int id, Vector3 pos) => Entity(id, CEntity.EEntityState.Idle, pos);
+
+        // CDefender: current HP, max HP, level, camp, buffs; CMover: speed, fly time, fly skill,
+        // path; CAttacker: skills.
+        public T Fighter(float hp, float maxHp, int level, long camp, int speed, params string[] skills)
+        {
+            F(hp).F(maxHp).I32(level).I64(camp).I16(0).I32(speed).I32(0).I32(0).I16(0).I16(skills.Length);
+            foreach (string s in skills) S(s);
+            return (T)this;
+        }
+
+        // Whole screen-list entries as the stand-in server writes them: a player (ids of their own,
+        // no template id; camp 1 as the role's), an idle monster at full HP (1000) and an NPC.
+        public T Player(int id, string name, Vector3 pos) =>
+            I16(id).Entity(id, pos).Fighter(1000, 1000, 1, 1, 500)
+            .I32(1).I32(0).B(0).S("").S(name).I32(0).S("200001").I32(0).I16(0).I16(0).I64(0).S("").I32(-1).I32(0).I32(0).I32(0).I32(0)
+            .I32(-1).I32(-1).I32(-1).I32(0).I32(0).S("").I16(0).I16(0);
+        public T Monster(int id, Vector3 pos, int template = 2001, long camp = 2) =>
+            I16(id).I32(template).Entity(id, pos).Fighter(1000, 1000, 1, camp, 300).I32(0).I32(0).I32(0).S("");
+        public T Npc(int id, Vector3 pos, int spawner = 1) =>
+            I16(id).I32(3001).Entity(id, pos).S("").I32(spawner).S("").I32(0);
+    }
+
+    public static void Receive<T>(EEventID id, Payload<T> payload) where T : Payload<T> => Receive(id, payload.Bytes());
 
     // Frames of the in-game state: entities (the role's AI with them), then timers.
     public static void Run(float seconds, Func<bool> until = null)

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using Data.Containers;
 using Tower;
 using UnityEngine;
 using Xunit;
+using static World;
 
 // The world as the server's messages build it: the screen lists (ADD/DEL_SCREEN_ENTITY_LIST, binary,
 // read field by field by each kind's InitInstance chain), the role's JSON blob (PLAYER_INFO) and
@@ -38,60 +38,7 @@ public class WorldTests
         }
     }
 
-    // The binary layout of the server to client payloads (BinaryStreamReader): little-endian, a
-    // string an Int16 byte length then UTF-8.
-    class Payload
-    {
-        readonly MemoryStream m_stream = new MemoryStream();
-        readonly BinaryWriter m_w;
-
-        public Payload() { m_w = new BinaryWriter(m_stream); }
-
-        public Payload I16(int v) { m_w.Write((short)v); return this; }
-        public Payload I32(int v) { m_w.Write(v); return this; }
-        public Payload I64(long v) { m_w.Write(v); return this; }
-        public Payload F(float v) { m_w.Write(v); return this; }
-        public Payload B(byte v) { m_w.Write(v); return this; }
-        public Payload S(string v) { byte[] b = Encoding.UTF8.GetBytes(v); m_w.Write((short)b.Length); m_w.Write(b); return this; }
-        public Payload V(Vector3 v) => F(v.x).F(v.y).F(v.z);
-
-        // CEntity: id, state, position, direction, state parameter, an Int32 the client drops.
-        public Payload Entity(int id, CEntity.EEntityState state, Vector3 pos, string param = "") =>
-            I32(id).I32((int)state).V(pos).V(new Vector3(0, 0, 1)).S(param).I32(0);
-
-        // CDefender: current HP, max HP, level, camp, buffs; CMover: speed, fly time, fly skill,
-        // path; CAttacker: skills.
-        public Payload Fighter(float hp, float maxHp, int level, long camp, int speed, params string[] skills)
-        {
-            F(hp).F(maxHp).I32(level).I64(camp).I16(0).I32(speed).I32(0).I32(0).I16(0).I16(skills.Length);
-            foreach (string s in skills) S(s);
-            return this;
-        }
-
-        // Whole screen-list entries as the stand-in server writes them.
-        public Payload Player(int id, string name, Vector3 pos) =>
-            I16(id).Entity(id, CEntity.EEntityState.Idle, pos).Fighter(1000, 1000, 1, 1, 500)
-            .I32(1).I32(0).B(0).S("").S(name).I32(0).S("200001").I32(0).I16(0).I16(0).I64(0).S("").I32(-1).I32(0).I32(0).I32(0).I32(0)
-            .I32(-1).I32(-1).I32(-1).I32(0).I32(0).S("").I16(0).I16(0);
-        public Payload Monster(int id, Vector3 pos) =>
-            I16(id).I32(2001).Entity(id, CEntity.EEntityState.Idle, pos).Fighter(1000, 1000, 1, 2, 300).I32(0).I32(0).I32(0).S("");
-        public Payload Npc(int id, Vector3 pos) =>
-            I16(id).I32(3001).Entity(id, CEntity.EEntityState.Idle, pos).S("").I32(1).S("").I32(0);
-
-        public byte[] Bytes() { m_w.Flush(); return m_stream.ToArray(); }
-    }
-
-    // What GameManagerInCS does with a binary message: the payload into BinaryStreamReader, the id
-    // dispatched; then the frames CSeparateManager takes to run the queued commands.
-    static void Receive(EEventID id, Payload payload)
-    {
-        byte[] bytes = payload.Bytes();
-        BinaryStreamReader.Singleton.SetBytes(bytes, 0, bytes.Length);
-        StaticParam.NetowrkByte.m_content = null;
-        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
-        for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
-            CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
-    }
+    class Payload : Payload<Payload> { }
 
     static void OnScreen(Action test)
     {
