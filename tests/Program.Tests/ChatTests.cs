@@ -33,20 +33,10 @@ public class ChatTests
             : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
     }
 
-    // A run folder of its own, the tables loaded as startGame loads them, the chat and friends
-    // services listening.
-    static void InChat(Action test)
+    // A run with a config folder, the chat tools set up and the chat and friends services listening.
+    static void InChat(Action test) => InRun(() =>
     {
-        string run = Path.Combine(Path.GetTempPath(), "chat-" + Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
-        FrameLoop.Reset();
-        PathUtil.InitPath();
         Directory.CreateDirectory(PathUtil.GetConfigPath());
-        ConfigManager.Singleton.LoadBean();
-        GameDataManager.Instance.loadAll();
-        CMapSetting.Initialize();
-        LuaParam.Initialize();
-        StaticParam.Initialize();
         ChatTools.Initialize();
         // The launcher's game manager (StartTests) leaves both listening: they start over.
         Chat.UninitService();
@@ -61,12 +51,8 @@ public class ChatTests
         {
             FriendsService.GetInstance().UninitService();
             Chat.UninitService();
-            FrameLoop.Reset();
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            if (Directory.Exists(run)) Directory.Delete(run, true);
         }
-    }
+    });
 
     // In a run, a role named player1 with main.lua as the launcher's Lua state (what
     // Tower.LuaBrigde calls into) and the game connection (MessageHandle) joined to a listener, as

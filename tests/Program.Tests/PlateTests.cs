@@ -38,20 +38,8 @@ public class PlateTests
 
     // The tables, main.lua as the launcher's Lua state, the UI root and the plate pools (GameManagerInCS
     // loads them, GameStateInGame places them), the services, then the role in map 1001.
-    static void InWorld(Action test)
+    static void InWorld(Action test) => InRun(() =>
     {
-        string run = Path.Combine(Path.GetTempPath(), "plate-" + Guid.NewGuid().ToString("N"));
-        object[] saved = s_singletons.Select(f => f.GetValue(null)).ToArray();
-        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
-        FrameLoop.Reset();
-        foreach (FieldInfo f in s_singletons) f.SetValue(null, null);
-        PathUtil.InitPath();
-        ConfigManager.Singleton.LoadBean();
-        GameDataManager.Instance.loadAll();
-        CMapSetting.Initialize();
-        LuaParam.Initialize();
-        StaticParam.Initialize();
-
         LuaFileUtils savedFiles = LuaFileUtils.Instance;
         LuaFileUtils.Instance = new Scripts();
         var lua = s_lua = new LuaState();
@@ -98,13 +86,8 @@ public class PlateTests
             singleton.SetValue(null, savedLauncher);
             lua.Dispose();
             if (s_singletons[4].GetValue(null) is IClassCache effects) CClassCacheManager.Delete(effects);
-            FrameLoop.Reset();
-            for (int i = 0; i < s_singletons.Length; i++) s_singletons[i].SetValue(null, saved[i]);
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            Directory.Delete(run, true);
         }
-    }
+    }, s_singletons);
 
     const float Frame = 1f / 30;
 

@@ -25,22 +25,9 @@ public class SoundTests
         public override byte[] ReadFile(string fileName) => Encoding.UTF8.GetBytes(test);
     }
 
-    // A fresh run folder, the tables loaded and set up as startGame does, and a fresh audio manager
-    // (the frame loop's reset destroys the sources it pools).
-    static void InRun(Action test)
+    // A run with a fresh audio manager (the frame loop's reset destroys the sources it pools).
+    static void InRun(Action test) => World.InRun(() =>
     {
-        string run = Path.Combine(Path.GetTempPath(), "sound-" + Guid.NewGuid().ToString("N"));
-        FieldInfo audio = typeof(CAudioManager).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static);
-        object savedAudio = audio.GetValue(null);
-        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
-        FrameLoop.Reset();
-        PathUtil.InitPath();
-        ConfigManager.Singleton.LoadBean();
-        GameDataManager.Instance.loadAll();
-        CMapSetting.Initialize();
-        LuaParam.Initialize();
-        StaticParam.Initialize();
-        audio.SetValue(null, null);
         try
         {
             test();
@@ -48,13 +35,8 @@ public class SoundTests
         finally
         {
             CAudioManager.GetInstance().StopAll();
-            audio.SetValue(null, savedAudio);
-            FrameLoop.Reset();
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            Directory.Delete(run, true);
         }
-    }
+    }, typeof(CAudioManager).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static));
 
     // A Lua state bound as the launcher binds it, running code.
     static LuaState Lua(string code)

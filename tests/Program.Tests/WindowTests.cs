@@ -23,35 +23,9 @@ public class WindowTests
     static readonly FieldInfo s_windowManager = typeof(WindowManager).GetField("mSingleton", BindingFlags.NonPublic | BindingFlags.Static);
     static readonly FieldInfo s_resManager = typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
 
-    // A fresh run folder with the tables loaded as startGame loads them, and a fresh UI root and
-    // resource manager (the frame loop's reset destroys the objects they hold).
-    static void InRun(Action test)
-    {
-        string run = Path.Combine(Path.GetTempPath(), "window-" + Guid.NewGuid().ToString("N"));
-        object savedWindows = s_windowManager.GetValue(null), savedRes = s_resManager.GetValue(null);
-        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
-        FrameLoop.Reset();
-        s_windowManager.SetValue(null, null);
-        s_resManager.SetValue(null, null);
-        PathUtil.InitPath();
-        ConfigManager.Singleton.LoadBean();
-        GameDataManager.Instance.loadAll();
-        LuaParam.Initialize();
-        StaticParam.Initialize();
-        try
-        {
-            test();
-        }
-        finally
-        {
-            FrameLoop.Reset();
-            s_windowManager.SetValue(null, savedWindows);
-            s_resManager.SetValue(null, savedRes);
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            Directory.Delete(run, true);
-        }
-    }
+    // A run with a fresh UI root and resource manager (the frame loop's reset destroys the objects
+    // they hold).
+    static void InRun(Action test) => World.InRun(test, s_windowManager, s_resManager);
 
     // A Lua state bound as the launcher binds it, running main.lua and then code, made the
     // launcher's state (the one Tower.LuaBrigde calls into).

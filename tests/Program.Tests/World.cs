@@ -35,21 +35,39 @@ static class World
     // What a test changes in the loaded tables, put back after it.
     static readonly List<Action> s_undo = new List<Action>();
 
-    // A run folder of its own, the tables loaded as startGame loads them, the map service listening
-    // and the role made from its PLAYER_INFO; not yet on a map.
-    public static void InWorld(Action test)
+    // A run folder of its own (GAME_RUN_DIR) with the tables loaded and set up as startGame does;
+    // the singletons given are made fresh for the test (the frame loop's reset destroys what they
+    // hold) and put back after.
+    public static void InRun(Action test, params FieldInfo[] singletons)
     {
-        string run = Path.Combine(Path.GetTempPath(), "world-" + Guid.NewGuid().ToString("N"));
-        object[] saved = Array.ConvertAll(s_singletons, f => f.GetValue(null));
+        string run = Path.Combine(Path.GetTempPath(), "run-" + Guid.NewGuid().ToString("N"));
+        object[] saved = Array.ConvertAll(singletons, f => f.GetValue(null));
         Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
         FrameLoop.Reset();
-        foreach (var f in s_singletons) f.SetValue(null, null);
+        foreach (var f in singletons) f.SetValue(null, null);
         PathUtil.InitPath();
         ConfigManager.Singleton.LoadBean();
         GameDataManager.Instance.loadAll();
         CMapSetting.Initialize();
         LuaParam.Initialize();
         StaticParam.Initialize();
+        try
+        {
+            test();
+        }
+        finally
+        {
+            FrameLoop.Reset();
+            for (int i = 0; i < singletons.Length; i++) singletons[i].SetValue(null, saved[i]);
+            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
+            PathUtil.InitPath();
+            if (Directory.Exists(run)) Directory.Delete(run, true);
+        }
+    }
+
+    // In a run, the map service listening and the role made from its PLAYER_INFO; not yet on a map.
+    public static void InWorld(Action test) => InRun(() =>
+    {
         CMapService.GetInstance().InitService();
         try
         {
@@ -68,13 +86,8 @@ static class World
             try { CMap.GetInstance().UnLoad(); } catch (NullReferenceException) { }
             CRole.GetInstance().DestoryMe();
             CMapService.GetInstance().UninitService();
-            FrameLoop.Reset();
-            for (int i = 0; i < s_singletons.Length; i++) s_singletons[i].SetValue(null, saved[i]);
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            Directory.Delete(run, true);
         }
-    }
+    }, s_singletons);
 
     // Runs after the test of InWorld.
     public static void Undo(Action undo) => s_undo.Add(undo);

@@ -14,30 +14,6 @@ using static World;
 // t_skill "1001+1").
 public class WorldTests
 {
-    static void InRun(Action test)
-    {
-        string run = Path.Combine(Path.GetTempPath(), "world-" + Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
-        FrameLoop.Reset();
-        PathUtil.InitPath();
-        ConfigManager.Singleton.LoadBean();
-        GameDataManager.Instance.loadAll();
-        CMapSetting.Initialize();
-        LuaParam.Initialize();
-        StaticParam.Initialize();
-        try
-        {
-            test();
-        }
-        finally
-        {
-            FrameLoop.Reset();
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            Directory.Delete(run, true);
-        }
-    }
-
     class Payload : Payload<Payload> { }
 
     static void OnScreen(Action test)
