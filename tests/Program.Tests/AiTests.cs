@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Data.Beans;
@@ -202,44 +200,6 @@ public class AiTests
         }));
     }
 
-    // The launcher's Lua state running the shipped main.lua (what LuaBrigde calls), with the given
-    // chunk after it.
-    class Scripts : LuaFileUtils
-    {
-        public string code;
-        public override byte[] ReadFile(string fileName) => fileName == "test.lua" ? Encoding.UTF8.GetBytes("require('main')\n" + code)
-            : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
-    }
-
-    static void WithLua(string code, Action<LuaState> test)
-    {
-        LuaFileUtils savedFiles = LuaFileUtils.Instance;
-        LuaFileUtils.Instance = new Scripts { code = code };
-        var lua = new LuaState();
-        var go = new GameObject("GameLauncher");
-        go.SetActive(false);
-        GameLauncher launcher = go.AddComponent<GameLauncher>();
-        var singleton = typeof(GameLauncher).GetProperty("Singleton");
-        object savedLauncher = singleton.GetValue(null);
-        typeof(GameLauncher).GetField("luaState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(launcher, lua);
-        singleton.SetValue(null, launcher);
-        try
-        {
-            LuaBinder.Bind(lua);
-            lua.OpenLibs(LuaDLL.luaopen_pb);
-            lua.Start();
-            lua.DoFile("test.lua");
-            LuaFileUtils.Instance = savedFiles;
-            test(lua);
-        }
-        finally
-        {
-            LuaFileUtils.Instance = savedFiles;
-            singleton.SetValue(null, savedLauncher);
-            lua.Dispose();
-        }
-    }
-
     // A task to talk to the NPC of spawner 2 on map 1002, handed in there (deliver type 2), sent as
     // the task screen sends it.
     const string TaskOrder = @"
@@ -257,7 +217,7 @@ end";
     [Fact]
     public void ATaskOrderWalksTheRoleThroughTheGateToItsNpcOnTheOtherMap()
     {
-        InWorld(() => WithLua(TaskOrder, lua => WithServer(request =>
+        InWorld(() => WithMainLua(TaskOrder, lua => WithServer(request =>
         {
             var gate = new Vector3(20, 0, 40);
             Enter(1001, Start, new Payload().Empty(5).Gates((601, gate)).Empty(5));

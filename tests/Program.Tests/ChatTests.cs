@@ -3,9 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Text.RegularExpressions;
-using LuaInterface;
 using Data.Containers;
 using Message;
 using Tower;
@@ -26,12 +24,6 @@ public class ChatTests
     const int SendData = 1072101;   // EMessageLowID.MSG_IN_GMSRV_CHAT_SEND_V2
 
     static ChatService Chat => ChatService.GetInstance();
-
-    class Scripts : LuaFileUtils
-    {
-        public override byte[] ReadFile(string fileName) => fileName == "test.lua" ? Encoding.UTF8.GetBytes("require('main')")
-            : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
-    }
 
     // A run with a config folder, the chat tools set up and the chat and friends services listening.
     static void InChat(Action test) => InRun(() =>
@@ -59,38 +51,20 @@ public class ChatTests
     // main.lua joins it to the server.
     static void Chatting(Action<Socket> test)
     {
-        InChat(() =>
+        InChat(() => WithMainLua("", state =>
         {
-            LuaFileUtils savedFiles = LuaFileUtils.Instance;
-            LuaFileUtils.Instance = new Scripts();
-            var state = new LuaState();
-            var go = new GameObject("GameLauncher");
-            go.SetActive(false);
-            GameLauncher launcher = go.AddComponent<GameLauncher>();
-            PropertyInfo singleton = typeof(GameLauncher).GetProperty("Singleton");
-            object savedLauncher = singleton.GetValue(null);
-            typeof(GameLauncher).GetField("luaState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(launcher, state);
-            singleton.SetValue(null, launcher);
             string savedName = CRole.GetInstance().GetNickname();
             CRole.GetInstance().SetNickname("player1");
             try
             {
-                LuaBinder.Bind(state);
-                state.OpenLibs(LuaDLL.luaopen_pb);
-                state.Start();
-                state.DoFile("test.lua");
-                LuaFileUtils.Instance = savedFiles;
                 FrameLoop.Step(0f);
                 OnServer(test);
             }
             finally
             {
                 CRole.GetInstance().SetNickname(savedName);
-                LuaFileUtils.Instance = savedFiles;
-                singleton.SetValue(null, savedLauncher);
-                state.Dispose();
             }
-        });
+        }));
     }
 
     // A line as the server sends it to its channel.

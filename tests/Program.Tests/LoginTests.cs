@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using LuaInterface;
@@ -14,13 +13,6 @@ using static World;
 // login against a TcpListener on loopback playing the server's part.
 public class LoginTests
 {
-    class Scripts : LuaFileUtils
-    {
-        public string test;
-        public override byte[] ReadFile(string fileName) => fileName == "test.lua" ? Encoding.UTF8.GetBytes(test)
-            : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
-    }
-
     // A LuaState bound and opened as the launcher does it (pb among the libraries), the shipped
     // scripts reachable by require, running code.
     static LuaState Run(string code)

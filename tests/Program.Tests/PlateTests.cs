@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using Data.Containers;
 using LuaInterface;
 using Tower;
@@ -18,12 +16,6 @@ using static World;
 // open through main.lua's OpenWindow, as the program opens them.
 public class PlateTests
 {
-    class Scripts : LuaFileUtils
-    {
-        public override byte[] ReadFile(string fileName) => fileName == "test.lua" ? Encoding.UTF8.GetBytes("require('main')")
-            : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
-    }
-
     // Made fresh for each test (the frame loop's reset destroys what they hold) and put back after.
     static readonly FieldInfo[] s_singletons = {
         typeof(WindowManager).GetField("mSingleton", BindingFlags.NonPublic | BindingFlags.Static),
@@ -38,43 +30,24 @@ public class PlateTests
 
     // The tables, main.lua as the launcher's Lua state, the UI root and the plate pools (GameManagerInCS
     // loads them, GameStateInGame places them), the services, then the role in map 1001.
-    static void InWorld(Action test) => InRun(() =>
+    static void InWorld(Action test) => InRun(() => WithMainLua("", lua =>
     {
-        LuaFileUtils savedFiles = LuaFileUtils.Instance;
-        LuaFileUtils.Instance = new Scripts();
-        var lua = s_lua = new LuaState();
-        var go = new GameObject("GameLauncher");
-        go.SetActive(false);
-        GameLauncher launcher = go.AddComponent<GameLauncher>();
-        PropertyInfo singleton = typeof(GameLauncher).GetProperty("Singleton");
-        object savedLauncher = singleton.GetValue(null);
-        typeof(GameLauncher).GetField("luaState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(launcher, lua);
-        singleton.SetValue(null, launcher);
+        s_lua = lua;
         CMapService.GetInstance().InitService();
         Battle("InitService");
         try
         {
-            LuaBinder.Bind(lua);
-            lua.OpenLibs(LuaDLL.luaopen_pb);
-            lua.Start();
-            lua.DoFile("test.lua");
-            LuaFileUtils.Instance = savedFiles;
-
             _ = WindowManager.Singleton;
             HangPointManager.GetInstance().Load();
             for (int i = 0; i < 100 && !s_plates.All(ResManager.Singleton.IsLoaded); i++) FrameLoop.Step(Frame);
             HangPointManager.GetInstance().Init();
 
-            var info = new Message.ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = 1, speed = 500,
-                serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
-                    ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
-            CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
+            CreateRole();
             Enter(1001, new Vector3(20, 0, 20));
             test();
         }
         finally
         {
-            LuaFileUtils.Instance = savedFiles;
             CEntityManager.GetInstance().ClearAllEntity();
             // Its last step, the launcher's Lua GC, has no launcher here; the map is unloaded by then.
             try { CMap.GetInstance().UnLoad(); } catch (NullReferenceException) { }
@@ -83,11 +56,9 @@ public class PlateTests
             HangPointManager.GetInstance().UnLoad();
             Battle("UninitService");
             CMapService.GetInstance().UninitService();
-            singleton.SetValue(null, savedLauncher);
-            lua.Dispose();
             if (s_singletons[4].GetValue(null) is IClassCache effects) CClassCacheManager.Delete(effects);
         }
-    }, s_singletons);
+    }), s_singletons);
 
     const float Frame = 1f / 30;
 

@@ -1,61 +1,23 @@
 using System;
-using System.IO;
 using System.Reflection;
-using System.Text;
 using Data.Containers;
 using LuaInterface;
 using Tower;
 using UnityEngine;
 using Xunit;
+using static World;
 
 // The windows the C# opens through Tower.LuaBrigde (main.lua's window functions over ResManager and
 // WindowManager), the UI root's layers, child windows and the clearing of UI listeners; on the
 // shipped tables and prefabs.
 public class WindowTests
 {
-    class Scripts : LuaFileUtils
-    {
-        public string test;
-        public override byte[] ReadFile(string fileName) => fileName == "test.lua" ? Encoding.UTF8.GetBytes(test)
-            : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
-    }
-
     static readonly FieldInfo s_windowManager = typeof(WindowManager).GetField("mSingleton", BindingFlags.NonPublic | BindingFlags.Static);
     static readonly FieldInfo s_resManager = typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
 
     // A run with a fresh UI root and resource manager (the frame loop's reset destroys the objects
     // they hold).
     static void InRun(Action test) => World.InRun(test, s_windowManager, s_resManager);
-
-    // A Lua state bound as the launcher binds it, running main.lua and then code, made the
-    // launcher's state (the one Tower.LuaBrigde calls into).
-    static void WithMainLua(string code, Action<LuaState> test)
-    {
-        LuaFileUtils saved = LuaFileUtils.Instance;
-        LuaFileUtils.Instance = new Scripts { test = "require('main')\n" + code };
-        var state = new LuaState();
-        var go = new GameObject("GameLauncher");
-        go.SetActive(false);
-        GameLauncher launcher = go.AddComponent<GameLauncher>();
-        PropertyInfo singleton = typeof(GameLauncher).GetProperty("Singleton");
-        object savedLauncher = singleton.GetValue(null);
-        typeof(GameLauncher).GetField("luaState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(launcher, state);
-        singleton.SetValue(null, launcher);
-        try
-        {
-            LuaBinder.Bind(state);
-            state.OpenLibs(LuaDLL.luaopen_pb);
-            state.Start();
-            state.DoFile("test.lua");
-            test(state);
-        }
-        finally
-        {
-            LuaFileUtils.Instance = saved;
-            singleton.SetValue(null, savedLauncher);
-            state.Dispose();
-        }
-    }
 
     static Transform Layer(UILayer layer) => GameObject.Find("[GlobalUI_Root]/GlobalCanavs/" + layer).transform;
 

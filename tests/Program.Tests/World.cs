@@ -10,6 +10,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Data.Beans;
 using Data.Containers;
+using LuaInterface;
 using Message;
 using ProtoBuf;
 using Tower;
@@ -71,10 +72,7 @@ static class World
         CMapService.GetInstance().InitService();
         try
         {
-            var info = new ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = 1, speed = 500,
-                serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
-                    ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
-            CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
+            CreateRole();
             test();
         }
         finally
@@ -88,6 +86,15 @@ static class World
             CMapService.GetInstance().UninitService();
         }
     }, s_singletons);
+
+    // The role made from its PLAYER_INFO as the server sends it.
+    public static void CreateRole()
+    {
+        var info = new ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = 1, speed = 500,
+            serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
+                ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
+        CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
+    }
 
     // Runs after the test of InWorld.
     public static void Undo(Action undo) => s_undo.Add(undo);
@@ -147,6 +154,46 @@ static class World
         Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
         for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
             CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
+    }
+
+    // The shipped Lua scripts (lua_scripts.bytes) as require finds them; test.lua is the test's chunk.
+    public class Scripts : LuaFileUtils
+    {
+        public string test;
+        public override byte[] ReadFile(string fileName) => fileName == "test.lua" ? Encoding.UTF8.GetBytes(test)
+            : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
+    }
+
+    // A Lua state bound and opened as the launcher does it, running the shipped main.lua and then
+    // code, made the launcher's state (the one Tower.LuaBrigde calls into). The launcher's Awake (the
+    // whole start chain) does not run: its singleton and state are set as only that start sets them.
+    public static void WithMainLua(string code, Action<LuaState> test)
+    {
+        LuaFileUtils savedFiles = LuaFileUtils.Instance;
+        LuaFileUtils.Instance = new Scripts { test = "require('main')\n" + code };
+        var lua = new LuaState();
+        var go = new GameObject("GameLauncher");
+        go.SetActive(false);
+        GameLauncher launcher = go.AddComponent<GameLauncher>();
+        PropertyInfo singleton = typeof(GameLauncher).GetProperty("Singleton");
+        object savedLauncher = singleton.GetValue(null);
+        typeof(GameLauncher).GetField("luaState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(launcher, lua);
+        singleton.SetValue(null, launcher);
+        try
+        {
+            LuaBinder.Bind(lua);
+            lua.OpenLibs(LuaDLL.luaopen_pb);
+            lua.Start();
+            lua.DoFile("test.lua");
+            LuaFileUtils.Instance = savedFiles;
+            test(lua);
+        }
+        finally
+        {
+            LuaFileUtils.Instance = savedFiles;
+            singleton.SetValue(null, savedLauncher);
+            lua.Dispose();
+        }
     }
 
     // A binary payload of the server's (as BinaryStreamReader reads it): little-endian, a string an
