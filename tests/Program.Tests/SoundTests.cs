@@ -14,6 +14,7 @@ using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 using WellFired;
 using Xunit;
+using static World;
 
 // Map music and ambient sound, the settings' volume, cutscenes on the uSequencer timeline and their
 // camera effects, the camera, and the app's pause and end; on the shipped tables and assets.
@@ -243,21 +244,6 @@ public class SoundTests
             Assert.Empty(camera.GetComponents<MonoBehaviour>().Where(c => c is not USSequencer));
             Assert.False(seq.IsPlaying);
         });
-    }
-
-    // Java DataOutputStream layout, as the tables are written: ints big-endian, strings with a
-    // 2-byte length.
-    static byte[] Row(params object[] cells)
-    {
-        var s = new MemoryStream();
-        foreach (object c in cells)
-        {
-            byte[] b = c is string str ? Encoding.UTF8.GetBytes(str) : BitConverter.GetBytes((int)c);
-            if (c is string) { s.WriteByte((byte)(b.Length >> 8)); s.WriteByte((byte)b.Length); }
-            else Array.Reverse(b);
-            s.Write(b, 0, b.Length);
-        }
-        return s.ToArray();
     }
 
     [Fact]

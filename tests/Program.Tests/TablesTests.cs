@@ -6,23 +6,10 @@ using Data.Containers;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static World;
 
 public class TablesTests
 {
-    // Java DataOutputStream layout, as the tables are written.
-    static byte[] Row(params object[] cells)
-    {
-        var s = new MemoryStream();
-        foreach (object c in cells)
-        {
-            byte[] b = c is string str ? Encoding.UTF8.GetBytes(str) : BitConverter.GetBytes((int)c);
-            if (c is string) { s.WriteByte((byte)(b.Length >> 8)); s.WriteByte((byte)b.Length); }
-            else Array.Reverse(b);
-            s.Write(b, 0, b.Length);
-        }
-        return s.ToArray();
-    }
-
     [Fact]
     public void ShippedDisplaySettingsLoadThroughConfigManager()
     {

@@ -96,6 +96,21 @@ static class World
         CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
     }
 
+    // A row of a config table in Java DataOutputStream layout, as the tables are written: ints
+    // big-endian, strings with a 2-byte length.
+    public static byte[] Row(params object[] cells)
+    {
+        var s = new MemoryStream();
+        foreach (object c in cells)
+        {
+            byte[] b = c is string str ? Encoding.UTF8.GetBytes(str) : BitConverter.GetBytes((int)c);
+            if (c is string) { s.WriteByte((byte)(b.Length >> 8)); s.WriteByte((byte)b.Length); }
+            else Array.Reverse(b);
+            s.Write(b, 0, b.Length);
+        }
+        return s.ToArray();
+    }
+
     // Runs after the test of InWorld.
     public static void Undo(Action undo) => s_undo.Add(undo);
 
