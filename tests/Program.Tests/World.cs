@@ -17,10 +17,12 @@ using Tower;
 using UnityEngine;
 using Xunit;
 
-// What the tests of the game share: the role (PLAYER_INFO, skill "1001+1", camp 1, 1000 HP) on the
-// shipped tables entering a map, the server's messages handed on as GameManagerInCS hands them on,
-// frames of the in-game state, and a TcpListener on loopback playing the server on the main
-// connection: it reads the client's framed requests and answers in the server's frames.
+// What the tests of the game share: a run with the shipped tables loaded, rows added to them for a
+// test; the role (PLAYER_INFO, skill "1001+1", camp 1, 1000 HP) entering a map; the server's
+// messages handed on as GameManagerInCS hands them on, and the binary payloads they carry; frames of
+// the in-game state; main.lua as the launcher's Lua state; and a TcpListener on loopback playing the
+// server on the main connection: it reads the client's framed requests and answers in the server's
+// frames.
 static class World
 {
     const int Ping = 998198, ChooseEntityReq = 2182107, Connect = 1000, Disconnect = 1001;
@@ -96,21 +98,6 @@ static class World
         CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
     }
 
-    // A row of a config table in Java DataOutputStream layout, as the tables are written: ints
-    // big-endian, strings with a 2-byte length.
-    public static byte[] Row(params object[] cells)
-    {
-        var s = new MemoryStream();
-        foreach (object c in cells)
-        {
-            byte[] b = c is string str ? Encoding.UTF8.GetBytes(str) : BitConverter.GetBytes((int)c);
-            if (c is string) { s.WriteByte((byte)(b.Length >> 8)); s.WriteByte((byte)b.Length); }
-            else Array.Reverse(b);
-            s.Write(b, 0, b.Length);
-        }
-        return s.ToArray();
-    }
-
     // Runs after the test of InWorld.
     public static void Undo(Action undo) => s_undo.Add(undo);
 
@@ -132,6 +119,21 @@ static class World
         map.t_mapId = id;
         AddRow(GameDataManager.Instance.t_mapContainer, id, map);
         return map;
+    }
+
+    // A row of a config table in Java DataOutputStream layout, as the tables are written: ints
+    // big-endian, strings with a 2-byte length.
+    public static byte[] Row(params object[] cells)
+    {
+        var s = new MemoryStream();
+        foreach (object c in cells)
+        {
+            byte[] b = c is string str ? Encoding.UTF8.GetBytes(str) : BitConverter.GetBytes((int)c);
+            if (c is string) { s.WriteByte((byte)(b.Length >> 8)); s.WriteByte((byte)b.Length); }
+            else Array.Reverse(b);
+            s.Write(b, 0, b.Length);
+        }
+        return s.ToArray();
     }
 
     // CBattleService is internal to the game: its InitService or UninitService.
@@ -169,6 +171,21 @@ static class World
         Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
         for (int i = 0; i < 100 && CSeparateManager.GetInstance().IsRunning(); i++)
             CSeparateManager.GetInstance().Update(Time.fixedDeltaTime);
+    }
+
+    // The same from a test's Payload.
+    public static void Receive<T>(EEventID id, Payload<T> payload) where T : Payload<T> => Receive(id, payload.Bytes());
+
+    // Frames of the in-game state: entities (the role's AI with them), then timers.
+    public static void Run(float seconds, Func<bool> until = null)
+    {
+        const float dt = 1f / 30;
+        for (float t = 0; t < seconds && (until == null || !until()); t += dt)
+        {
+            FrameLoop.Step(dt);
+            CEntityManager.GetInstance().Update(dt);
+            CTimerManager.GetInstance().Update(dt);
+        }
     }
 
     // The shipped Lua scripts (lua_scripts.bytes) as require finds them; test.lua is the test's chunk.
@@ -257,20 +274,6 @@ static class World
             I16(id).I32(template).Entity(id, pos).Fighter(1000, 1000, 1, camp, 300).I32(0).I32(0).I32(0).S("");
         public T Npc(int id, Vector3 pos, int spawner = 1) =>
             I16(id).I32(3001).Entity(id, pos).S("").I32(spawner).S("").I32(0);
-    }
-
-    public static void Receive<T>(EEventID id, Payload<T> payload) where T : Payload<T> => Receive(id, payload.Bytes());
-
-    // Frames of the in-game state: entities (the role's AI with them), then timers.
-    public static void Run(float seconds, Func<bool> until = null)
-    {
-        const float dt = 1f / 30;
-        for (float t = 0; t < seconds && (until == null || !until()); t += dt)
-        {
-            FrameLoop.Step(dt);
-            CEntityManager.GetInstance().Update(dt);
-            CTimerManager.GetInstance().Update(dt);
-        }
     }
 
     // The main connection (MessageHandle; SendToGame uses it while the role is not in the world)
