@@ -1,23 +1,17 @@
 using System;
-using System.Buffers.Binary;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
-using System.Threading.Tasks;
-using LuaInterface;
 using Data.Containers;
 using Message;
-using ProtoBuf;
 using Tower;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static World;
 
 // Chat as the game joins it: lines sent through the calls the chat windows make
 // (EntityToLuaTools, ChatService.ReqSendData) with main.lua as the launcher's Lua state, read off a
@@ -31,26 +25,10 @@ public class ChatTests
 
     static ChatService Chat => ChatService.GetInstance();
 
-    class Scripts : LuaFileUtils
+    // A run with a config folder, the chat tools set up and the chat and friends services listening.
+    static void InChat(Action test) => InRun(() =>
     {
-        public override byte[] ReadFile(string fileName) => fileName == "test.lua" ? Encoding.UTF8.GetBytes("require('main')")
-            : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
-    }
-
-    // A run folder of its own, the tables loaded as startGame loads them, the chat and friends
-    // services listening.
-    static void InChat(Action test)
-    {
-        string run = Path.Combine(Path.GetTempPath(), "chat-" + Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
-        FrameLoop.Reset();
-        PathUtil.InitPath();
         Directory.CreateDirectory(PathUtil.GetConfigPath());
-        ConfigManager.Singleton.LoadBean();
-        GameDataManager.Instance.loadAll();
-        CMapSetting.Initialize();
-        LuaParam.Initialize();
-        StaticParam.Initialize();
         ChatTools.Initialize();
         // The launcher's game manager (StartTests) leaves both listening: they start over.
         Chat.UninitService();
@@ -65,112 +43,28 @@ public class ChatTests
         {
             FriendsService.GetInstance().UninitService();
             Chat.UninitService();
-            FrameLoop.Reset();
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            if (Directory.Exists(run)) Directory.Delete(run, true);
         }
-    }
+    });
 
     // In a run, a role named player1 with main.lua as the launcher's Lua state (what
     // Tower.LuaBrigde calls into) and the game connection (MessageHandle) joined to a listener, as
     // main.lua joins it to the server.
     static void Chatting(Action<Socket> test)
     {
-        InChat(() =>
+        InChat(() => WithMainLua("", state =>
         {
-            LuaFileUtils savedFiles = LuaFileUtils.Instance;
-            LuaFileUtils.Instance = new Scripts();
-            var state = new LuaState();
-            var go = new GameObject("GameLauncher");
-            go.SetActive(false);
-            GameLauncher launcher = go.AddComponent<GameLauncher>();
-            PropertyInfo singleton = typeof(GameLauncher).GetProperty("Singleton");
-            object savedLauncher = singleton.GetValue(null);
-            typeof(GameLauncher).GetField("luaState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(launcher, state);
-            singleton.SetValue(null, launcher);
             string savedName = CRole.GetInstance().GetNickname();
             CRole.GetInstance().SetNickname("player1");
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            Socket server = null;
             try
             {
-                LuaBinder.Bind(state);
-                state.OpenLibs(LuaDLL.luaopen_pb);
-                state.Start();
-                state.DoFile("test.lua");
-                LuaFileUtils.Instance = savedFiles;
-                listener.Start();
-                // The launcher's teardown (StartTests) stops the network threads without waiting for them.
-                Thread.Sleep(150);
-                NetworkManager.GetInstance().StartNetworkManager();
-                MessageHandle.GetInstance().Clear();
                 FrameLoop.Step(0f);
-                MessageHandle.GetInstance().BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-                Task<Socket> accept = listener.AcceptSocketAsync();
-                Assert.True(accept.Wait(5000));
-                server = accept.Result;
-                server.ReceiveTimeout = 7000;
-                for (int i = 0; i < 500 && Take() != 1000; i++)
-                    Thread.Sleep(10);
-                test(server);
+                OnServer(test);
             }
             finally
             {
-                server?.Close();
-                listener.Stop();
-                for (int i = 0; i < 200 && server != null && Take() != 1001; i++)
-                    Thread.Sleep(10);
-                MessageHandle.GetInstance().Clear();
                 CRole.GetInstance().SetNickname(savedName);
-                LuaFileUtils.Instance = savedFiles;
-                singleton.SetValue(null, savedLauncher);
-                state.Dispose();
             }
-        });
-    }
-
-    static int Take()
-    {
-        MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, false);
-        return id;
-    }
-
-    // The next request as the server reads it (client to server: int32 Length, int64 Times, int32
-    // Magic, int32 MsgId, payload; pings skipped).
-    static T Request<T>(Socket s, int id) where T : IExtensible
-    {
-        while (true)
-        {
-            byte[] head = ReceiveBytes(s, 20);
-            byte[] payload = ReceiveBytes(s, BinaryPrimitives.ReadInt32BigEndian(head) - 20);
-            int got = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
-            if (got == (int)EEventID.eEventNetWorkResponse) continue;
-            Assert.Equal(id, got);
-            return MessageTools.deserialize<T>(payload, payload.Length);
-        }
-    }
-
-    static byte[] ReceiveBytes(Socket s, int count)
-    {
-        byte[] data = new byte[count];
-        for (int got = 0; got < count;)
-        {
-            int n = s.Receive(data, got, count - got, SocketFlags.None);
-            if (n == 0) throw new EndOfStreamException();
-            got += n;
-        }
-        return data;
-    }
-
-    // What GameManagerInCS does with a protobuf message: the payload in StaticParam.NetowrkByte,
-    // the id dispatched.
-    static void Receive<T>(EEventID id, T msg) where T : IExtensible
-    {
-        byte[] bytes = MessageTools.Serialize(msg);
-        StaticParam.NetowrkByte.m_content = bytes;
-        StaticParam.NetowrkByte.m_len = bytes.Length;
-        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
+        }));
     }
 
     // A line as the server sends it to its channel.

@@ -1,26 +1,18 @@
 using System;
-using System.Buffers.Binary;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using LuaInterface;
 using Message;
 using Xunit;
+using static World;
 
 // Lua's side of logging in: the pb module (LuaDLL.luaopen_pb) against MessageTools, and main.lua's
 // login against a TcpListener on loopback playing the server's part.
 public class LoginTests
 {
-    class Scripts : LuaFileUtils
-    {
-        public string test;
-        public override byte[] ReadFile(string fileName) => fileName == "test.lua" ? Encoding.UTF8.GetBytes(test)
-            : File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "lua_scripts.bytes", fileName));
-    }
-
     // A LuaState bound and opened as the launcher does it (pb among the libraries), the shipped
     // scripts reachable by require, running code.
     static LuaState Run(string code)
@@ -168,15 +160,5 @@ public class LoginTests
     {
         MessageHandle.GetInstance().GetMessage(out int id, out int code, out object content, out int len, false);
         return id;
-    }
-
-    // Server to client: int32 Length (9 + payload), int32 MsgId, byte Type (0: protobuf), payload.
-    static void Reply(Socket s, int id, byte[] payload)
-    {
-        byte[] frame = new byte[9 + payload.Length];
-        BinaryPrimitives.WriteInt32BigEndian(frame, frame.Length);
-        BinaryPrimitives.WriteInt32BigEndian(frame.AsSpan(4), id);
-        payload.CopyTo(frame, 9);
-        s.Send(frame);
     }
 }

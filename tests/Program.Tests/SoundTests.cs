@@ -14,6 +14,7 @@ using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 using WellFired;
 using Xunit;
+using static World;
 
 // Map music and ambient sound, the settings' volume, cutscenes on the uSequencer timeline and their
 // camera effects, the camera, and the app's pause and end; on the shipped tables and assets.
@@ -25,22 +26,9 @@ public class SoundTests
         public override byte[] ReadFile(string fileName) => Encoding.UTF8.GetBytes(test);
     }
 
-    // A fresh run folder, the tables loaded and set up as startGame does, and a fresh audio manager
-    // (the frame loop's reset destroys the sources it pools).
-    static void InRun(Action test)
+    // A run with a fresh audio manager (the frame loop's reset destroys the sources it pools).
+    static void InRun(Action test) => World.InRun(() =>
     {
-        string run = Path.Combine(Path.GetTempPath(), "sound-" + Guid.NewGuid().ToString("N"));
-        FieldInfo audio = typeof(CAudioManager).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static);
-        object savedAudio = audio.GetValue(null);
-        Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
-        FrameLoop.Reset();
-        PathUtil.InitPath();
-        ConfigManager.Singleton.LoadBean();
-        GameDataManager.Instance.loadAll();
-        CMapSetting.Initialize();
-        LuaParam.Initialize();
-        StaticParam.Initialize();
-        audio.SetValue(null, null);
         try
         {
             test();
@@ -48,13 +36,8 @@ public class SoundTests
         finally
         {
             CAudioManager.GetInstance().StopAll();
-            audio.SetValue(null, savedAudio);
-            FrameLoop.Reset();
-            Environment.SetEnvironmentVariable("GAME_RUN_DIR", null);
-            PathUtil.InitPath();
-            Directory.Delete(run, true);
         }
-    }
+    }, typeof(CAudioManager).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static));
 
     // A Lua state bound as the launcher binds it, running code.
     static LuaState Lua(string code)
@@ -261,21 +244,6 @@ public class SoundTests
             Assert.Empty(camera.GetComponents<MonoBehaviour>().Where(c => c is not USSequencer));
             Assert.False(seq.IsPlaying);
         });
-    }
-
-    // Java DataOutputStream layout, as the tables are written: ints big-endian, strings with a
-    // 2-byte length.
-    static byte[] Row(params object[] cells)
-    {
-        var s = new MemoryStream();
-        foreach (object c in cells)
-        {
-            byte[] b = c is string str ? Encoding.UTF8.GetBytes(str) : BitConverter.GetBytes((int)c);
-            if (c is string) { s.WriteByte((byte)(b.Length >> 8)); s.WriteByte((byte)b.Length); }
-            else Array.Reverse(b);
-            s.Write(b, 0, b.Length);
-        }
-        return s.ToArray();
     }
 
     [Fact]
