@@ -167,6 +167,9 @@ public class ResourceTests
             File.WriteAllText(Path.Combine(server, "backfilelist.json"), "[{\"res\": \"" + name + "\", \"ver\": 2, \"level\": 0}]");
             new GameObject("launcher").AddComponent<CoroutineManager>();
             LuaState screen = UseLoadingScreen(server, out Action restore);
+            // Only this list's entry: not the shipped list's, which an earlier start may have read.
+            var fileMap = (IDictionary)typeof(InGameForceFileList).GetField("fileMap", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(InGameForceFileList.Singleton);
+            fileMap.Clear();
             bool done = false, left = true;
             try
             {
@@ -186,7 +189,7 @@ public class ResourceTests
             {
                 restore();
                 screen.Dispose();
-                ((IDictionary)typeof(InGameForceFileList).GetField("fileMap", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(InGameForceFileList.Singleton)).Remove(name);
+                fileMap.Remove(name);
             }
 
             bool loaded = ABManager.Singleton.IsLoaded(name, 2);
