@@ -179,7 +179,6 @@ public class MoveTests
     }
 
     // Map 9101: open but for a one-cell wall round x 81-89, y 31-49 (cells), world x 40-45, z 15-25.
-    // Map 9101: open but for a one-cell wall round x 81-89, y 31-49 (cells), world x 40-45, z 15-25.
     [Fact]
     public void AnOrderOntoABlockedTileWalksToTheLastOpenPointBeforeItOneNoPathReachesSendsNothingAndANewOneTakesOverTheWalk()
     {
