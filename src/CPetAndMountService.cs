@@ -21,16 +21,16 @@ public class CPetAndMountService
 	
 	public void InitService()
 	{
-		Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.PetActive, _ResSetPetActive, this); 
-        Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.PetShapeChange, _ResChangePetShape, this);
+		Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.ResSetPetActive, _ResSetPetActive, this); 
+        Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.ResChangePetShape, _ResChangePetShape, this);
 
-        Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.MountShapeChange, _ResChangeMountShape, this);
-        Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.MountStateChange, _ResSetMountState, this);
-        Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.PetMountShapeChange, _ResChangePetMountShape, this);
+        Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.ResChangeMountShape, _ResChangeMountShape, this);
+        Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.ResSetMountState, _ResSetMountState, this);
+        Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.ResChangePetMountShape, _ResChangePetMountShape, this);
 		
 		//时装
-		Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.BeautyActive, _ResSetBeautyActive, this);
-		Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.BeautyShapeChange, _ResChangeBeautyShape, this);
+		Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.ResSetBeautyActive, _ResSetBeautyActive, this);
+		Tower.Global.g_eventDispatcher.AddEventListener(Tower.EEventID.ResChangeBeautyShape, _ResChangeBeautyShape, this);
 	}
 
     public void UninitService()
@@ -44,7 +44,7 @@ public class CPetAndMountService
 	private void _ResSetBeautyActive(Tower.IParam p)
 	{
 		Tower.StaticParam.CNetworkByte net_byte = p as Tower.StaticParam.CNetworkByte;
-		Message.ResSetPetActive res = MessageTools.deserialize<Message.ResSetPetActive>(net_byte.m_content, net_byte.m_len);
+		Message.ResSetBeautyActive res = MessageTools.deserialize<Message.ResSetBeautyActive>(net_byte.m_content, net_byte.m_len);
 		// The pooled param goes back to CClassCacheManager right after dispatch, so listeners must
 		// copy what they need and not keep the reference.
 		ValkyrieBeauty.CBeautyStateChangeParam tempParam = Tower.CClassCacheManager.New<ValkyrieBeauty.CBeautyStateChangeParam>();

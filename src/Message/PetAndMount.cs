@@ -2,12 +2,16 @@ using System;
 using ProtoBuf;
 namespace Message
 {
-		/// <summary>
-		/// No id: CPetAndMountService listens for its own local events, not for a message id.
-		/// </summary>
 		[Serializable, ProtoContract(Name=@"ResSetPetActive")]
 		public class ResSetPetActive : IExtensible
 		{
+			// No id for this message in the code: it is EEventID.ResSetPetActive, the value chosen there.
+			[ProtoContract(Name = @"MsgID")]
+			public enum MsgID {
+				[ProtoEnum(Name = @"eMsgID", Value = 2071101)]
+				eMsgID = 2071101,
+			}
+
 			private int _entityId;
 			[ProtoMember(1, IsRequired = true, Name=@"entityId", DataFormat = DataFormat.TwosComplement)]
 			public int entityId
@@ -27,12 +31,16 @@ namespace Message
 				{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 		}
 
-		/// <summary>
-		/// No id: CPetAndMountService listens for its own local events, not for a message id.
-		/// </summary>
 		[Serializable, ProtoContract(Name=@"ResChangePetShape")]
 		public class ResChangePetShape : IExtensible
 		{
+			// No id for this message in the code: it is EEventID.ResChangePetShape, the value chosen there.
+			[ProtoContract(Name = @"MsgID")]
+			public enum MsgID {
+				[ProtoEnum(Name = @"eMsgID", Value = 2071102)]
+				eMsgID = 2071102,
+			}
+
 			private int _entityId;
 			[ProtoMember(1, IsRequired = true, Name=@"entityId", DataFormat = DataFormat.TwosComplement)]
 			public int entityId
@@ -52,12 +60,16 @@ namespace Message
 				{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 		}
 
-		/// <summary>
-		/// No id: CPetAndMountService listens for its own local events, not for a message id.
-		/// </summary>
 		[Serializable, ProtoContract(Name=@"ResChangeMountShape")]
 		public class ResChangeMountShape : IExtensible
 		{
+			// No id for this message in the code: it is EEventID.ResChangeMountShape, the value chosen there.
+			[ProtoContract(Name = @"MsgID")]
+			public enum MsgID {
+				[ProtoEnum(Name = @"eMsgID", Value = 2071103)]
+				eMsgID = 2071103,
+			}
+
 			private int _entityId;
 			[ProtoMember(1, IsRequired = true, Name=@"entityId", DataFormat = DataFormat.TwosComplement)]
 			public int entityId
@@ -77,12 +89,16 @@ namespace Message
 				{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 		}
 
-		/// <summary>
-		/// No id: CPetAndMountService listens for its own local events, not for a message id.
-		/// </summary>
 		[Serializable, ProtoContract(Name=@"ResSetMountState")]
 		public class ResSetMountState : IExtensible
 		{
+			// No id for this message in the code: it is EEventID.ResSetMountState, the value chosen there.
+			[ProtoContract(Name = @"MsgID")]
+			public enum MsgID {
+				[ProtoEnum(Name = @"eMsgID", Value = 2071104)]
+				eMsgID = 2071104,
+			}
+
 			private int _entityId;
 			[ProtoMember(1, IsRequired = true, Name=@"entityId", DataFormat = DataFormat.TwosComplement)]
 			public int entityId
@@ -102,12 +118,16 @@ namespace Message
 				{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 		}
 
-		/// <summary>
-		/// No id: CPetAndMountService listens for its own local events, not for a message id.
-		/// </summary>
 		[Serializable, ProtoContract(Name=@"ResChangePetMountShape")]
 		public class ResChangePetMountShape : IExtensible
 		{
+			// No id for this message in the code: it is EEventID.ResChangePetMountShape, the value chosen there.
+			[ProtoContract(Name = @"MsgID")]
+			public enum MsgID {
+				[ProtoEnum(Name = @"eMsgID", Value = 2071105)]
+				eMsgID = 2071105,
+			}
+
 			private int _entityId;
 			[ProtoMember(1, IsRequired = true, Name=@"entityId", DataFormat = DataFormat.TwosComplement)]
 			public int entityId

@@ -1032,7 +1032,9 @@ namespace Tower
         }
 
         private float m_rideHei = 0;
-        private float m_rideTime = 0;
+        // Past any ride time until the first mount-up animation starts, so a player that has not
+        // mounted runs no arc once another player's mount sets the shared total.
+        private float m_rideTime = float.MaxValue;
         private ulong m_rideOnAniTimer = 0;
 
         protected void RideOnAnimate()
@@ -1238,6 +1240,7 @@ namespace Tower
                 IntParam p = CClassCacheManager.New<IntParam>();
                 p.value = m_entityID;
                 m_mount.Load(bean.t_model, null, CEntityManager.GetInstance().HasEntityChecker, p);
+                Debuger.Log("上马", GetEntityType(), m_entityID, bean.t_model);
             }
             m_mount.SetActive(true);
             // Re-applies the player's own active flag, which SetActive also passes on to the mount
@@ -2049,13 +2052,13 @@ namespace Tower
         {
             ValkyrieBeauty.CBeautyStateChangeParam beautyParam = CClassCacheManager.New<ValkyrieBeauty.CBeautyStateChangeParam>();
             beautyParam.isActive = isActive;
-            beautyParam.entityId = m_petId;
+            beautyParam.entityId = m_beautyId;
             Global.g_eventDispatcher.DispatchEvent(EEventID.BeautyActive, beautyParam);
             CClassCacheManager.Delete(beautyParam);
 
             CPet.CPetStateChangeParam petParam = CClassCacheManager.New<CPet.CPetStateChangeParam>();
             petParam.isActive = isActive;
-            petParam.entityId = m_beautyId;
+            petParam.entityId = m_petId;
             Global.g_eventDispatcher.DispatchEvent(EEventID.PetActive, petParam);
             CClassCacheManager.Delete(petParam);
         }

@@ -501,5 +501,12 @@ namespace Tower
         ResAddBlacklist = 1242109,
         RECHARGE_EVENT = 1311107,           // chosen (reply to request 1312207)
         RES_UPDATE_NPC = 1341111,
+        ResSetPetActive = 2071101,          // chosen
+        ResChangePetShape = 2071102,        // chosen
+        ResChangeMountShape = 2071103,      // chosen
+        ResSetMountState = 2071104,         // chosen
+        ResChangePetMountShape = 2071105,   // chosen
+        ResSetBeautyActive = 2081101,
+        ResChangeBeautyShape = 2081102,
     }
 }
