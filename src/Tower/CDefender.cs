@@ -437,6 +437,7 @@ namespace Tower
                 StaticParam.ChangePropertyEventParam.m_result = result;
                 StaticParam.ChangePropertyEventParam.m_changeValue = changeValue;
                 StaticParam.ChangePropertyEventParam.m_entityId = GetEntityID();
+                Debuger.Log("属性变化", GetEntityType(), GetEntityID(), propertyType, GetPropertyWithType(propertyType), changeValue);
                 GetEventDispatcher().DispatchEvent(EEventID.ChangeProperty_Event, StaticParam.ChangePropertyEventParam);
             }
         }

@@ -884,7 +884,7 @@ namespace Tower
                     // gives a delta of 20. The current value is truncated to int before
                     // subtracting.
                     int delt = changeMsg.goodEvil - (int)CRole.GetInstance().GetPropertyWithType(CDefender.EPropertyType.GOODEVIL);
-                    CRole.GetInstance().ChangeProperty(CDefender.EPropertyType.GOODEVIL, CDefender.EPropertyFlag.BASE, (float)delt);
+                    CRole.GetInstance().ChangeProperty(CDefender.EPropertyType.GOODEVIL, CDefender.EPropertyFlag.BASE, delt);
                 }
 
             }
@@ -935,6 +935,7 @@ namespace Tower
                 if (mover != null)
                 {
                     mover.SetSpeed(changeMsg.speed);
+                    Debuger.Log("移动速度", mover.GetEntityType(), changeMsg.entityId, changeMsg.speed);
 
                     // Speed is set on any mover, but EscortingSpeedChange is dispatched only for
                     // the role. Its FloatParam goes back to the cache right after dispatch.
@@ -1024,6 +1025,7 @@ namespace Tower
                 if (entity != null)
                 {
                     entity.SetCompId(changeMsg.compId);
+                    Debuger.Log("阵营", entity.GetEntityType(), changeMsg.entityId, changeMsg.compId);
 
                 }
                 else
