@@ -83,6 +83,7 @@ public class EscortHangPoint : MonoBehaviour
         // Applies the bar sprite once for the current state, before any event arrives.
         _IsFriend(null);
         Global.g_eventDispatcher.AddEventListener(EEventID.CameraChangePos_Event, _CameraChangePos, this);
+        Debug.Log("挂点 Escort " + m_name + " " + m_transform.anchoredPosition);
     }
 
     private void _IsFriend(IParam param)
@@ -182,6 +183,7 @@ public class EscortHangPoint : MonoBehaviour
         // This covers both ChangeRelationships_Event and CameraChangePos_Event.
         Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
         gameObject.SetActive(false);
+        Debug.Log("挂点 Escort 归还 " + m_name + " " + m_transform.anchoredPosition);
         // References are cleared only after every listener is gone. Init must run again before the
         // marker can be reused.
         m_entity = null;

@@ -91,6 +91,7 @@ namespace Tower
         public void SetEscortState( bool flag )
         {
             m_escorting = flag;
+            Debuger.Log("护送状态", flag, m_entityId, m_mapId, m_pos);
 
             BoolParam param = CClassCacheManager.New<BoolParam>();
             param.value = flag;

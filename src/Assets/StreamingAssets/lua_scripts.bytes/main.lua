@@ -79,9 +79,12 @@ local function onMessage(id, code, content)
         end
         EntityToLuaTools.SetRoleSkills(skills, skills)
         -- The in-game views that nothing in C# opens: floating combat numbers (NumberAniWnd starts
-        -- itself, the script drives no C# window) and the ping.
+        -- itself, the script drives no C# window), the ping, and the floating exp/gold and
+        -- property gains (CExpAndGoldTips, CLevelTips start themselves too).
         OpenWindow("InGame/NumberAni", "wnd_numberAni")
         OpenWindow("InGame/PingWnd", "wnd_ping")
+        OpenWindow("InGame/ExpAndGoldTips", "wnd_expTips")
+        OpenWindow("InGame/LevelTips", "wnd_levelTips")
     end
 end
 
@@ -219,6 +222,11 @@ function GetTaskIdByType() return 0 end
 function GetNpcTaskState() return 0 end
 -- Talking to an NPC the role has come to (CNPC): no dialogue is drawn.
 function VisitNpc(spawerId) print("npc: talk at spawner " .. tostring(spawerId)) end
+-- The end of the role's escort (CEscortService) and of a gathering (CCollectionService): no
+-- reward or drop window is drawn.
+function OnEscorting(leftCount, rate, escortId) print("escort: " .. tostring(escortId) .. " delivered, rate " .. tostring(rate) .. ", " .. tostring(leftCount) .. " left") end
+function EscortCount(leftCount) print("escort: stopped, " .. tostring(leftCount) .. " left") end
+function OpenCollectionDropWnd(collectionId) print("collection: " .. tostring(collectionId) .. " gathered, its drop shown") end
 function GetBestMissBoss() return 0 end
 function GetBossRefreshTime() return 0 end
 function GetRoleGuildId() return "" end
