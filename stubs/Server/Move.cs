@@ -1,9 +1,9 @@
 // Stands in for the game server's moves (see Server.cs): it logs the role's start and stop
 // requests and keeps its position from them (the end of the path while it moves, the stop
 // position once it stops); with one client nobody else sees the role, so nothing is relayed
-// (START/STOP_MOVE_NOTICE are for the other clients in view). A monster walks a short way a few
-// seconds after each entry into the world: START_MOVE_NOTICE, then STOP_MOVE_NOTICE when it
-// arrives, sent from a timer in the layout CMapService reads them.
+// (START/STOP_MOVE_NOTICE are for the other clients in view), but its pet follows it (Role.cs). A
+// monster walks a short way a few seconds after each entry into the world: START_MOVE_NOTICE, then
+// STOP_MOVE_NOTICE when it arrives, sent from a timer in the layout CMapService reads them.
 using System;
 using System.IO;
 using System.Numerics;
@@ -30,6 +30,7 @@ public static partial class Server
         }
         Console.WriteLine("role starts moving along " + string.Join(" ", start.paths.ConvertAll(p => ToVector(p).ToString())));
         s_role.Pos = ToVector(start.paths[start.paths.Count - 1]);
+        PetFollows(s, start.paths.ConvertAll(ToVector));
     }
 
     static void StopMove(Stream s, byte[] payload)
@@ -41,6 +42,7 @@ public static partial class Server
         }
         s_role.Pos = ToVector(stop.stopPos);
         Console.WriteLine("role stops at " + s_role.Pos);
+        PetStops(s, s_role.Pos);
     }
 
     /// <summary>

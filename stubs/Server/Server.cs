@@ -248,6 +248,7 @@ public static partial class Server
         SendFriendList(s);
         ScheduleOtherPlayerLeave(s);
         ScheduleMonsterWalk(s);
+        EnterWithPet(s);
         Console.WriteLine("character " + role.Info.characterId + " entered map " + role.Info.curMainCityId + " at " + role.Pos);
     }
 
