@@ -85,9 +85,12 @@ local function onMessage(id, code, content)
         end
         EntityToLuaTools.SetRoleSkills(skills, skills)
         -- The in-game views that nothing in C# opens: floating combat numbers (NumberAniWnd starts
-        -- itself, the script drives no C# window) and the ping.
+        -- itself, the script drives no C# window), the ping, and the floating exp/gold and
+        -- property gains (CExpAndGoldTips, CLevelTips start themselves too).
         OpenWindow("InGame/NumberAni", "wnd_numberAni")
         OpenWindow("InGame/PingWnd", "wnd_ping")
+        OpenWindow("InGame/ExpAndGoldTips", "wnd_expTips")
+        OpenWindow("InGame/LevelTips", "wnd_levelTips")
     elseif id == RES_TASK_INFO then
         local data = pb.decode("Message.ResTaskInfo", content).data
         task = { id = data.taskId, type = data.taskType }
@@ -253,6 +256,11 @@ function VisitNpc(spawerId)
         task = nil
     end
 end
+-- The end of the role's escort (CEscortService) and of a gathering (CCollectionService): no
+-- reward or drop window is drawn.
+function OnEscorting(leftCount, rate, escortId) print("escort: " .. tostring(escortId) .. " delivered, rate " .. tostring(rate) .. ", " .. tostring(leftCount) .. " left") end
+function EscortCount(leftCount) print("escort: stopped, " .. tostring(leftCount) .. " left") end
+function OpenCollectionDropWnd(collectionId) print("collection: " .. tostring(collectionId) .. " gathered, its drop shown") end
 function GetBestMissBoss() return 0 end
 function GetBossRefreshTime() return 0 end
 function GetRoleGuildId() return "" end
