@@ -24,6 +24,7 @@ public static class LuaBinder
 		MonsterHangPointWndWrap.Register(L);
 		NetworkManagerWrap.Register(L);
 		OrderInfoWrap.Register(L);
+		OtherMsgHandlerWrap.Register(L);
 		PetHangPointWndWrap.Register(L);
 		PingWndWrap.Register(L);
 		PlayerTicklingWrap.Register(L);

@@ -74,17 +74,7 @@ public class MessageHandleWrap
 		{
 			ToLua.CheckArgsCount(L, 6);
 			MessageHandle messageHandle = (MessageHandle)ToLua.CheckObject(L, 1, typeof(MessageHandle));
-			bool toSharp = LuaDLL.luaL_checkboolean(L, 6);
-			int id;
-			int code;
-			object content;
-			int len;
-			messageHandle.GetMessage(out id, out code, out content, out len, toSharp);
-			LuaDLL.lua_pushinteger(L, id);
-			LuaDLL.lua_pushinteger(L, code);
-			ToLua.Push(L, content);
-			LuaDLL.lua_pushinteger(L, len);
-			return 4;
+			return PushMessage(L, messageHandle.GetMessage);
 		}
 		catch (Exception ex)
 		{
@@ -92,6 +82,27 @@ public class MessageHandleWrap
 		}
 
 		return returnValue;
+	}
+
+	internal delegate void MessageGetter(out int id, out int code, out object content, out int len, bool toSharp);
+
+	/// <summary>
+	/// Takes the next message for the side named by the sixth argument (toSharp) from a queue's
+	/// GetMessage and pushes id, code, content and len; OtherMsgHandlerWrap shares it.
+	/// </summary>
+	internal static int PushMessage(IntPtr L, MessageGetter getMessage)
+	{
+		bool toSharp = LuaDLL.luaL_checkboolean(L, 6);
+		int id;
+		int code;
+		object content;
+		int len;
+		getMessage(out id, out code, out content, out len, toSharp);
+		LuaDLL.lua_pushinteger(L, id);
+		LuaDLL.lua_pushinteger(L, code);
+		ToLua.Push(L, content);
+		LuaDLL.lua_pushinteger(L, len);
+		return 4;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -6,7 +6,7 @@
 // own Message contracts (protobuf) or, for the ids the client reads field by field, in the order
 // its handlers read them. Any other request is logged and ignored.
 //
-// Run: dotnet run --project stubs/Server -- <port>
+// Run: dotnet run --project stubs/Server -- <port> [<world port>]   (the world port is port + 1 if not given)
 //
 // Frames (see src/AsyncSocket.cs and src/SendPackageProcessor.cs; all header ints big-endian):
 //   client to server: int32 Length (header included), int64 Times, int32 Magic, int32 MsgId, payload
@@ -82,9 +82,10 @@ public static partial class Server
         int port;
         if (args.Length < 1 || !int.TryParse(args[0], out port))
         {
-            Console.Error.WriteLine("usage: Server <port>");
+            Console.Error.WriteLine("usage: Server <port> [<world port>]");
             return 1;
         }
+        StartWorldServer(args.Length > 1 ? int.Parse(args[1]) : port + 1);
         TcpListener listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
         Console.WriteLine("listening on 127.0.0.1:" + port);
@@ -248,6 +249,7 @@ public static partial class Server
         SendFriendList(s);
         ScheduleOtherPlayerLeave(s);
         ScheduleMonsterWalk(s);
+        ScheduleWorldServerInfo(s);
         Console.WriteLine("character " + role.Info.characterId + " entered map " + role.Info.curMainCityId + " at " + role.Pos);
     }
 

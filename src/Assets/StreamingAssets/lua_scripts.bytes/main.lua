@@ -11,6 +11,7 @@ local REQ_LOGIN, RES_LOGIN = 1002201, 1001201
 local REQ_CHARACTER_LIST, RES_CHARACTER_LIST = 1002202, 1001202
 local REQ_SELECT_CHARACTER, REQ_CREATE_CHARACTER = 1002203, 1002204
 local RES_PLAYER_INFO_TO_LUA = 1001208
+local MSG_WORLD_CONNECT, MSG_WORLD_DISCONNECT = 1007, 1008
 
 local server = nil
 local loginState = "none"
@@ -136,6 +137,17 @@ function Update(deltaTime, unscaledDeltaTime)
         if id == 0 then break end
         -- The socket's pooled buffer may be longer than the message.
         onMessage(id, code, content:sub(1, len))
+    end
+    -- The world connection (CMapService opens and closes it on the server's word): its connect and
+    -- disconnect are Lua's, and the C# messages queued behind them wait until they are taken.
+    if loginState == "ingame" then
+        local world = OtherMsgHandler.GetInstance()
+        while true do
+            local id, code = world:GetMessage(nil, nil, nil, nil, false)
+            if id == 0 then break end
+            if id == MSG_WORLD_CONNECT then print("world: connected (" .. code .. ")") end
+            if id == MSG_WORLD_DISCONNECT then print("world: disconnected (" .. code .. ")") end
+        end
     end
 end
 
