@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Tower;
@@ -143,9 +144,79 @@ public class NetworkTests
         }
     }
 
-    // Connects the world connection to the listener and takes its connect event (1007); a
-    // disconnect left by an earlier connection may come first.
-    static Socket ConnectWorld(TcpListener listener)
+    // The processor thread checks the last receipt each time it idles (every 100 ms at the most)
+    // against the wall clock; the receipt is moved back here as a received frame stamps it.
+    [Fact]
+    public void WithNothingReceivedFor180SecondsTheConnectionIsClosed()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        Socket server = null;
+        MethodInfo setHeartBeat = typeof(NetworkManager).GetMethod("SetHeartBeat", BindingFlags.NonPublic | BindingFlags.Instance);
+        try
+        {
+            server = ConnectWorld(listener);
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            setHeartBeat.Invoke(NetworkManager.GetOtherInstance(), new object[] { now - 175000 });
+            Thread.Sleep(300);
+            Assert.True(NetworkManager.GetOtherInstance().IsConnect());
+
+            setHeartBeat.Invoke(NetworkManager.GetOtherInstance(), new object[] { now - 181000 });
+            WaitForQueue(1);
+            var closed = Take(OtherMsgHandler.GetInstance(), false);
+            Assert.Equal((WorldDisconnect, 0), (closed.id, closed.code));
+            Assert.False(NetworkManager.GetOtherInstance().IsConnect());
+        }
+        finally
+        {
+            Disconnect(server, listener);
+        }
+    }
+
+    // As the game joins it: CMapService's listeners take the two messages as GameManagerInCS
+    // dispatches them; while the role is in the world, SendToGame sends over the world connection.
+    [Fact]
+    public void ResWorldServerInfoOpensTheWorldConnectionAndResLeaveWorldServerClosesIt()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        Socket server = null;
+        // The role's making reads the tables and the shared parameters.
+        Data.Containers.GameDataManager.Instance.loadAll();
+        StaticParam.Initialize();
+        CMapService.GetInstance().InitService();
+        try
+        {
+            server = ConnectWorld(listener, port => Dispatch(EEventID.ResWorldServerInfo, new Message.ResWorldServerInfo { ip = "127.0.0.1", port = port }));
+            Assert.True(CRole.GetInstance().isInWorld());
+            NetworkManager.GetInstance().SendToGame(1032101, new byte[] { 7 });
+            var sent = ReadClientFrame(server);
+            if (sent.id == Ping) sent = ReadClientFrame(server);
+            Assert.Equal((1032101, 7), (sent.id, (int)sent.payload.Single()));
+
+            Dispatch(EEventID.ResLeaveWorldServer, new Message.ResLeaveWorldServer());
+            Assert.False(CRole.GetInstance().isInWorld());
+            WaitForQueue(1);
+            Assert.Equal(WorldDisconnect, Take(OtherMsgHandler.GetInstance(), false).id);
+        }
+        finally
+        {
+            CMapService.GetInstance().UninitService();
+            CRole.GetInstance().setInWorld(false);
+            Disconnect(server, listener);
+        }
+    }
+
+    static void Dispatch<T>(EEventID id, T msg) where T : ProtoBuf.IExtensible
+    {
+        byte[] bytes = MessageTools.Serialize(msg);
+        StaticParam.NetowrkByte.m_content = bytes;
+        StaticParam.NetowrkByte.m_len = bytes.Length;
+        Global.g_eventDispatcher.DispatchEvent(id, StaticParam.NetowrkByte);
+        StaticParam.NetowrkByte.m_content = null;
+    }
+
+    // Connects the world connection to the listener (BeginConnect, or connect given the port) and
+    // takes its connect event (1007); a disconnect left by an earlier connection may come first.
+    static Socket ConnectWorld(TcpListener listener, Action<int> connect = null)
     {
         Environment.SetEnvironmentVariable("GAME_RUN_DIR", Path.Combine(Path.GetTempPath(), "net-" + Guid.NewGuid().ToString("N")));
         listener.Start();
@@ -155,7 +226,7 @@ public class NetworkTests
         Thread.Sleep(150);
         NetworkManager.GetOtherInstance().StartNetworkManager();
         handle.Clear();
-        handle.BeginConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        (connect ?? (port => handle.BeginConnect("127.0.0.1", port)))(((IPEndPoint)listener.LocalEndpoint).Port);
         Task<Socket> accept = listener.AcceptSocketAsync();
         Assert.True(accept.Wait(5000));
         accept.Result.ReceiveTimeout = 7000;
