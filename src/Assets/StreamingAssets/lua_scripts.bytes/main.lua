@@ -12,6 +12,7 @@ local REQ_CHARACTER_LIST, RES_CHARACTER_LIST = 1002202, 1001202
 local REQ_SELECT_CHARACTER, REQ_CREATE_CHARACTER = 1002203, 1002204
 local RES_PLAYER_INFO_TO_LUA = 1001208
 local RES_TASK_INFO, REQ_SUBMIT_TASK = 1111202, 111203
+local MSG_WORLD_CONNECT, MSG_WORLD_DISCONNECT = 1007, 1008
 
 local server = nil
 local loginState = "none"
@@ -149,6 +150,19 @@ function Update(deltaTime, unscaledDeltaTime)
         if id == 0 then break end
         -- The socket's pooled buffer may be longer than the message.
         onMessage(id, code, content:sub(1, len))
+    end
+    -- The world connection (CMapService opens and closes it on the server's word): its connect,
+    -- disconnect and Lua messages are Lua's, and the C# messages queued behind them wait until they
+    -- are taken.
+    if loginState == "ingame" then
+        local world = OtherMsgHandler.GetInstance()
+        while true do
+            local id, code, content, len = world:GetMessage(nil, nil, nil, nil, false)
+            if id == 0 then break end
+            if id == MSG_WORLD_CONNECT then print("world: connected (" .. code .. ")")
+            elseif id == MSG_WORLD_DISCONNECT then print("world: disconnected (" .. code .. ")")
+            else onMessage(id, code, content:sub(1, len)) end
+        end
     end
 end
 
