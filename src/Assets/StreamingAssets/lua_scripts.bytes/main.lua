@@ -174,7 +174,7 @@ function levelLoaded(level) end
 CWndFakeLoading = {
     WriteFileError = function() DownloadLoadingBridge.Singleton:OnChooseYes() end,
     NoNetError = function() DownloadLoadingBridge.Singleton:OnChooseYes() end,
-    SetDownloadProgress = function(loaded, total) end,
+    SetDownloadProgress = function(loaded, total) print("loading: " .. loaded .. " / " .. total .. " files") end,
 }
 
 -- What the C# asks of the game's screens (Tower.LuaBrigde); questions about Lua-side game state
@@ -209,7 +209,7 @@ end
 function GetPlayerIconName(job, transferLevel) return "" end
 function ShowTip(type, content) print("tip: " .. tostring(content)) end
 function IsLoading() return false end
-function ShowFakeLoading(show) end
+function ShowFakeLoading(show) print("loading: " .. (show and "shown" or "hidden")) end
 function CloseFakeLoading() end
 function ToggleAllUI(show) end
 function FriendRed(type, show) end
