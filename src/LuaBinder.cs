@@ -17,6 +17,7 @@ public static class LuaBinder
 		EntityToLuaToolsWrap.Register(L);
 		EntityTopHeadWndWrap.Register(L);
 		EscortHangPointWrap.Register(L);
+		FriendsWndWrap.Register(L);
 		GameManagerInCSWrap.Register(L);
 		GameRoleInfoWrap.Register(L);
 		LuaUIListenerWrap.Register(L);
@@ -70,6 +71,7 @@ public static class LuaBinder
 		Tower_StaticParam_COpenRevivalWndParamWrap.Register(L);
 		Tower_StaticParam_CPayInfoParamWrap.Register(L);
 		Tower_StaticParam_CPetEventParamWrap.Register(L);
+		Tower_StaticParam_CloseWndParamWrap.Register(L);
 		Tower_StaticParam_EventTypeParamWrap.Register(L);
 		Tower_StaticParam_FrindTipsParamWrap.Register(L);
 		Tower_StaticParam_GuildMsgStateWrap.Register(L);

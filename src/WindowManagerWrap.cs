@@ -4,7 +4,7 @@ using LuaInterface;
 /// <summary>
 /// Lua binding for WindowManager: reading Singleton builds the UI root ([GlobalUI_Root] with its
 /// canvas and layers) that HangPointManager and CJoystick find by path; AddToLayer puts a window
-/// under its layer.
+/// under its layer; canvasScaler is the root canvas's scaler that windows are started with.
 /// </summary>
 public class WindowManagerWrap
 {
@@ -14,6 +14,7 @@ public class WindowManagerWrap
 		L.RegFunction("AddToLayer", AddToLayer);
 		L.RegFunction("__tostring", Lua_ToString);
 		L.RegVar("Singleton", get_Singleton, null);
+		L.RegVar("canvasScaler", get_canvasScaler, null);
 		L.EndClass();
 	}
 
@@ -33,6 +34,24 @@ public class WindowManagerWrap
 		}
 
 		return returnValue;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int get_canvasScaler(IntPtr L)
+	{
+		object obj = null;
+
+		try
+		{
+			obj = ToLua.ToObject(L, 1);
+			WindowManager o = (WindowManager)obj;
+			ToLua.PushObject(L, o.canvasScaler);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, obj == null ? "attempt to index canvasScaler on a nil value" : e.Message);
+		}
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -163,18 +163,31 @@ CWndFakeLoading = {
 -- What the C# asks of the game's screens (Tower.LuaBrigde); questions about Lua-side game state
 -- get "no". A window is its prefab put under the UI root at the layer its WindowGroup names
 -- (Popup, WindowGroup's default, without one); the C# window its script drives is the component
--- named like the script ("InGame/EntityTopHeadWnd"), started through its Init with the
--- parameters the C# gave. Closing runs the C# window's Close where it has one and frees the object.
+-- named like the script ("InGame/EntityTopHeadWnd") or as WINDOW_CLASSES names it, started through
+-- its Init with the parameters the C# gave, or as WINDOW_CLASSES starts it. Closing dispatches
+-- CloseWnd with the window's id (the windows started with that id stop listening), runs the C#
+-- window's Close where it has one and frees the object.
+local WINDOW_CLASSES = {
+    -- The friends window: its id, the UI root's scaler and the role to chat with.
+    ["Mailfriend/wnd_friendDT"] = { class = "FriendsWnd", init = function(wnd, id, param)
+        wnd:Init(id, WindowManager.Singleton.canvasScaler, param.roleId)
+    end },
+}
 function OpenWindow(luaPath, prefabName, ...)
     nextWindowId = nextWindowId + 1
     local go = ResManager.Singleton:LoadObjSync(prefabName, nil, nil)
     local group = go:GetComponent("WindowGroup")
     local layer = group ~= nil and group.layerToInt or 4
     WindowManager.Singleton:AddToLayer(layer, go)
-    local wnd = go:GetComponent(luaPath:match("[^/]+$"))
+    local known = WINDOW_CLASSES[luaPath]
+    local wnd = go:GetComponent(known and known.class or luaPath:match("[^/]+$"))
     windows[nextWindowId] = { go = go, wnd = wnd, prefab = prefabName }
     print("window " .. nextWindowId .. ": " .. luaPath .. " " .. prefabName .. " on layer " .. layer)
-    if wnd ~= nil then wnd:Init(...) end
+    if wnd ~= nil and known then
+        known.init(wnd, nextWindowId, ...)
+    elseif wnd ~= nil then
+        wnd:Init(...)
+    end
     return nextWindowId
 end
 OpenWindow1 = OpenWindow
@@ -183,6 +196,9 @@ function CloseWindw(id)
     local window = windows[id]
     if window == nil then return end
     windows[id] = nil
+    local param = Tower.LuaParam.sCloseWndParam
+    param.m_id = id
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.CloseWnd, param)
     if window.wnd ~= nil and window.wnd.Close ~= nil then window.wnd:Close() end
     UnityEngine.GameObject.Destroy(window.go)
     ResManager.Singleton:ReturnObj(window.prefab)
