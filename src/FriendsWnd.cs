@@ -537,6 +537,7 @@ public class FriendsWnd : MonoBehaviour
         }
 
         string wenzi =  s_eventArgs.getArgs(index);
+        Debug.Log("friends window: link " + wenzi);
 
         ChatExtend.GetInstance().OnClikeText(wenzi);
         
@@ -1589,6 +1590,7 @@ public class FriendsWnd : MonoBehaviour
             // Row height is the text height plus the text offset. For example, a measured 48 with
             // m_textOffset 70 gives a row of 118.
             m_contentList.SetCellSize(m_contentList.GetCellLength() - 1, -1f, GetPreciseTextHeight(m_txt, fashionType, m_textOffset) + m_textOffset);
+            Debug.Log(string.Format("friends window: line from {0}, {1} x {2} laid out", msg.m_chatData.name, m_txt.preferredWidth, m_txt.preferredHeight));
         }
         else if (msg.m_chatData.msgType == 2)
         {

@@ -1,9 +1,12 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using Data.Containers;
 using LuaInterface;
+using Message;
 using Tower;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 using static World;
 
@@ -63,6 +66,65 @@ public class WindowTests
                 CEntityManager.GetInstance().ClearAllEntity();
             }
         }));
+    }
+
+    // The other player, a stranger chatting with the role, sends a private line with an emoji and
+    // a position link as the chat input writes them, then the server's private chat notice: the
+    // friends window opens through main.lua with its Init run, the contact's row is selected and
+    // its conversation shown; the link's click reports its data (a walk to that point); closing
+    // the window stops its listeners.
+    [Fact]
+    public void APrivateChatOpensTheFriendsWindowOnTheContactsConversationAndItsLinkReportsItsData()
+    {
+        InWorld(() => WithMainLua("", lua =>
+        {
+            Enter(1001, new Vector3(20, 0, 20));
+            // As the launcher's game manager starts them (another test's launcher may have left
+            // them listening).
+            FriendsService.GetInstance().UninitService();
+            FriendsService.GetInstance().InitService();
+            ChatService.GetInstance().UninitService();
+            ChatService.GetInstance().InitService();
+            try
+            {
+                var other = new FriendData { roleId = "200001", roleName = "路人", onlineState = 1, profession = 1, level = 1, offlineTime = "0" };
+                Receive(EEventID.ResAddStranger, new ResAddStranger { stranger = other });
+                const string line = "你好<material=image sprite=ui_bq_001 atlas=ui_expression w=30 h=30 ></material> "
+                    + "<color=#00FF00><material=underline c=#0000 event=click args=1+1001+22+0+18+1>[主城(22,18)]</material></color>";
+                Receive((EEventID)EServerMsgLowID.ResReceiveData, new ResReceiveData { entity = 301, data = new KChatData {
+                    senderId = "200001", name = "路人", receiverId = CRole.GetInstance().GetRoleId(), channel = (int)EChannelType.PrivateChat,
+                    msgType = (int)EChatMsgType.Text_Type, strContent = line, isRichText = true, isShowMsg = true, fashionType = -1, IconType = -1 } });
+                Receive(EEventID.ResPrivateChat, new ResPrivateChat { roleId = "200001" });
+                for (int i = 0; i < 10; i++) FrameLoop.Step(1f / 30);
+
+                FriendsWnd wnd = Layer(UILayer.Popup).GetComponentInChildren<FriendsWnd>();
+                Assert.NotNull(wnd);
+                Assert.Equal("200001", wnd.GetSelectRoleId());
+                Assert.Equal("与路人聊天", wnd.transform.Find("WindowContent/imgtips/right/nameBag/contenName").GetComponent<ZUIText>().text);
+                Transform cell = wnd.transform.Find("WindowContent/imgtips/right/contentList/Content").Cast<Transform>().Single(c => c.gameObject.activeSelf);
+                ZUIRichTextNew text = cell.Find("imgqipao/ZUIImageRichText").GetComponent<ZUIRichTextNew>();
+                // The emoji takes its 30 x 30 box in the line (t_global 19066); the link is one node.
+                Assert.Equal(new Vector2(30, 30), text.GetComponentsInChildren<ZUIImage>().Single().rectTransform.sizeDelta);
+
+                Vector3 target = Vector3.zero;
+                Global.g_eventDispatcher.AddEventListener(EEventID.InputMoveEvent, p => target = ((CAIMoveParam)p).targetPos, this);
+                Transform link = text.transform.Find("Link");
+                ExecuteEvents.Execute(text.gameObject, new PointerEventData(EventSystem.current) { position = link.TransformPoint(((RectTransform)link).rect.center) }, ExecuteEvents.pointerClickHandler);
+                Assert.Equal(new Vector3(22, 0, 18), target);
+
+                // Closing tells the windows the id the window was started with.
+                int closed = -1;
+                Global.g_eventDispatcher.AddEventListener(EEventID.CloseWnd, p => closed = ((StaticParam.CloseWndParam)p).m_id, this);
+                LuaBrigde.GetInstance().CloseWindw(1);
+                Assert.Equal(wnd.m_id, closed);
+            }
+            finally
+            {
+                Global.g_eventDispatcher.RemoveEventListenerOfObj(this);
+                ChatService.GetInstance().UninitService();
+                FriendsService.GetInstance().UninitService();
+            }
+        }), s_windowManager);
     }
 
     [Fact]

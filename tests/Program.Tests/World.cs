@@ -2,6 +2,7 @@ using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -69,7 +70,8 @@ static class World
     }
 
     // In a run, the map service listening and the role made from its PLAYER_INFO; not yet on a map.
-    public static void InWorld(Action test) => InRun(() =>
+    // The singletons given are made fresh too.
+    public static void InWorld(Action test, params FieldInfo[] singletons) => InRun(() =>
     {
         CMapService.GetInstance().InitService();
         try
@@ -87,7 +89,7 @@ static class World
             CRole.GetInstance().DestoryMe();
             CMapService.GetInstance().UninitService();
         }
-    }, s_singletons);
+    }, s_singletons.Concat(singletons).ToArray());
 
     // The role made from its PLAYER_INFO as the server sends it.
     public static void CreateRole()
