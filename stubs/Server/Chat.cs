@@ -3,7 +3,10 @@
 // (current-map lines are shown over the sender's entity). A private line is for its receiver; with
 // one client at a time the receiver's client is not there, so it comes back to the sender as if
 // the receiver had sent it to it (sender and receiver swapped). A private line to a role nobody has
-// is refused with a system line (Friends.cs finds roles and writes refusals).
+// is refused with a system line (Friends.cs finds roles and writes refusals). The other player
+// (World.cs) whispers to the role a few seconds after it enters the world: a private line with an
+// emoji and a link to where it stands, written as the chat input writes them (ChatTools), then the
+// private chat notice (ResPrivateChat) that opens the chat with it.
 using System;
 using System.IO;
 using Message;
@@ -11,6 +14,32 @@ using Message;
 public static partial class Server
 {
     static readonly bool chatRegistered = On((int)EMessageLowID.MSG_IN_GMSRV_CHAT_SEND_V2, SendChat);
+
+    const int WhisperMs = 5000;                 // after entering the world
+    const int WhisperNoticeMs = 1000;           // after the line
+    const string PositionLinkColor = "#00FF00"; // t_global 10119
+
+    static void OtherPlayerWhispers(Stream s, Role role)
+    {
+        Later(WhisperMs, () => {
+            string link = ChatTools.CreateChatHyperlink(
+                "[主城(" + OtherPlayerPos.X + "," + OtherPlayerPos.Z + ")]",
+                "1+" + MapId + "+" + OtherPlayerPos.X + "+" + OtherPlayerPos.Y + "+" + OtherPlayerPos.Z + "+" + LineId,
+                PositionLinkColor);
+            KChatData data = new KChatData {
+                senderId = OtherPlayerRoleId, name = OtherPlayerName, occupation = OtherPlayerProfession, level = OtherPlayerLevel,
+                receiverId = role.Info.characterId, receiverName = role.Info.characterName, channel = (int)EChannelType.PrivateChat,
+                msgType = (int)EChatMsgType.Text_Type, strContent = "你好" + ChatTools.CreateChatImageNew("ui_bq_001") + " " + link,
+                isRichText = true, isShowMsg = true, fashionType = -1, IconType = -1, bytesContent = new byte[1],
+            };
+            SendProto(s, (int)ResReceiveData.MsgID.eMsgID, new ResReceiveData { data = data, entity = OtherPlayerEntityId });
+            Console.WriteLine("chat on channel " + data.channel + " from " + data.senderId + " " + data.name + ": " + data.strContent);
+            Later(WhisperNoticeMs, () => {
+                SendProto(s, (int)ResPrivateChat.MsgID.eMsgID, new ResPrivateChat { roleId = OtherPlayerRoleId });
+                Console.WriteLine("private chat from " + OtherPlayerRoleId + " to " + role.Info.characterId);
+            });
+        });
+    }
 
     static void SendChat(Stream s, byte[] payload)
     {

@@ -247,6 +247,7 @@ public static partial class Server
         ShowGate(s);
         SendFriendList(s);
         ScheduleMonsterWalk(s);
+        OtherPlayerWhispers(s, role);
         Console.WriteLine("character " + role.Info.characterId + " entered map " + role.Info.curMainCityId + " at " + role.Pos);
     }
 
