@@ -2,7 +2,7 @@
 // keys of its own. The console it runs from stands in for its devices: the host hands on each line
 // typed there (Feed, from any thread) and the frame loop acts on it at the start of the next frame:
 //   axis <name> <value>   holds a keyboard axis ("Horizontal", "Vertical") at the value
-//   click <object path>   a pointer click on the active object at that path (as GameObject.Find)
+//   click <object path>   a pointer click on the centre of the active object at that path (as GameObject.Find)
 //   pause | resume        the system suspends or resumes the player (OnApplicationPause)
 //   quit                  closes the player
 using System;
@@ -43,9 +43,15 @@ namespace UnityEngine
 						s_axes[axis[0]] = axis.Length > 1 && float.TryParse(axis[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : 0f;
 						break;
 					case "click":
+						// The pointer is at the object's centre (a screen point with no camera, as
+						// RectTransformUtility reads one); the click goes to the object or, as the input
+						// module sends it, to the nearest object above it that takes clicks.
 						GameObject target = GameObject.Find(arg);
 						var data = new PointerEventData(EventSystem.current) { pointerPress = target };
-						if (!ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler)) Debug.Log("input: nothing to click at " + arg);
+						if (target != null && target.transform is RectTransform rect) data.position = rect.TransformPoint(rect.rect.center);
+						Transform handler = target != null ? target.transform : null;
+						while (handler != null && !ExecuteEvents.Execute(handler.gameObject, data, ExecuteEvents.pointerClickHandler)) handler = handler.parent;
+						if (handler == null) Debug.Log("input: nothing to click at " + arg);
 						break;
 					case "pause":
 					case "resume":
