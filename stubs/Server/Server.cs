@@ -250,6 +250,7 @@ public static partial class Server
         ScheduleMonsterWalk(s);
         EnterWithPet(s);
         ScheduleWorldServerInfo(s);
+        OtherPlayerWhispers(s, role);
         Console.WriteLine("character " + role.Info.characterId + " entered map " + role.Info.curMainCityId + " at " + role.Pos);
     }
 
