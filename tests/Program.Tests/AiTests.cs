@@ -200,29 +200,20 @@ public class AiTests
         }));
     }
 
-    // A task to talk to the NPC of spawner 2 on map 1002, handed in there (deliver type 2), sent as
-    // the task screen sends it.
-    const string TaskOrder = @"
-function order()
-    local p = Tower.LuaParam.RoleTaskParam
-    p.evtId = Tower.EEventID.InputTaskEvent
-    p.taskType = 1
-    p.taskId = 1
-    p.taskScriptType = 10705
-    p.deliverType = 2
-    p.deliverNpcId = 2
-    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.InputTaskEvent, p)
-end";
-
+    // The server gives the first main task (ResTaskInfo, Lua's): main.lua's task 1, to talk to the
+    // NPC of spawner 2 on map 1002 and hand it in there. The idle new role goes to do it instead of
+    // hanging up (CRoleIdleActivity asks Lua's AutoGoFirstTaskAI), through the gate.
     [Fact]
-    public void ATaskOrderWalksTheRoleThroughTheGateToItsNpcOnTheOtherMap()
+    public void TheIdleNewRoleDoesItsMainTaskThroughTheGateToItsNpcOnTheOtherMapAndHandsItIn()
     {
-        InWorld(() => WithMainLua(TaskOrder, lua => WithServer(request =>
+        InWorld(() => WithMainLua("", lua => OnServer(main => WithServer(request =>
         {
             var gate = new Vector3(20, 0, 40);
             Enter(1001, Start, new Payload().Empty(5).Gates((601, gate)).Empty(5));
             HangUp();
-            using (LuaFunction order = lua.GetFunction("order")) order.Call();
+            Reply(main, (int)Message.ResTaskInfo.MsgID.eMsgID, MessageTools.Serialize(new Message.ResTaskInfo { data = new Message.KTaskData { taskId = 1, taskType = 1 } }));
+            using (LuaFunction update = lua.GetFunction("Update"))
+                Run(4, () => { update.Call(0f, 0f); return Top is CAIVisitNPCTask; });
             Assert.IsType<CAIVisitNPCTask>(Top);
 
             Run(6, () => Role.GetPosition() == gate);
@@ -239,7 +230,11 @@ end";
             Assert.Null(Top);
             Assert.InRange(Vector3.Distance(Role.GetPosition(), npc), 0.5f, 1.5f);
             Assert.Equal(202, CPlayerInput.GetInstance().GetCurrentTarget().GetEntityID());
-        })));
+            // Talking to it hands the task in.
+            Run(1);
+            byte[] submit = request((int)Message.ReqSubmitTask.MsgID.eMsgID);
+            Assert.Equal(1, MessageTools.deserialize<Message.ReqSubmitTask>(submit, submit.Length).type);
+        }))));
     }
 
     [Fact]
