@@ -109,7 +109,6 @@ public class CAIDungeon:Tower.CAIBase
 	       p.doOffset = offset;
 		   p.showTranfor = true;
 	       _StartInnerAI<Tower.CAIMove>(Tower.EAIType.Move, p);
-		   Tower.CClassCacheManager.Delete(ref p);
 	    }
 	}
 

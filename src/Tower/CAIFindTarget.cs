@@ -201,7 +201,6 @@ namespace Tower
                 param.showTranfor = true;
 
                 _StartInnerAI<CAIMove>(EAIType.Move, param);
-                CClassCacheManager.Delete(ref param);
             }
             else
             {

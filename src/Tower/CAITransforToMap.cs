@@ -72,7 +72,7 @@ namespace Tower
             }
             else
             {
-                mapBean = ConfigBean.getBean<Data.Beans.t_mapBean, int>(CMap.GetInstance().GetMapID());
+                mapBean = ConfigBean.getBean<Data.Beans.t_mapBean, int>(m_mapId);
                 if (null != mapBean && mapBean.t_use_transmission != 1)
                 {
                     languageId = 105277;

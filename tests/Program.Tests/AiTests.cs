@@ -258,7 +258,8 @@ public class AiTests
     }
 
     // The stack: an event's AI goes on top and the one below waits; it carries on when the top one
-    // ends, unless the event's t_role_ai row lists its type (row 101, a move: "1+2+5").
+    // ends, unless the event's t_role_ai row lists its type (row 101, a move: "1+2+5"). A transfer
+    // that needs no teleport or may not have one ends at once.
     [Fact]
     public void AnEventPushesItsAiOverTheTopAndStopsTheTypesItsRowLists()
     {
@@ -274,6 +275,12 @@ public class AiTests
             transfer.mapId = 1001;
             Global.g_eventDispatcher.DispatchEvent(EEventID.InputTransforMap, transfer);
             Assert.IsType<CAITransforToMap>(Top);
+            Run(0.1f);
+            Assert.Same(hangUp, Top);
+            // So does one to a map that takes no teleports (tip 105277).
+            AddMap(9102).t_use_transmission = 0;
+            transfer.mapId = 9102;
+            Global.g_eventDispatcher.DispatchEvent(EEventID.InputTransforMap, transfer);
             Run(0.1f);
             Assert.Same(hangUp, Top);
 
