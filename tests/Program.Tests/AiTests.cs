@@ -212,8 +212,13 @@ public class AiTests
             Enter(1001, Start, new Payload().Empty(5).Gates((601, gate)).Empty(5));
             HangUp();
             Reply(main, (int)Message.ResTaskInfo.MsgID.eMsgID, MessageTools.Serialize(new Message.ResTaskInfo { data = new Message.KTaskData { taskId = 1, taskType = 1 } }));
+            // It comes over the network: main.lua takes it in its Update, within a few real seconds.
             using (LuaFunction update = lua.GetFunction("Update"))
-                Run(4, () => { update.Call(0f, 0f); return Top is CAIVisitNPCTask; });
+                for (DateTime until = DateTime.UtcNow.AddSeconds(5); !(Top is CAIVisitNPCTask) && DateTime.UtcNow < until; Thread.Sleep(10))
+                {
+                    update.Call(0f, 0f);
+                    Run(0.1f);
+                }
             Assert.IsType<CAIVisitNPCTask>(Top);
 
             Run(6, () => Role.GetPosition() == gate);
