@@ -4,7 +4,7 @@
 // one client at a time the receiver's client is not there, so it comes back to the sender as if
 // the receiver had sent it to it (sender and receiver swapped). A private line to a role nobody has
 // is refused with a system line (Friends.cs finds roles and writes refusals). The other player
-// (World.cs) whispers to the role a few seconds after it enters the world: a private line with an
+// (World.cs) whispers to the role a while after it enters the world: a private line with an
 // emoji and a link to where it stands, written as the chat input writes them (ChatTools), then the
 // private chat notice (ResPrivateChat) that opens the chat with it.
 using System;
@@ -15,7 +15,7 @@ public static partial class Server
 {
     static readonly bool chatRegistered = On((int)EMessageLowID.MSG_IN_GMSRV_CHAT_SEND_V2, SendChat);
 
-    const int WhisperMs = 5000;                 // after entering the world
+    const int WhisperMs = 25000;                // after entering the world
     const int WhisperNoticeMs = 1000;           // after the line
     const string PositionLinkColor = "#00FF00"; // t_global 10119
 

@@ -2,7 +2,9 @@
 // keys of its own. The console it runs from stands in for its devices: the host hands on each line
 // typed there (Feed, from any thread) and the frame loop acts on it at the start of the next frame:
 //   axis <name> <value>   holds a keyboard axis ("Horizontal", "Vertical") at the value
-//   click <object path>   a pointer click on the centre of the active object at that path (as GameObject.Find)
+//   click <object path>   a pointer click on the centre of the active object at that path (as GameObject.Find); on
+//                         an object of the scene (no RectTransform), the mouse is pressed where the main camera
+//                         shows it and let go on the next frame
 //   pause | resume        the system suspends or resumes the player (OnApplicationPause)
 //   quit                  closes the player
 using System;
@@ -15,18 +17,20 @@ namespace UnityEngine
 {
 	public static class Input
 	{
-		public static Vector3 mousePosition => Vector3.zero;
+		public static Vector3 mousePosition => s_mouse;
 		public static int touchCount => 0;
 
 		public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
-		public static bool GetMouseButton(int button) => false;
-		public static bool GetMouseButtonDown(int button) => false;
-		public static bool GetMouseButtonUp(int button) => false;
+		public static bool GetMouseButton(int button) => button == 0 && Time.frameCount == s_pressFrame;
+		public static bool GetMouseButtonDown(int button) => button == 0 && Time.frameCount == s_pressFrame;
+		public static bool GetMouseButtonUp(int button) => button == 0 && Time.frameCount == s_pressFrame + 1;
 		public static bool GetKeyDown(KeyCode key) => false;
 		public static float GetAxis(string axisName) => s_axes.TryGetValue(axisName, out float value) ? value : 0f;
 
 		static readonly ConcurrentQueue<string> s_lines = new ConcurrentQueue<string>();
 		static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
+		static Vector3 s_mouse;
+		static int s_pressFrame = -2;
 
 		public static void Feed(string line) => s_lines.Enqueue(line);
 
@@ -47,6 +51,12 @@ namespace UnityEngine
 						// RectTransformUtility reads one); the click goes to the object or, as the input
 						// module sends it, to the nearest object above it that takes clicks.
 						GameObject target = GameObject.Find(arg);
+						if (target != null && !(target.transform is RectTransform) && Camera.main != null)
+						{
+							s_mouse = Camera.main.WorldToScreenPoint(target.transform.position);
+							s_pressFrame = Time.frameCount;
+							break;
+						}
 						var data = new PointerEventData(EventSystem.current) { pointerPress = target };
 						if (target != null && target.transform is RectTransform rect) data.position = rect.TransformPoint(rect.rect.center);
 						Transform handler = target != null ? target.transform : null;

@@ -120,30 +120,34 @@ namespace UnityEngine.UI
 	public class GraphicRaycaster : UIBehaviour
 	{
 		// The enabled graphics of this canvas that take raycasts and hold the point; depth is the drawing order
-		// within the root canvas. The camera is the canvas's, except for screen-space overlay.
+		// within the root canvas. A canvas (screen space, the only kind) covers the screen: its origin at the
+		// screen's centre, a unit a pixel over its scale factor; nothing is placed before its camera.
 		internal void Raycast(PointerEventData eventData, List<RaycastResult> results)
 		{
 			Canvas canvas = GetComponent<Canvas>();
 			if (canvas == null) return;
-			Camera cam = canvas.renderMode == RenderMode.ScreenSpaceOverlay ? null : canvas.worldCamera;
+			Camera cam = null;
+			Vector2 pixel = eventData.position;
+			Vector2 point = canvas.rootCanvas.transform.TransformPoint(new Vector3(pixel.x - Screen.width / 2f, pixel.y - Screen.height / 2f) / canvas.rootCanvas.scaleFactor);
 			int order = canvas.SortingOrder;
 			Graphic[] all = canvas.rootCanvas.GetComponentsInChildren<Graphic>();
 			for (int i = 0; i < all.Length; i++)
 			{
 				Graphic g = all[i];
-				if (g.enabled && g.m_RaycastTarget && g.canvas == canvas && Hit(g.rectTransform, eventData.position, cam))
+				if (g.enabled && g.m_RaycastTarget && g.canvas == canvas && Hit(g.rectTransform, point, cam))
 					results.Add(new RaycastResult { gameObject = g.gameObject, depth = i, sortingOrder = order });
 			}
 		}
 
-		// Inside the rect and every enclosing Mask or RectMask2D, and no enclosing CanvasGroup (up to one that
-		// ignores its parents) blocks raycasts.
+		// Inside the rect and every enclosing Mask or RectMask2D, no enclosing object scaled to nothing, and no
+		// enclosing CanvasGroup (up to one that ignores its parents) blocks raycasts.
 		static bool Hit(RectTransform rect, Vector2 point, Camera cam)
 		{
 			if (!RectTransformUtility.RectangleContainsScreenPoint(rect, point, cam)) return false;
 			bool groups = true;
 			for (Transform t = rect; t != null; t = t.parent)
 			{
+				if (t.localScale.x == 0f || t.localScale.y == 0f) return false;
 				CanvasGroup g = t.GetComponent<CanvasGroup>();
 				if (groups && g != null && g.enabled)
 				{
