@@ -48,25 +48,14 @@ public static partial class Server
         int dropId = monsterId + DropIdBase;
         s_drops[dropId] = pos;
         SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, w => {
-            // Counts of players, monsters, NPCs and pets, then the goods.
-            for (int i = 0; i < 4; i++)
-            {
-                w.Write((short)0);
-            }
-            w.Write((short)1);
-            w.Write((short)dropId);
-            w.Write(DropItemId);
-            WriteEntity(w, dropId, pos);
+            // No players, monsters, NPCs or pets; the goods.
+            OneEntry(w, 4, dropId, DropItemId, pos);
             // CGoods: dropper, drop animation (1: play), owner count, owners' role ids.
             w.Write(monsterId);
             w.Write(1);
             w.Write((short)1);
             WriteString(w, s_role.Info.characterId);
-            // Counts of the kinds after the goods.
-            for (int i = 0; i < 6; i++)
-            {
-                w.Write((short)0);
-            }
+            NoEntries(w, 6);
         });
         Console.WriteLine("monster " + monsterId + " dropped item " + DropItemId + " as " + dropId + " at " + pos);
     }
@@ -96,19 +85,9 @@ public static partial class Server
     {
         s_mapId = MapId;
         SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, w => {
-            // Counts of players, monsters, NPCs, pets and goods, then the gates.
-            for (int i = 0; i < 5; i++)
-            {
-                w.Write((short)0);
-            }
-            w.Write((short)1);
-            w.Write((short)GateEntityId);
-            w.Write(GateTemplateId);
-            WriteEntity(w, GateEntityId, GatePos);
-            for (int i = 0; i < 5; i++)
-            {
-                w.Write((short)0);
-            }
+            // No players, monsters, NPCs, pets or goods; the gate.
+            OneEntry(w, 5, GateEntityId, GateTemplateId, GatePos);
+            NoEntries(w, 5);
         });
     }
 
@@ -128,22 +107,14 @@ public static partial class Server
             direction = ToKVector(Facing), lineId = LineId, worldServeId = WorldServerId,
         });
         SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, w => {
-            // Counts of players and monsters, then the NPCs.
-            w.Write((short)0);
-            w.Write((short)0);
-            w.Write((short)1);
-            w.Write((short)FieldNpcEntityId);
-            w.Write(NpcTemplateId);
-            WriteEntity(w, FieldNpcEntityId, FieldNpcPos);
+            // No players or monsters; the NPC.
+            OneEntry(w, 2, FieldNpcEntityId, NpcTemplateId, FieldNpcPos);
             // CNPC: function ids, spawner id, extra data, interaction flags.
             WriteString(w, "");
             w.Write(FieldNpcSpawnerId);
             WriteString(w, "");
             w.Write(0);
-            for (int i = 0; i < 8; i++)
-            {
-                w.Write((short)0);
-            }
+            NoEntries(w, 8);
         });
         Console.WriteLine("character " + s_role.Info.characterId + " went through gate " + gateId + " to map " + FieldMapId + " at " + FieldArrival);
     }

@@ -62,7 +62,7 @@ public static partial class Server
         SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, w => {
             // No players, monsters or NPCs; the pet.
             OneEntry(w, 3, PetEntityId, PetSkinId, s_petPos);
-            WriteMover(w, RoleSpeed);
+            WriteMover(w, RoleHp, 1, RoleCamp, RoleSpeed);
             // CAttacker: skill count; CPet: active, owner, mount shape (0: none).
             w.Write((short)0);
             w.Write((byte)1);
@@ -80,46 +80,6 @@ public static partial class Server
         Later(MountMs, () => Mount(s));
         Later(RoleChangeMs, () => ChangeRole(s));
         Later(EscortMs, () => StartEscort(s));
-    }
-
-    /// <summary>
-    /// Zero counts for kinds of the screen list with no entry.
-    /// </summary>
-    static void NoEntries(BinaryWriter w, int kinds)
-    {
-        for (int i = 0; i < kinds; i++)
-        {
-            w.Write((short)0);
-        }
-    }
-
-    /// <summary>
-    /// After kindsBefore empty kinds, one entry: its Int16 id, template id and CEntity's fields.
-    /// </summary>
-    static void OneEntry(BinaryWriter w, int kindsBefore, int id, int templateId, Vector3 pos)
-    {
-        NoEntries(w, kindsBefore);
-        w.Write((short)1);
-        w.Write((short)id);
-        w.Write(templateId);
-        WriteEntity(w, id, pos);
-    }
-
-    /// <summary>
-    /// CDefender (current HP, max HP, level, camp, buff count) and CMover (speed, fly time, fly
-    /// skill id, path point count) of a pet or an escort.
-    /// </summary>
-    static void WriteMover(BinaryWriter w, int speed)
-    {
-        w.Write(RoleHp);
-        w.Write(RoleHp);
-        w.Write(1);
-        w.Write(RoleCamp);
-        w.Write((short)0);
-        w.Write(speed);
-        w.Write(0);
-        w.Write(0);
-        w.Write((short)0);
     }
 
     static void Mount(Stream s)
@@ -217,7 +177,7 @@ public static partial class Server
         SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, w => {
             // No players, monsters, NPCs, pets, goods or gates; the escort.
             OneEntry(w, 6, EscortEntityId, EscortTemplateId, EscortPath[0]);
-            WriteMover(w, EscortSpeed);
+            WriteMover(w, RoleHp, 1, RoleCamp, EscortSpeed);
             WriteString(w, s_role.Info.characterName);
             w.Write(RoleEntityId);
             NoEntries(w, 4);

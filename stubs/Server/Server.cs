@@ -274,6 +274,46 @@ public static partial class Server
     static readonly JsonSerializerOptions RoleDataOptions = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
     /// <summary>
+    /// Zero counts for kinds of the screen list with no entry.
+    /// </summary>
+    static void NoEntries(BinaryWriter w, int kinds)
+    {
+        for (int i = 0; i < kinds; i++)
+        {
+            w.Write((short)0);
+        }
+    }
+
+    /// <summary>
+    /// After kindsBefore empty kinds, one entry: its Int16 id, template id and CEntity's fields.
+    /// </summary>
+    static void OneEntry(BinaryWriter w, int kindsBefore, int id, int templateId, Vector3 pos)
+    {
+        NoEntries(w, kindsBefore);
+        w.Write((short)1);
+        w.Write((short)id);
+        w.Write(templateId);
+        WriteEntity(w, id, pos);
+    }
+
+    /// <summary>
+    /// CDefender (current HP, max HP, level, camp, buff count) and CMover (speed, fly time, fly
+    /// skill id, path point count) of a monster, pet or escort at full HP.
+    /// </summary>
+    static void WriteMover(BinaryWriter w, float hp, int level, long camp, int speed)
+    {
+        w.Write(hp);
+        w.Write(hp);
+        w.Write(level);
+        w.Write(camp);
+        w.Write((short)0);
+        w.Write(speed);
+        w.Write(0);
+        w.Write(0);
+        w.Write((short)0);
+    }
+
+    /// <summary>
     /// ADD_SCREEN_ENTITY_LIST: an Int16 count per kind, in the order CMapService's constructor
     /// queues them (player, monster, NPC, pet, goods, transfer gate, escort, collection, statue,
     /// fly board, beauty); each entry is an Int16 id, an Int32 template id, then what the kind's
@@ -289,17 +329,7 @@ public static partial class Server
             w.Write((short)m.Id);
             w.Write(m.Id == BossMonsterId ? BossTemplateId : MonsterTemplateId);
             WriteEntity(w, m.Id, m.Pos);
-            // CDefender: current HP, max HP, level, camp, buff count.
-            w.Write(MonsterHp);
-            w.Write(MonsterHp);
-            w.Write(MonsterLevel);
-            w.Write(MonsterCamp);
-            w.Write((short)0);
-            // CMover: speed, fly time, fly skill id, path point count.
-            w.Write(MonsterSpeed);
-            w.Write(0);
-            w.Write(0);
-            w.Write((short)0);
+            WriteMover(w, MonsterHp, MonsterLevel, MonsterCamp, MonsterSpeed);
             // CAttacker: skill count.
             w.Write((short)0);
             // CMonster: has an owner, owner id, fury, exclusive role name.
@@ -308,19 +338,13 @@ public static partial class Server
             w.Write(0);
             WriteString(w, "");
         }
-        w.Write((short)1);
-        w.Write((short)NpcEntityId);
-        w.Write(NpcTemplateId);
-        WriteEntity(w, NpcEntityId, NpcPos);
+        OneEntry(w, 0, NpcEntityId, NpcTemplateId, NpcPos);
         // CNPC: function ids, spawner id, extra data, interaction flags.
         WriteString(w, "");
         w.Write(NpcSpawnerId);
         WriteString(w, "");
         w.Write(0);
-        for (int i = 0; i < 8; i++)
-        {
-            w.Write((short)0);
-        }
+        NoEntries(w, 8);
     }
 
     /// <summary>
@@ -356,18 +380,7 @@ public static partial class Server
         hp -= damage;
         s_monsterHp[target] = hp;
         Console.WriteLine("skill " + req.skillID + " hits " + target + ", HP " + hp);
-        SendBinary(s, (int)ResUseEffect.MsgID.eMsgID, w => {
-            // Attacker, effect id, defender, max HP, HP change, HP before the hit (the client sets
-            // it, then applies the change), critical, attacker HP change.
-            w.Write(RoleEntityId);
-            w.Write(SkillEffectId);
-            w.Write(target);
-            w.Write(MonsterHp);
-            w.Write(-damage);
-            w.Write(hp + damage);
-            w.Write((short)0);
-            w.Write(0f);
-        });
+        SendHit(s, RoleEntityId, target, MonsterHp, damage, hp + damage);
         HitBuff(s);
         if (hp <= 0)
         {
@@ -379,6 +392,24 @@ public static partial class Server
                 OtherPlayerStrikes(s);
             }
         }
+    }
+
+    /// <summary>
+    /// ResUseEffect: attacker, effect id, defender, max HP, HP change, HP before the hit (the client
+    /// sets it, then applies the change), critical, attacker HP change.
+    /// </summary>
+    static void SendHit(Stream s, int attacker, int target, float maxHp, float damage, float hpBefore)
+    {
+        SendBinary(s, (int)ResUseEffect.MsgID.eMsgID, w => {
+            w.Write(attacker);
+            w.Write(SkillEffectId);
+            w.Write(target);
+            w.Write(maxHp);
+            w.Write(-damage);
+            w.Write(hpBefore);
+            w.Write((short)0);
+            w.Write(0f);
+        });
     }
 
     static T Read<T>(byte[] payload) where T : ProtoBuf.IExtensible

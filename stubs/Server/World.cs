@@ -84,16 +84,7 @@ public static partial class Server
     static void OtherPlayerStrikes(Stream s)
     {
         Later(OtherPlayerStrikeMs, () => {
-            SendBinary(s, (int)Message.ResUseEffect.MsgID.eMsgID, w => {
-                w.Write(OtherPlayerEntityId);
-                w.Write(SkillEffectId);
-                w.Write(RoleEntityId);
-                w.Write(RoleHp);
-                w.Write(-OtherPlayerDamage);
-                w.Write(RoleHp);
-                w.Write((short)0);
-                w.Write(0f);
-            });
+            SendHit(s, OtherPlayerEntityId, RoleEntityId, RoleHp, OtherPlayerDamage, RoleHp);
             Console.WriteLine("player " + OtherPlayerEntityId + " strikes the role");
             ScheduleOtherPlayerLeave(s);
         });
