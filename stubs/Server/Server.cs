@@ -298,7 +298,7 @@ public static partial class Server
 
     /// <summary>
     /// CDefender (current HP, max HP, level, camp, buff count) and CMover (speed, fly time, fly
-    /// skill id, path point count) of a monster, pet or escort at full HP.
+    /// skill id, path point count) of a player, monster, pet or escort at full HP.
     /// </summary>
     static void WriteMover(BinaryWriter w, float hp, int level, long camp, int speed)
     {

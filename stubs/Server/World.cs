@@ -30,17 +30,7 @@ public static partial class Server
     {
         w.Write((short)OtherPlayerEntityId);
         WriteEntity(w, OtherPlayerEntityId, OtherPlayerPos);
-        // CDefender: current HP, max HP, level, camp, buff count.
-        w.Write(RoleHp);
-        w.Write(RoleHp);
-        w.Write(OtherPlayerLevel);
-        w.Write(RoleCamp);
-        w.Write((short)0);
-        // CMover: speed, fly time, fly skill id, path point count.
-        w.Write(RoleSpeed);
-        w.Write(0);
-        w.Write(0);
-        w.Write((short)0);
+        WriteMover(w, RoleHp, OtherPlayerLevel, RoleCamp, RoleSpeed);
         // CAttacker: skill count.
         w.Write((short)0);
         // CPlayer: profession, mount id, mounted, wings, name, good/evil, role id, attack sign,
