@@ -92,8 +92,7 @@ namespace UnityEngine
 				dt = (float)(now - last);
 				last = now;
 			}
-			foreach (MonoBehaviour b in s_behaviours.ToArray())
-				if (!b.m_destroyed && b.m_awoken) Messages.Call(b, "OnApplicationQuit");
+			SendToAll("OnApplicationQuit");
 			DestroyAll();
 		}
 
@@ -128,11 +127,11 @@ namespace UnityEngine
 				if (b.m_started && Runs(b)) Messages.Call(b, message);
 		}
 
-		// A message the system sends every live behaviour, as OnApplicationPause.
-		internal static void SendToAll(string message, object value)
+		// A message the system sends every live behaviour, as OnApplicationPause and OnApplicationQuit.
+		internal static void SendToAll(string message, params object[] args)
 		{
 			foreach (MonoBehaviour b in s_behaviours.ToArray())
-				if (!b.m_destroyed && b.m_awoken) Messages.Call(b, message, value);
+				if (!b.m_destroyed && b.m_awoken) Messages.Call(b, message, args);
 		}
 
 		internal static void Register(MonoBehaviour b) => s_behaviours.Add(b);

@@ -51,6 +51,10 @@ local function onMessage(id, code, content)
         end
         print("login: connected, account " .. settings.account)
         send(REQ_LOGIN, "Message.ReqLogin", { UserName = settings.account, ServerId = tonumber(server.id) or 0, PlatformId = 0, LoginTime = os.time(), LoginKey = "" })
+    elseif id == MSG_WORLD_CONNECT then
+        print("world: connected (" .. code .. ")")
+    elseif id == MSG_WORLD_DISCONNECT then
+        print("world: disconnected (" .. code .. ")")
     elseif id == MSG_DISCONNECT then
         print("login: disconnected (" .. code .. ")")
         loginState = "none"
@@ -129,6 +133,16 @@ function init(isGod, lowDevice, highDevice, isInAuditing)
     loginState = "serverlist"
 end
 
+-- Every Lua message a connection's queue holds, in order.
+local function takeMessages(queue)
+    while true do
+        local id, code, content, len = queue:GetMessage(nil, nil, nil, nil, false)
+        if id == 0 then break end
+        -- The socket's pooled buffer may be longer than the message.
+        onMessage(id, code, content:sub(1, len))
+    end
+end
+
 -- Called by LuaLooper each frame.
 function Update(deltaTime, unscaledDeltaTime)
     if loginState == "serverlist" then
@@ -144,26 +158,11 @@ function Update(deltaTime, unscaledDeltaTime)
         moveOrder = "given"
         orderMove()
     end
-    local handle = MessageHandle.GetInstance()
-    while true do
-        local id, code, content, len = handle:GetMessage(nil, nil, nil, nil, false)
-        if id == 0 then break end
-        -- The socket's pooled buffer may be longer than the message.
-        onMessage(id, code, content:sub(1, len))
-    end
+    takeMessages(MessageHandle.GetInstance())
     -- The world connection (CMapService opens and closes it on the server's word): its connect,
     -- disconnect and Lua messages are Lua's, and the C# messages queued behind them wait until they
     -- are taken.
-    if loginState == "ingame" then
-        local world = OtherMsgHandler.GetInstance()
-        while true do
-            local id, code, content, len = world:GetMessage(nil, nil, nil, nil, false)
-            if id == 0 then break end
-            if id == MSG_WORLD_CONNECT then print("world: connected (" .. code .. ")")
-            elseif id == MSG_WORLD_DISCONNECT then print("world: disconnected (" .. code .. ")")
-            else onMessage(id, code, content:sub(1, len)) end
-        end
-    end
+    if loginState == "ingame" then takeMessages(OtherMsgHandler.GetInstance()) end
 end
 
 function pause(paused) print("main: pause " .. tostring(paused)) end
