@@ -126,7 +126,6 @@ namespace UnityEngine.UI
 		{
 			Canvas canvas = GetComponent<Canvas>();
 			if (canvas == null) return;
-			Camera cam = null;
 			Vector2 pixel = eventData.position;
 			Vector2 point = canvas.rootCanvas.transform.TransformPoint(new Vector3(pixel.x - Screen.width / 2f, pixel.y - Screen.height / 2f) / canvas.rootCanvas.scaleFactor);
 			int order = canvas.SortingOrder;
@@ -134,16 +133,17 @@ namespace UnityEngine.UI
 			for (int i = 0; i < all.Length; i++)
 			{
 				Graphic g = all[i];
-				if (g.enabled && g.m_RaycastTarget && g.canvas == canvas && Hit(g.rectTransform, point, cam))
+				if (g.enabled && g.m_RaycastTarget && g.canvas == canvas && Hit(g.rectTransform, point))
 					results.Add(new RaycastResult { gameObject = g.gameObject, depth = i, sortingOrder = order });
 			}
 		}
 
 		// Inside the rect and every enclosing Mask or RectMask2D, no enclosing object scaled to nothing, and no
 		// enclosing CanvasGroup (up to one that ignores its parents) blocks raycasts.
-		static bool Hit(RectTransform rect, Vector2 point, Camera cam)
+		// The point is in the canvas's own space, as RectTransformUtility reads a point with no camera.
+		static bool Hit(RectTransform rect, Vector2 point)
 		{
-			if (!RectTransformUtility.RectangleContainsScreenPoint(rect, point, cam)) return false;
+			if (!RectTransformUtility.RectangleContainsScreenPoint(rect, point, null)) return false;
 			bool groups = true;
 			for (Transform t = rect; t != null; t = t.parent)
 			{
@@ -156,7 +156,7 @@ namespace UnityEngine.UI
 				}
 				Mask m = t.GetComponent<Mask>();
 				RectMask2D m2 = t.GetComponent<RectMask2D>();
-				if (((m != null && m.enabled) || (m2 != null && m2.enabled)) && !RectTransformUtility.RectangleContainsScreenPoint((RectTransform)t, point, cam)) return false;
+				if (((m != null && m.enabled) || (m2 != null && m2.enabled)) && !RectTransformUtility.RectangleContainsScreenPoint((RectTransform)t, point, null)) return false;
 			}
 			return true;
 		}
