@@ -22,7 +22,8 @@ public static partial class Server
     const int MountSkinId = 8001;               // t_skin row of the mount
     const int MountMs = 1000;                   // after entering the world
     const int RoleChangeMs = 2000;
-    const float DefenseGain = 50f;              // CHANGE_PROPERTY: base defense and attack
+    const float DefenseGain = 50f;              // CHANGE_PROPERTY: base defense, armor and attack
+    const float ArmorGain = 30f;
     const float AttackGain = 20f;
     const long ExpGain = 150;
     const int NewLevel = 2;
@@ -99,10 +100,13 @@ public static partial class Server
         SendBinary(s, (int)Tower.EEventID.CHANGE_PROPERTY, w => {
             w.Write(RoleEntityId);
             w.Write(0);
-            w.Write((short)2);
+            w.Write((short)3);
             w.Write((int)Tower.CDefender.EPropertyType.DEFENSE);
             w.Write((int)Tower.CDefender.EPropertyFlag.BASE);
             w.Write(DefenseGain);
+            w.Write((int)Tower.CDefender.EPropertyType.ARMOR);
+            w.Write((int)Tower.CDefender.EPropertyFlag.BASE);
+            w.Write(ArmorGain);
             w.Write((int)Tower.CDefender.EPropertyType.ATTACK);
             w.Write((int)Tower.CDefender.EPropertyFlag.BASE);
             w.Write(AttackGain);
@@ -115,7 +119,7 @@ public static partial class Server
         SendProto(s, (int)ResChangeSpeed.MsgID.eMsgID, new ResChangeSpeed { entityId = RoleEntityId, speed = NewSpeed });
         SendProto(s, (int)ResChangeCampId.MsgID.eMsgID, new ResChangeCampId { entityId = RoleEntityId, compId = NewCamp });
         SendProto(s, (int)ResChangeGoodEvil.MsgID.eMsgID, new ResChangeGoodEvil { entityId = RoleEntityId, goodEvil = NewGoodEvil });
-        Console.WriteLine("role: defense +" + DefenseGain + ", attack +" + AttackGain + ", exp +" + ExpGain + ", level " + NewLevel
+        Console.WriteLine("role: defense +" + DefenseGain + ", armor +" + ArmorGain + ", attack +" + AttackGain + ", exp +" + ExpGain + ", level " + NewLevel
             + ", speed " + NewSpeed + ", camp " + NewCamp + ", good/evil " + NewGoodEvil);
     }
 

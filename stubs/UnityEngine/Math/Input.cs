@@ -5,6 +5,9 @@
 //   click <object path>   a pointer click on the centre of the active object at that path (as GameObject.Find); on
 //                         an object of the scene (no RectTransform), the mouse is pressed where the main camera
 //                         shows it and let go on the next frame
+//   drag <object path> <dx> <dy>  the pointer presses the UI object's centre, moves dx, dy and lets go: the
+//                         nearest object above it that takes drags begins, follows and ends the drag
+//   type <object path> <text>  the keyboard types the text into the input field at that path
 //   pause | resume        the system suspends or resumes the player (OnApplicationPause)
 //   quit                  closes the player
 using System;
@@ -62,6 +65,23 @@ namespace UnityEngine
 						Transform handler = target != null ? target.transform : null;
 						while (handler != null && !ExecuteEvents.Execute(handler.gameObject, data, ExecuteEvents.pointerClickHandler)) handler = handler.parent;
 						if (handler == null) Debug.Log("input: nothing to click at " + arg);
+						break;
+					case "drag":
+						string[] drag = arg.Split(' ');
+						GameObject dragged = GameObject.Find(drag[0]);
+						var move = new PointerEventData(EventSystem.current) { pointerPress = dragged };
+						if (dragged != null && dragged.transform is RectTransform area) move.position = area.TransformPoint(area.rect.center);
+						Transform dragger = dragged != null ? dragged.transform : null;
+						while (dragger != null && !ExecuteEvents.Execute(dragger.gameObject, move, ExecuteEvents.beginDragHandler)) dragger = dragger.parent;
+						if (dragger == null) { Debug.Log("input: nothing to drag at " + drag[0]); break; }
+						move.position += new Vector2(float.Parse(drag[1], CultureInfo.InvariantCulture), float.Parse(drag[2], CultureInfo.InvariantCulture));
+						ExecuteEvents.Execute(dragger.gameObject, move, ExecuteEvents.dragHandler);
+						ExecuteEvents.Execute(dragger.gameObject, move, ExecuteEvents.endDragHandler);
+						break;
+					case "type":
+						string[] typed = arg.Split(' ', 2);
+						UI.InputField field = GameObject.Find(typed[0])?.GetComponent<UI.InputField>();
+						if (field != null) field.text += typed.Length > 1 ? typed[1] : "";
 						break;
 					case "pause":
 					case "resume":
