@@ -37,6 +37,15 @@ namespace UnityEngine
 
 		public static void Feed(string line) => s_lines.Enqueue(line);
 
+		// The pointer pressed on the centre of a UI object (a screen point with no camera, as RectTransformUtility
+		// reads one).
+		static PointerEventData PointerAt(GameObject target)
+		{
+			var data = new PointerEventData(EventSystem.current) { pointerPress = target };
+			if (target != null && target.transform is RectTransform rect) data.position = rect.TransformPoint(rect.rect.center);
+			return data;
+		}
+
 		internal static void ReadDevices()
 		{
 			while (s_lines.TryDequeue(out string line))
@@ -50,8 +59,7 @@ namespace UnityEngine
 						s_axes[axis[0]] = axis.Length > 1 && float.TryParse(axis[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : 0f;
 						break;
 					case "click":
-						// The pointer is at the object's centre (a screen point with no camera, as
-						// RectTransformUtility reads one); the click goes to the object or, as the input
+						// The pointer is at the object's centre; the click goes to the object or, as the input
 						// module sends it, to the nearest object above it that takes clicks.
 						GameObject target = GameObject.Find(arg);
 						if (target != null && !(target.transform is RectTransform) && Camera.main != null)
@@ -60,23 +68,17 @@ namespace UnityEngine
 							s_pressFrame = Time.frameCount;
 							break;
 						}
-						var data = new PointerEventData(EventSystem.current) { pointerPress = target };
-						if (target != null && target.transform is RectTransform rect) data.position = rect.TransformPoint(rect.rect.center);
-						Transform handler = target != null ? target.transform : null;
-						while (handler != null && !ExecuteEvents.Execute(handler.gameObject, data, ExecuteEvents.pointerClickHandler)) handler = handler.parent;
-						if (handler == null) Debug.Log("input: nothing to click at " + arg);
+						if (ExecuteEvents.ExecuteHierarchy(target, PointerAt(target), ExecuteEvents.pointerClickHandler) == null)
+							Debug.Log("input: nothing to click at " + arg);
 						break;
 					case "drag":
 						string[] drag = arg.Split(' ');
-						GameObject dragged = GameObject.Find(drag[0]);
-						var move = new PointerEventData(EventSystem.current) { pointerPress = dragged };
-						if (dragged != null && dragged.transform is RectTransform area) move.position = area.TransformPoint(area.rect.center);
-						Transform dragger = dragged != null ? dragged.transform : null;
-						while (dragger != null && !ExecuteEvents.Execute(dragger.gameObject, move, ExecuteEvents.beginDragHandler)) dragger = dragger.parent;
+						PointerEventData move = PointerAt(GameObject.Find(drag[0]));
+						GameObject dragger = ExecuteEvents.ExecuteHierarchy(move.pointerPress, move, ExecuteEvents.beginDragHandler);
 						if (dragger == null) { Debug.Log("input: nothing to drag at " + drag[0]); break; }
 						move.position += new Vector2(float.Parse(drag[1], CultureInfo.InvariantCulture), float.Parse(drag[2], CultureInfo.InvariantCulture));
-						ExecuteEvents.Execute(dragger.gameObject, move, ExecuteEvents.dragHandler);
-						ExecuteEvents.Execute(dragger.gameObject, move, ExecuteEvents.endDragHandler);
+						ExecuteEvents.Execute(dragger, move, ExecuteEvents.dragHandler);
+						ExecuteEvents.Execute(dragger, move, ExecuteEvents.endDragHandler);
 						break;
 					case "type":
 						string[] typed = arg.Split(' ', 2);

@@ -104,5 +104,14 @@ namespace UnityEngine.EventSystems
 			foreach (T h in handlers) functor(h, eventData);
 			return handlers.Count > 0;
 		}
+
+		// Executes on the root or, where it has no handler, on the nearest object above it that has one; that
+		// object, or null when none has.
+		public static GameObject ExecuteHierarchy<T>(GameObject root, BaseEventData eventData, EventFunction<T> callbackFunction) where T : IEventSystemHandler
+		{
+			for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
+				if (Execute(t.gameObject, eventData, callbackFunction)) return t.gameObject;
+			return null;
+		}
 	}
 }
