@@ -184,6 +184,7 @@ public class FriendsWnd : MonoBehaviour
     private ZUITable m_acceleratorTab;
     void _OnTabal(int index)
     {
+        Debug.Log(string.Format("friends window: accelerator tab {0} on, showing {1}", index, string.Join(" ", m_acceleratorTab.TablePanels.FindAll(p => p != null && p.activeSelf).ConvertAll(p => p.name).ToArray())));
     }
     void Awake()
     {

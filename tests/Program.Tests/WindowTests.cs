@@ -71,10 +71,10 @@ public class WindowTests
     // The other player, a stranger chatting with the role, sends a private line with an emoji and
     // a position link as the chat input writes them, then the server's private chat notice: the
     // friends window opens through main.lua with its Init run, the contact's row is selected and
-    // its conversation shown; the link's click reports its data (a walk to that point); closing
-    // the window stops its listeners.
+    // its conversation shown; the link's click reports its data (a walk to that point); its chat
+    // accelerators' tabs keep one on; closing the window stops its listeners.
     [Fact]
-    public void APrivateChatOpensTheFriendsWindowOnTheContactsConversationAndItsLinkReportsItsData()
+    public void APrivateChatOpensTheFriendsWindowOnTheContactsConversationItsLinkReportsItsDataAndItsAcceleratorTabsKeepOneOn()
     {
         InWorld(() => WithMainLua("", lua =>
         {
@@ -111,6 +111,26 @@ public class WindowTests
                 Transform link = text.transform.Find("Link");
                 ExecuteEvents.Execute(text.gameObject, new PointerEventData(EventSystem.current) { position = link.TransformPoint(((RectTransform)link).rect.center) }, ExecuteEvents.pointerClickHandler);
                 Assert.Equal(new Vector3(22, 0, 18), target);
+
+                // The emoji button opens the chat accelerators on their first tab. A tab's press and
+                // release show its panel alone; pressing the tab that is on keeps it on.
+                Transform accelerators = wnd.transform.Find("WindowContent/imgtips/chatAccelerators/imgBg");
+                ExecuteEvents.Execute(wnd.transform.Find("WindowContent/imgtips/Down/btnBiaoqing").gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+                FrameLoop.Step(1f / 30);
+                string[] Shown() => new[] { "emoji", "history", "props", "pet" }.Where(n => accelerators.Find("content/" + n).gameObject.activeSelf).ToArray();
+                void Press(string tab)
+                {
+                    var press = new PointerEventData(EventSystem.current);
+                    ExecuteEvents.Execute(accelerators.Find("table/content/" + tab).gameObject, press, ExecuteEvents.pointerDownHandler);
+                    ExecuteEvents.Execute(accelerators.Find("table/content/" + tab).gameObject, press, ExecuteEvents.pointerUpHandler);
+                }
+                Assert.Equal(new[] { "emoji" }, Shown());
+                Press("tabHistory");
+                Assert.Equal(new[] { "history" }, Shown());
+                Press("tabHistory");
+                Assert.Equal(new[] { "history" }, Shown());
+                Press("tabEmoji");
+                Assert.Equal(new[] { "emoji" }, Shown());
 
                 // Closing tells the windows the id the window was started with.
                 int closed = -1;

@@ -2,9 +2,9 @@
 // keys of its own. The console it runs from stands in for its devices: the host hands on each line
 // typed there (Feed, from any thread) and the frame loop acts on it at the start of the next frame:
 //   axis <name> <value>   holds a keyboard axis ("Horizontal", "Vertical") at the value
-//   click <object path>   a pointer click on the centre of the active object at that path (as GameObject.Find); on
-//                         an object of the scene (no RectTransform), the mouse is pressed where the main camera
-//                         shows it and let go on the next frame
+//   click <object path>   a pointer press, release and click on the centre of the active object at that
+//                         path (as GameObject.Find); on an object of the scene (no RectTransform), the mouse
+//                         is pressed where the main camera shows it and let go on the next frame
 //   drag <object path> <dx> <dy>  the pointer presses the UI object's centre, moves dx, dy and lets go: the
 //                         nearest object above it that takes drags begins, follows and ends the drag
 //   type <object path> <text>  the keyboard types the text into the input field at that path
@@ -68,8 +68,15 @@ namespace UnityEngine
 							s_pressFrame = Time.frameCount;
 							break;
 						}
-						if (ExecuteEvents.ExecuteHierarchy(target, PointerAt(target), ExecuteEvents.pointerClickHandler) == null)
-							Debug.Log("input: nothing to click at " + arg);
+						// As the input module sends them: the press to the nearest object above that takes presses
+						// (else the one that takes clicks), the release to that object, and the click only when the
+						// nearest object that takes clicks is that one.
+						PointerEventData press = PointerAt(target);
+						GameObject clicker = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+						press.pointerPress = ExecuteEvents.ExecuteHierarchy(target, press, ExecuteEvents.pointerDownHandler) ?? clicker;
+						if (press.pointerPress == null) Debug.Log("input: nothing to click at " + arg);
+						ExecuteEvents.Execute(press.pointerPress, press, ExecuteEvents.pointerUpHandler);
+						if (press.pointerPress == clicker) ExecuteEvents.Execute(clicker, press, ExecuteEvents.pointerClickHandler);
 						break;
 					case "drag":
 						string[] drag = arg.Split(' ');

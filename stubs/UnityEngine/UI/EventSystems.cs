@@ -88,21 +88,37 @@ namespace UnityEngine.EventSystems
 	{
 		public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
 
+		public static EventFunction<IPointerDownHandler> pointerDownHandler { get; } = (h, d) => h.OnPointerDown((PointerEventData)d);
+		public static EventFunction<IPointerUpHandler> pointerUpHandler { get; } = (h, d) => h.OnPointerUp((PointerEventData)d);
 		public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } = (h, d) => h.OnPointerClick((PointerEventData)d);
 		public static EventFunction<IBeginDragHandler> beginDragHandler { get; } = (h, d) => h.OnBeginDrag((PointerEventData)d);
 		public static EventFunction<IDragHandler> dragHandler { get; } = (h, d) => h.OnDrag((PointerEventData)d);
 		public static EventFunction<IEndDragHandler> endDragHandler { get; } = (h, d) => h.OnEndDrag((PointerEventData)d);
 
-		// Calls the function on every component of an active object that implements T (behaviours only when
-		// enabled); true when there was one.
-		public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
+		// The components of an active object that implement T (behaviours only when enabled).
+		static List<T> Handlers<T>(GameObject target) where T : IEventSystemHandler
 		{
-			if (target == null || !target.activeInHierarchy) return false;
 			var handlers = new List<T>();
+			if (target == null || !target.activeInHierarchy) return handlers;
 			foreach (Component c in target.GetComponents<Component>())
 				if (c is T h && (!(c is Behaviour b) || b.isActiveAndEnabled)) handlers.Add(h);
+			return handlers;
+		}
+
+		// Calls the function on every handler of T on the object; true when there was one.
+		public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
+		{
+			List<T> handlers = Handlers<T>(target);
 			foreach (T h in handlers) functor(h, eventData);
 			return handlers.Count > 0;
+		}
+
+		// The root or the nearest object above it with a handler of T, or null.
+		public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
+		{
+			for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
+				if (Handlers<T>(t.gameObject).Count > 0) return t.gameObject;
+			return null;
 		}
 
 		// Executes on the root or, where it has no handler, on the nearest object above it that has one; that
