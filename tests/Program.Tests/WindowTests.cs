@@ -120,9 +120,10 @@ public class WindowTests
                 string[] Shown() => new[] { "emoji", "history", "props", "pet" }.Where(n => accelerators.Find("content/" + n).gameObject.activeSelf).ToArray();
                 void Press(string tab)
                 {
+                    GameObject title = accelerators.Find("table/content/" + tab).gameObject;
                     var press = new PointerEventData(EventSystem.current);
-                    ExecuteEvents.Execute(accelerators.Find("table/content/" + tab).gameObject, press, ExecuteEvents.pointerDownHandler);
-                    ExecuteEvents.Execute(accelerators.Find("table/content/" + tab).gameObject, press, ExecuteEvents.pointerUpHandler);
+                    ExecuteEvents.Execute(title, press, ExecuteEvents.pointerDownHandler);
+                    ExecuteEvents.Execute(title, press, ExecuteEvents.pointerUpHandler);
                 }
                 Assert.Equal(new[] { "emoji" }, Shown());
                 Press("tabHistory");

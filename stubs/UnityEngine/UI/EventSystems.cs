@@ -125,9 +125,9 @@ namespace UnityEngine.EventSystems
 		// object, or null when none has.
 		public static GameObject ExecuteHierarchy<T>(GameObject root, BaseEventData eventData, EventFunction<T> callbackFunction) where T : IEventSystemHandler
 		{
-			for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
-				if (Execute(t.gameObject, eventData, callbackFunction)) return t.gameObject;
-			return null;
+			GameObject handler = GetEventHandler<T>(root);
+			Execute(handler, eventData, callbackFunction);
+			return handler;
 		}
 	}
 }
