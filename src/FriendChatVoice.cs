@@ -288,6 +288,7 @@ public class FriendChatVoice : ZUIListCellView
     {
         // Decodes from the message's bytes each time it plays. Nothing is cached on the cell.
         AudioClip tmpAudioClip = AudioClipConverter.BytesToAudioClip(msg.m_chatData.bytesContent);
+        Debuger.Log("播放语音", msg.m_chatData.name, tmpAudioClip.length, "秒");
         // When the clip ends, the animation is hidden and the window's playing state is cleared.
         m_soundId = CAudioManager.GetInstance().PlayClip(tmpAudioClip, () =>
         {

@@ -5,6 +5,9 @@
 //   click <object path>   a pointer press, release and click on the centre of the active object at that
 //                         path (as GameObject.Find); on an object of the scene (no RectTransform), the mouse
 //                         is pressed where the main camera shows it and let go on the next frame
+//   press <object path>   the pointer is put down as click puts it and kept down (the scene's mouse stays held)
+//   release               the held pointer is let go on the object that took the press, with the click as click
+//                         gives one
 //   drag <object path> <dx> <dy>  the pointer presses the UI object's centre, moves dx, dy and lets go: the
 //                         nearest object above it that takes drags begins, follows and ends the drag
 //   type <object path> <text>  the keyboard types the text into the input field at that path
@@ -24,16 +27,18 @@ namespace UnityEngine
 		public static int touchCount => 0;
 
 		public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
-		public static bool GetMouseButton(int button) => button == 0 && Time.frameCount == s_pressFrame;
+		public static bool GetMouseButton(int button) => button == 0 && Time.frameCount >= s_pressFrame && Time.frameCount < s_releaseFrame;
 		public static bool GetMouseButtonDown(int button) => button == 0 && Time.frameCount == s_pressFrame;
-		public static bool GetMouseButtonUp(int button) => button == 0 && Time.frameCount == s_pressFrame + 1;
+		public static bool GetMouseButtonUp(int button) => button == 0 && Time.frameCount == s_releaseFrame;
 		public static bool GetKeyDown(KeyCode key) => false;
 		public static float GetAxis(string axisName) => s_axes.TryGetValue(axisName, out float value) ? value : 0f;
 
 		static readonly ConcurrentQueue<string> s_lines = new ConcurrentQueue<string>();
 		static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
 		static Vector3 s_mouse;
-		static int s_pressFrame = -2;
+		static int s_pressFrame = -2, s_releaseFrame = -1;
+		// The UI press that "press" keeps down until "release".
+		static PointerEventData s_held;
 
 		public static void Feed(string line) => s_lines.Enqueue(line);
 
@@ -44,6 +49,14 @@ namespace UnityEngine
 			var data = new PointerEventData(EventSystem.current) { pointerPress = target };
 			if (target != null && target.transform is RectTransform rect) data.position = rect.TransformPoint(rect.rect.center);
 			return data;
+		}
+
+		// As the input module sends them: the release to the object that took the press, and the click only when
+		// the nearest object that takes clicks above the one under the pointer is that one.
+		static void Release(PointerEventData press)
+		{
+			ExecuteEvents.Execute(press.pointerPress, press, ExecuteEvents.pointerUpHandler);
+			if (press.pointerPress == ExecuteEvents.GetEventHandler<IPointerClickHandler>(press.pointerEnter)) ExecuteEvents.Execute(press.pointerPress, press, ExecuteEvents.pointerClickHandler);
 		}
 
 		internal static void ReadDevices()
@@ -59,6 +72,7 @@ namespace UnityEngine
 						s_axes[axis[0]] = axis.Length > 1 && float.TryParse(axis[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : 0f;
 						break;
 					case "click":
+					case "press":
 						// The pointer is at the object's centre; the click goes to the object or, as the input
 						// module sends it, to the nearest object above it that takes clicks.
 						GameObject target = GameObject.Find(arg);
@@ -66,17 +80,22 @@ namespace UnityEngine
 						{
 							s_mouse = Camera.main.WorldToScreenPoint(target.transform.position);
 							s_pressFrame = Time.frameCount;
+							s_releaseFrame = words[0] == "click" ? s_pressFrame + 1 : int.MaxValue;
 							break;
 						}
-						// As the input module sends them: the press to the nearest object above that takes presses
-						// (else the one that takes clicks), the release to that object, and the click only when the
-						// nearest object that takes clicks is that one.
+						// As the input module sends it: the press to the nearest object above that takes presses
+						// (else the one that takes clicks); a click lets it go at once.
 						PointerEventData press = PointerAt(target);
-						GameObject clicker = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
-						press.pointerPress = ExecuteEvents.ExecuteHierarchy(target, press, ExecuteEvents.pointerDownHandler) ?? clicker;
+						press.pointerEnter = target;
+						press.pointerPress = ExecuteEvents.ExecuteHierarchy(target, press, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
 						if (press.pointerPress == null) Debug.Log("input: nothing to click at " + arg);
-						ExecuteEvents.Execute(press.pointerPress, press, ExecuteEvents.pointerUpHandler);
-						if (press.pointerPress == clicker) ExecuteEvents.Execute(clicker, press, ExecuteEvents.pointerClickHandler);
+						if (words[0] == "click") Release(press);
+						else s_held = press;
+						break;
+					case "release":
+						if (s_releaseFrame == int.MaxValue) s_releaseFrame = Math.Max(Time.frameCount, s_pressFrame + 1);
+						if (s_held != null) Release(s_held);
+						s_held = null;
 						break;
 					case "drag":
 						string[] drag = arg.Split(' ');
