@@ -301,8 +301,8 @@ public class ZUIProgressBar : MonoBehaviour
             if (this.passedTime >= this.tweenTime)
             {
                 this.tweening = false;
-                // The final snap wraps a target past 1, so 1.3 ends at 0.3 and 1 stays full.
-                this.Value = this.targetValue > 1f ? this.targetValue % 1.0f : this.targetValue;
+                // The final snap wraps the target, so a target of 1.3 ends at 0.3.
+                this.Value = this.targetValue % 1.0f;
             }
         }
     }

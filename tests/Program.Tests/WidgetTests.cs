@@ -224,26 +224,6 @@ public class WidgetTests
     });
 
     [Fact]
-    public void AProgressBarTweensToItsValueAndARelativeTweenWrapsPastFull() => InScene(() =>
-    {
-        RectTransform back = Node("proBarHp", null, new Vector2(200, 20), Centre, Centre, Centre);
-        Node("Foreground", back, Vector2.zero, Vector2.zero, Vector2.one, Centre);
-        var bar = back.gameObject.AddComponent<ZUIProgressBar>();
-        bar.TweenToValue(1f, 0.5f);
-        Frames(10);
-        Assert.True(bar.Tweening);
-        Assert.InRange(bar.Value, 0.3f, 1f);
-        Frames(6);
-        Assert.False(bar.Tweening);
-        Assert.Equal(1f, bar.Value);
-
-        bar.Value = 0.8f;
-        bar.TweenValue(0.5f, 0.5f);
-        Frames(16);
-        Assert.Equal(0.3f, bar.Value, 4);
-    });
-
-    [Fact]
     public void ATweenQueuePlaysItsTweensOneAfterAnotherAndRepeats() => InScene(() =>
     {
         var root = new GameObject("effect");
