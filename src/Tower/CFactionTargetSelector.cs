@@ -18,9 +18,9 @@ namespace Tower
                 for (int j = 0, count = list.Count; j < count; j++)
                 {
                     // _IsContains keeps a unit that passes both checks from being added twice.
-                    if (parameID == 1 && attacker.BuffAble(list[j]) && !_IsContains(list[j]))
+                    if (parameID == 1 && ((CDefender)list[j]).BuffAble(attacker) && !_IsContains(list[j]))
                         m_resultList.Add(list[j]);
-                    if (parameID == 2 && attacker.DebuffAble(list[j]) && !_IsContains(list[j]))
+                    if (parameID == 2 && ((CDefender)list[j]).DebuffAble(attacker) && !_IsContains(list[j]))
                         m_resultList.Add(list[j]);
                 }
             }

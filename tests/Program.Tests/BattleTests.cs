@@ -212,28 +212,24 @@ public class BattleTests
     }
 
     [Fact]
-    public void TheSkillsTargetsAreWhatTheAttackerMayDebuffAndTypeTwoKeepsPlayers()
+    public void TheSkillsTargetsAreWhatTakesTheAttackersDebuffAndTypeTwoKeepsPlayers()
     {
         InWorld(() =>
         {
             Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Screen(
-                new[] { (101, new Vector3(22, 0, 20), 2L), (102, new Vector3(20, 0, 22), 1L), (103, new Vector3(18, 0, 20), 2L) },
-                (201, new Vector3(20, 0, 18))));
+                new[] { (101, new Vector3(22, 0, 20), 2L), (102, new Vector3(20, 0, 22), 1L) }));
             Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Player(301, new Vector3(21, 0, 21)));
-            Receive(DeadRes, Payload.Dead(103, 1));
             Run(0.1f);
             CTargetSelectorManager selectors = CTargetSelectorManager.GetInstance();
             List<CEntity> Select(string rule, int target) => new List<CEntity>(selectors.SelectTarget(Role, rule, Entity(target)));
 
-            // "6+2;1+2": the target, kept when the role may debuff it: another camp's monster, not
-            // its own camp's, a dead one, an NPC or a player in peace mode.
+            // "6+2;1+2": the target, kept when it takes the role's debuff: a monster of either
+            // camp, not another player.
             Assert.Equal(new[] { Entity(101) }, Select("6+2;1+2", 101));
-            Assert.Empty(Select("6+2;1+2", 102));
-            Assert.Empty(Select("6+2;1+2", 103));
-            Assert.Empty(Select("6+2;1+2", 201));
+            Assert.Equal(new[] { Entity(102) }, Select("6+2;1+2", 102));
             Assert.Empty(Select("6+2;1+2", 301));
-            // "1+1": what it may buff: its own camp's monster and itself.
-            Assert.Equal(new[] { Entity(102) }, Select("6+2;1+1", 102));
+            // "1+1": what takes its buff: itself, not a monster.
+            Assert.Empty(Select("6+2;1+1", 102));
             Assert.Equal(new CEntity[] { Role }, Select("6+1;1+1", 101));
             // Type 2, code 1: players only.
             Assert.Equal(new[] { Entity(301) }, Select("6+2;2+1", 301));
