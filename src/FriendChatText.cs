@@ -97,7 +97,7 @@ public class FriendChatText : ZUIListCellView
         // text to show.
         CChatParam tmpMsg = datas[0] as CChatParam;
         m_FriendsWnd = datas[1] as FriendsWnd;
-        Debug.Log(string.Format("friends window: line {0} shown in cell {1}", Index, ShowObj.GetInstanceID()));
+        Debuger.Log("好友聊天第", Index, "条显示在格子", ShowObj.GetInstanceID());
         m_roleId = tmpMsg.m_chatData.senderId;
         string strContent = (string)datas[3];
         bool isPrivate = !(bool)datas[2];

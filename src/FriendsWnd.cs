@@ -184,7 +184,7 @@ public class FriendsWnd : MonoBehaviour
     private ZUITable m_acceleratorTab;
     void _OnTabal(int index)
     {
-        Debug.Log(string.Format("friends window: accelerator tab {0} on, showing {1}", index, string.Join(" ", m_acceleratorTab.TablePanels.FindAll(p => p != null && p.activeSelf).ConvertAll(p => p.name).ToArray())));
+        Debuger.Log("快捷聊天页签", index, "显示", m_acceleratorTab.TablePanels[index].name);
     }
     void Awake()
     {
@@ -538,7 +538,7 @@ public class FriendsWnd : MonoBehaviour
         }
 
         string wenzi =  s_eventArgs.getArgs(index);
-        Debug.Log("friends window: link " + wenzi);
+        Debuger.Log("点击链接", wenzi);
 
         ChatExtend.GetInstance().OnClikeText(wenzi);
         
@@ -1591,7 +1591,7 @@ public class FriendsWnd : MonoBehaviour
             // Row height is the text height plus the text offset. For example, a measured 48 with
             // m_textOffset 70 gives a row of 118.
             m_contentList.SetCellSize(m_contentList.GetCellLength() - 1, -1f, GetPreciseTextHeight(m_txt, fashionType, m_textOffset) + m_textOffset);
-            Debug.Log(string.Format("friends window: line from {0}, {1} x {2} laid out", msg.m_chatData.name, m_txt.preferredWidth, m_txt.preferredHeight));
+            Debuger.Log("好友聊天", msg.m_chatData.name, "文本宽高", m_txt.preferredWidth, m_txt.preferredHeight);
         }
         else if (msg.m_chatData.msgType == 2)
         {

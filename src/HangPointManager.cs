@@ -290,11 +290,6 @@ public class HangPointManager
                 else Debuger.Err("gameObject 不存在", _type);
                 break;
         }
-        HangPointData data;
-        if (m_hangPointMap.TryGetValue(_type, out data))
-        {
-            Debug.Log(string.Format("挂点 {0} 取用 使用中{1}/池{2}", _type, data.m_list.FindAll(o => o.activeSelf).Count, data.m_list.Count));
-        }
     }
 
     //####################################计算ui缩放值##########################

@@ -609,7 +609,7 @@ public class HangPointWnd : MonoBehaviour
 
     private void CloseWnd(IParam param)
     {
-        Debug.Log("挂点 Playe 归还 " + m_name);
+        Debug.Log("挂点 Player 归还 " + m_name);
         Clear();
     }
 

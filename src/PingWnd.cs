@@ -66,7 +66,7 @@ public class PingWnd : MonoBehaviour {
                 str_ping = string.Format(str_ping, _value);
                 string _str = string.Format("<color=#{0}>{1}</color>", m_listParam[i].color, str_ping);
                 m_txtPing.text = _str;
-                Debug.Log("ping " + _str);
+                Debuger.Log("延迟", _str);
                 break;
             }
         }

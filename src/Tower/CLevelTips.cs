@@ -163,14 +163,14 @@ namespace Tower
                 {
                     return;
                 }
-                Debug.Log(string.Format("level tips: {0} faded in to {1}", txt.text, txt.color.a));
+                Debuger.Log("升级提示淡入", txt.text, txt.color.a);
                 ulong timerId2 = CTimerManager.GetInstance().AddDelay(delay, this, (y) =>
                 {
                     if (m_destory)
                     {
                         return;
                     }
-                    Debug.Log(string.Format("level tips: {0} risen {1}, faded out to {2}", txt.text, clone.transform.localPosition.y - m_pos.y, txt.color.a));
+                    Debuger.Log("升级提示上升", txt.text, clone.transform.localPosition.y - m_pos.y, "淡出", txt.color.a);
                     DotweenLua.Kill(clone, false);
                     clone.transform.localPosition = m_pos;
                     clone.transform.localScale = Vector3.zero; 

@@ -743,7 +743,7 @@ namespace Tower
                 {
                     CRole.GetInstance().SetDirection(new Vector3(epInfo.direction.x,epInfo.direction.y,epInfo.direction.z),0.1f);
                 }
-                UnityEngine.Debug.Log("消息主角" + CRole.GetInstance().GetNickname() + " 等级" + CRole.GetInstance().GetLevel() + " 位置：" + pos.ToString());
+                UnityEngine.Debug.Log("消息主角位置：" + pos.ToString());
 
                 CRole.GetInstance().SetLineId(epInfo.lineId);
                 CRole.GetInstance().SetWorldId(epInfo.worldServeId);

@@ -645,8 +645,6 @@ namespace Data.Containers
             t_containerMap.Add(t_remissionContainer.BinType, t_remissionContainer);
             t_mallContainer.loadDataFromBin();
             t_containerMap.Add(t_mallContainer.BinType, t_mallContainer);
-            foreach (var pair in t_containerMap)
-                Debug.Log(pair.Key.Name + ": " + pair.Value.getList().Count + " rows");
         }
         /// <summary>
         /// Returns the row of table T stored under key, or null after logging an error. The table
