@@ -4,12 +4,10 @@ using System.Collections.Generic;
 /// <summary>
 /// 下载基类
 /// 从按权重随机的地址下载一个文件; 子类实现 Download, 在 onLoadCmp 里先调基类再处理数据.
-/// 下载失败默认隔 RETRY_DELAY 秒重下 (启动流程里的子类改为弹无网络提示).
+/// 下载失败时调 onLoadFail (启动流程里的子类弹无网络提示).
 /// </summary>
 public abstract class BaseDownloader
 {
-    private const float RETRY_DELAY = 3f;
-
     protected Action mCallback;
 
     /// <summary>
@@ -75,7 +73,6 @@ public abstract class BaseDownloader
 
     protected virtual void onLoadFail()
     {
-        CoroutineManager.Singleton.delayedCall(RETRY_DELAY, Download);
     }
 
     protected string getDownloadUrl()

@@ -417,7 +417,10 @@ public class ChatExtend
         passiveTxtPos = 2,
     }
 
-    public void SetDefaultBubbleIcon(Image image, TxtePosSelect type) => SetDefaultBubbleIcon(image, (int)type);
+    public void SetDefaultBubbleIcon(Image image, TxtePosSelect type)
+    {
+        SetDefaultBubbleIcon(image, (int)type);
+    }
 
     public void SetDefaultBubbleIcon(Image image, int type)
     {

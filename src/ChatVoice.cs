@@ -316,8 +316,11 @@ public class ChatVoice:ZUIListCellView
         }
 
         //保存语音的声音
-        m_ChatWnd?.SetChatVoice(this);
-        m_ChatWnd?.SetIsVoice(true);
+        if (m_ChatWnd != null)
+        {
+            m_ChatWnd.SetChatVoice(this);
+            m_ChatWnd.SetIsVoice(true);
+        }
 
         //播放显示动画
 
@@ -344,9 +347,14 @@ public class ChatVoice:ZUIListCellView
     /// <param name="isShow"> 音量,文本</param>
     public void SetChatVoicePlayingShow(bool isShow)
     {
-        m_texmiaoshu?.gameObject.SetActive(!isShow);
-        m_btnvoice?.gameObject.SetActive(!isShow);
-        m_vioceChatAni?.gameObject.SetActive(isShow);
+        // The main-city layout caches none of the three.
+        if (m_vioceChatAni == null)
+        {
+            return;
+        }
+        m_texmiaoshu.gameObject.SetActive(!isShow);
+        m_btnvoice.gameObject.SetActive(!isShow);
+        m_vioceChatAni.gameObject.SetActive(isShow);
     }
 
 
@@ -362,8 +370,11 @@ public class ChatVoice:ZUIListCellView
             m_vioceChatAni.gameObject.SetActive(false);
         }
         
-        m_ChatWnd?.SetIsVoice(false);
-        m_ChatWnd?.SetChatVoice(null);      
+        if (m_ChatWnd != null)
+        {
+            m_ChatWnd.SetIsVoice(false);
+            m_ChatWnd.SetChatVoice(null);      
+        }
     }
     
     /// <summary>

@@ -54,7 +54,6 @@ public class ChatWnd : MonoBehaviour
     private ChatAuxiliaryAttributes m_chatAuxiliaryAttributes;
     private ChatVoice m_lastChatVoice;
     private bool m_isPlayVoice;
-    private int m_unreadCount;
 
     public ChatAuxiliaryAttributes GetChatAuxiliaryAttributes()
     {
@@ -86,21 +85,10 @@ public class ChatWnd : MonoBehaviour
     }
 
     /// <summary>
-    /// Recounts the messages not read yet. Cells mark theirs read before calling, so the count
-    /// leaves them out.
+    /// Called by a cell once it marks its message read; the window shows no unread count.
     /// </summary>
     public void refreshUnreadMessage(IParam param = null)
     {
-        int count = 0;
-        List<CChatParam> list = ChatService.GetInstance().GetMsgList(EChannelType.All);
-        for (int i = 0; i < list.Count; i++)
-        {
-            if (!list[i].m_isReading)
-            {
-                count++;
-            }
-        }
-        m_unreadCount = count;
     }
 
     /// <summary>

@@ -161,7 +161,6 @@ namespace Tower
             m_blackList.Clear();
             m_chatChannelMsg.Clear();
             m_allChatMsg.Clear();
-            m_channelTime.Clear();
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace Tower
 
 		private void _ResCheckRecharge(IParam obj) {
 			Tower.StaticParam.CNetworkByte net_byte = obj as StaticParam.CNetworkByte;
-			Message.ResCheckRecharge res = MessageTools.deserialize<Message.ResCheckRecharge>(net_byte.m_content as byte[], net_byte.m_len);
+			Message.ResCheckRecharge res = MessageTools.deserialize<Message.ResCheckRecharge>(net_byte.m_content, net_byte.m_len);
 			// Only a result of exactly "ok" completes the purchase. Any other string is logged and
 			// nothing more happens.
 			if (res.result == "ok") {

@@ -26,25 +26,29 @@ public class ChatTests
     static ChatService Chat => ChatService.GetInstance();
 
     // A run with a config folder, the chat tools set up and the chat and friends services listening.
-    static void InChat(Action test) => InRun(() =>
+    static void InChat(Action test)
     {
-        Directory.CreateDirectory(PathUtil.GetConfigPath());
-        ChatTools.Initialize();
-        // The launcher's game manager (StartTests) leaves both listening: they start over.
+        // The launcher's game manager (StartTests) leaves both listening: they start over, the chat
+        // service a new one.
         Chat.UninitService();
-        Chat.InitService();
-        FriendsService.GetInstance().UninitService();
-        FriendsService.GetInstance().InitService();
-        try
+        InRun(() =>
         {
-            test();
-        }
-        finally
-        {
+            Directory.CreateDirectory(PathUtil.GetConfigPath());
+            ChatTools.Initialize();
+            Chat.InitService();
             FriendsService.GetInstance().UninitService();
-            Chat.UninitService();
-        }
-    });
+            FriendsService.GetInstance().InitService();
+            try
+            {
+                test();
+            }
+            finally
+            {
+                FriendsService.GetInstance().UninitService();
+                Chat.UninitService();
+            }
+        }, ChatServiceSingleton);
+    }
 
     // In a run, a role named player1 with main.lua as the launcher's Lua state (what
     // Tower.LuaBrigde calls into) and the game connection (MessageHandle) joined to a listener, as

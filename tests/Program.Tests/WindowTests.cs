@@ -76,14 +76,14 @@ public class WindowTests
     [Fact]
     public void APrivateChatOpensTheFriendsWindowOnTheContactsConversationItsLinkReportsItsDataAndItsAcceleratorTabsKeepOneOn()
     {
+        // As the launcher's game manager starts them (another test's launcher may have left them
+        // listening), the chat service a new one.
+        ChatService.GetInstance().UninitService();
         InWorld(() => WithMainLua("", lua =>
         {
             Enter(1001, new Vector3(20, 0, 20));
-            // As the launcher's game manager starts them (another test's launcher may have left
-            // them listening).
             FriendsService.GetInstance().UninitService();
             FriendsService.GetInstance().InitService();
-            ChatService.GetInstance().UninitService();
             ChatService.GetInstance().InitService();
             try
             {
@@ -145,7 +145,7 @@ public class WindowTests
                 ChatService.GetInstance().UninitService();
                 FriendsService.GetInstance().UninitService();
             }
-        }), s_windowManager);
+        }), s_windowManager, ChatServiceSingleton);
     }
 
     [Fact]

@@ -36,6 +36,10 @@ static class World
         typeof(CPlayerInput).Assembly.GetType("Tower.CSelectEffectMgr").GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static),
     };
 
+    // The chat service, for the tests that start it over: its InitService reads the channel
+    // cooldowns in once, so each start takes a new one.
+    public static readonly FieldInfo ChatServiceSingleton = typeof(ChatService).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+
     // What a test changes in the loaded tables, put back after it.
     static readonly List<Action> s_undo = new List<Action>();
 
