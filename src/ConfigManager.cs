@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Data.Containers;
 using UnityEngine;
 
 /// <summary>
@@ -25,7 +26,8 @@ public class ConfigManager
 
     /// <summary>
     /// Called at start and again after the forced update: the tables read so far leave ResManager,
-    /// so later reads take the files now on disk, updated ones included.
+    /// so later reads take the files now on disk, updated ones included. Then loads the static
+    /// config read before GameDataManager.loadAll: the global table.
     /// </summary>
     public void LoadBean()
     {
@@ -34,6 +36,7 @@ public class ConfigManager
             ResManager.Singleton.GCObj(res);
         }
         loadedSet.Clear();
+        GameDataManager.Instance.loadGlobal();
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 
@@ -38,6 +39,7 @@ public class PathUtil
 
     /// <summary>
     /// 资源文件路径: 有下载的用下载的, 否则用包内的
+    /// 读取用的名字是小写的 (ResManager), 下载的文件保留列表里的大小写, 所以下载目录里按不分大小写找
     /// </summary>
     public static string GetABPath(string file)
     {
@@ -45,6 +47,17 @@ public class PathUtil
         if (File.Exists(path))
         {
             return path;
+        }
+        string dir = Path.GetDirectoryName(path);
+        if (Directory.Exists(dir))
+        {
+            foreach (string down in Directory.GetFiles(dir))
+            {
+                if (string.Equals(Path.GetFileName(down), Path.GetFileName(path), StringComparison.OrdinalIgnoreCase))
+                {
+                    return down;
+                }
+            }
         }
         return Path.Combine(Application.streamingAssetsPath, file);
     }

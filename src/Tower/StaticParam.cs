@@ -285,9 +285,10 @@ namespace Tower
         }
 
         /// <summary>
-        /// Null until Initialize runs, because unlike most fields here it has no initializer.
+        /// Made here like most fields, so that the role can be made before Initialize runs (the
+        /// display setting made in GameLauncher.Awake looks at its buffs); Initialize replaces it.
         /// </summary>
-        public static CAICtrParam RoleAICtrParam;
+        public static CAICtrParam RoleAICtrParam = new CAICtrParam();
         public static BoolParam RoleAutoMountParam = new BoolParam();
         public static CSkillMgrInitParam SkillMgrInitParam = new CSkillMgrInitParam();
         public static CBulletEffectParam BulletEffectParam;

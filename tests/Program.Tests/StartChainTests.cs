@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using Data.Containers;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
+using static World;
 
 public class StartChainTests
 {
@@ -141,6 +144,37 @@ public class StartChainTests
             Assert.Equal("v2", File.ReadAllText(PathUtil.GetBackABPath("a.txt")));
             Assert.Equal("1.0.1", LocalConfig.Singleton.LocalForceResVersion);
         });
+    }
+
+    [Fact]
+    public void AForcedTableUpdateIsTheTableLoadedAfterIt()
+    {
+        var container = GameDataManager.Instance.t_display_settingContainer;
+        int rows = 0;
+        InRun((server, screen) =>
+        {
+            // The shipped display settings and a row 4, under the table's own name (read lower-cased).
+            byte[] table = File.ReadAllBytes(Path.Combine(Application.streamingAssetsPath, "t_display_settingBean.bytes"))
+                .Concat(Row(Enumerable.Repeat<object>(4, 16).ToArray())).ToArray();
+            Serve(server, LocalConfig.Singleton.AppVersion, "1.0.1");
+            File.WriteAllBytes(Path.Combine(server, "res", "t_display_settingBean.bytes"), table);
+            File.WriteAllText(Path.Combine(server, "forcefilelist.json"), "[{\"res\": \"t_display_settingBean.bytes\", \"ver\": 2, \"size\": " +
+                table.Length + ", \"md5\": \"" + Convert.ToHexString(MD5.HashData(table)).ToLower() + "\"}]");
+            bool done = false;
+
+            Start(() => done = true);
+            StepUntil(() => done);
+            // As startGame: LoadBean, then the table's load in loadAll.
+            ConfigManager.Singleton.LoadBean();
+            container.loadDataFromBin();
+            rows = container.getList().Count;
+            PlayerPrefs.DeleteKey("ABVersion_t_display_settingBean.bytes");
+        });
+        PathUtil.InitPath();
+        ConfigManager.Singleton.LoadBean();
+        container.loadDataFromBin();
+
+        Assert.Equal(4, rows);
     }
 
     [Fact]

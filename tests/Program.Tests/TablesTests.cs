@@ -23,6 +23,16 @@ public class TablesTests
     }
 
     [Fact]
+    public void LoadBeanLoadsTheGlobalRowsReadBeforeTheOtherTables()
+    {
+        int frameRate = 0;
+        // As GameLauncher.Awake reads the frame rate: after LoadBean, before loadAll.
+        WithTable("t_globalbean.bytes", Row(19071, "", 45), () => frameRate = ConfigBean.getBean<t_globalBean, int>(19071).t_int_param);
+
+        Assert.Equal(45, frameRate);
+    }
+
+    [Fact]
     public void ReadsBigEndianNumbersAndJavaModifiedUtf8()
     {
         // U+0000 as C0 80 and U+1F600 as two 3-byte surrogates, as Java writes them.
@@ -110,13 +120,15 @@ public class TablesTests
         Assert.Equal("hello", text.text);
     }
 
-    // Puts the table where the game reads a downloaded one (resource names are lower-cased), runs load, then reads the shipped one again.
-    static void WithLanguageTable(byte[] table, Action load)
+    static void WithLanguageTable(byte[] table, Action load) => WithTable("t_languagebean.bytes", table, load);
+
+    // Puts the table where the game reads a downloaded one (resource names are lower-cased), runs load, then reads the shipped ones again.
+    static void WithTable(string file, byte[] table, Action load)
     {
         string run = Path.Combine(Path.GetTempPath(), "tables-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_RUN_DIR", run);
         PathUtil.InitPath();
-        File.WriteAllBytes(PathUtil.GetBackABPath("t_languagebean.bytes"), table);
+        File.WriteAllBytes(PathUtil.GetBackABPath(file), table);
         ConfigManager.Singleton.LoadBean();
         try
         {

@@ -215,8 +215,9 @@ namespace Data.Containers
         /// <summary>
         /// Lookup index from row type (each container's BinType) to its container. GetBin and
         /// GetBinList read only this map, never the fields above. A table declared as a field but
-        /// not added in loadAll cannot be reached through them. The map is empty until loadAll
-        /// runs, so any lookup before that logs an error and returns null. It is a plain Dictionary
+        /// not added in loadAll cannot be reached through them. Until loadAll runs the map holds
+        /// only the global table (loadGlobal), so any other lookup before that logs an error and
+        /// returns null. It is a plain Dictionary
         /// with no locking, so lookups should not run while loadAll is still filling it.
         /// </summary>
         Dictionary<System.Type, BaseContainer> t_containerMap = new Dictionary<System.Type, BaseContainer>();
@@ -230,6 +231,16 @@ namespace Data.Containers
         /// is loaded until loadAll is called on it.
         /// </summary>
         public static readonly GameDataManager Instance = new GameDataManager();
+
+        /// <summary>
+        /// Loads the global table and registers it by row type ahead of loadAll, for the rows read
+        /// before it (ConfigManager.LoadBean). loadAll registers it again after clearing the map.
+        /// </summary>
+        public void loadGlobal()
+        {
+            t_globalContainer.loadDataFromBin();
+            t_containerMap[t_globalContainer.BinType] = t_globalContainer;
+        }
 
         /// <summary>
         /// Loads every table and registers it by row type, one load-then-add pair per container, in
