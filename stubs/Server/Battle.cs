@@ -20,19 +20,12 @@ public static partial class Server
     static bool s_hitBuffOn;
 
     /// <summary>
-    /// ResDead: dead entity, killer entity, killer name, killer role id, death flag, revive time;
-    /// DEL_SCREEN_ENTITY_LIST (an Int32 count, then an Int32 id each) after the corpse time.
+    /// ResDead (killed by the role); DEL_SCREEN_ENTITY_LIST (an Int32 count, then an Int32 id each)
+    /// after the corpse time.
     /// </summary>
     static void Die(Stream s, int target)
     {
-        SendBinary(s, (int)ResDead.MsgID.eMsgID, w => {
-            w.Write(target);
-            w.Write(RoleEntityId);
-            WriteString(w, s_role.Info.characterName);
-            WriteString(w, s_role.Info.characterId);
-            w.Write(0);
-            w.Write(0);
-        });
+        SendDead(s, target, RoleEntityId, s_role.Info.characterName, s_role.Info.characterId, 0);
         Console.WriteLine("monster " + target + " died");
         Later(CorpseMs, () => {
             SendBinary(s, (int)Tower.EEventID.DEL_SCREEN_ENTITY_LIST, w => {
@@ -40,6 +33,22 @@ public static partial class Server
                 w.Write(target);
             });
             Console.WriteLine("monster " + target + " left the screen");
+        });
+    }
+
+    /// <summary>
+    /// ResDead: dead entity, killer entity, killer name, killer role id, death flag (0), revive time
+    /// in seconds.
+    /// </summary>
+    static void SendDead(Stream s, int target, int killer, string killerName, string killerRoleId, int reviveSeconds)
+    {
+        SendBinary(s, (int)ResDead.MsgID.eMsgID, w => {
+            w.Write(target);
+            w.Write(killer);
+            WriteString(w, killerName);
+            WriteString(w, killerRoleId);
+            w.Write(0);
+            w.Write(reviveSeconds);
         });
     }
 

@@ -1,7 +1,7 @@
 // The stand-in server's other player on screen: one more character in view when the role enters
 // the world. Once the role has killed every monster, it strikes the role (ResUseEffect, as
-// UseSkill sends a hit) and leaves the screen a while later (DEL_SCREEN_ENTITY_LIST), when the
-// role gets its task (Ai.cs); both are sent from timers.
+// UseSkill sends a hit) again and again until the role dies (Death.cs) and leaves the screen a while
+// later (DEL_SCREEN_ENTITY_LIST), when the role gets its task (Ai.cs); all are sent from timers.
 using System;
 using System.IO;
 using System.Numerics;
@@ -16,8 +16,9 @@ public static partial class Server
     const int OtherPlayerLevel = 1;
     const int HeadFrameSlot = 15;
     const int OtherPlayerStrikeMs = 2000;       // after the last monster's death
+    const int OtherPlayerStrikeAgainMs = 500;   // the next strike, while the role lives
     const float OtherPlayerDamage = 50f;
-    const int OtherPlayerLeaveMs = 30000;       // after its strike
+    const int OtherPlayerLeaveMs = 30000;       // after its last strike
     static readonly Vector3 OtherPlayerPos = new Vector3(22f, 0f, 18f);
 
     static Timer s_leaveTimer;
@@ -68,16 +69,30 @@ public static partial class Server
     }
 
     /// <summary>
-    /// The other player strikes the role OtherPlayerStrikeMs after the last monster died, and
-    /// leaves the screen OtherPlayerLeaveMs after that.
+    /// The other player strikes the role, at full HP, OtherPlayerStrikeMs after the last monster
+    /// died, then every OtherPlayerStrikeAgainMs until the role is dead; it leaves the screen
+    /// OtherPlayerLeaveMs after its last strike.
     /// </summary>
     static void OtherPlayerStrikes(Stream s)
     {
-        Later(OtherPlayerStrikeMs, () => {
-            SendHit(s, OtherPlayerEntityId, RoleEntityId, RoleHp, OtherPlayerDamage, RoleHp);
-            Console.WriteLine("player " + OtherPlayerEntityId + " strikes the role");
-            ScheduleOtherPlayerLeave(s);
-        });
+        s_roleHp = RoleHp;
+        Later(OtherPlayerStrikeMs, () => OtherPlayerStrike(s));
+    }
+
+    static void OtherPlayerStrike(Stream s)
+    {
+        SendHit(s, OtherPlayerEntityId, RoleEntityId, RoleHp, OtherPlayerDamage, s_roleHp);
+        s_roleHp -= OtherPlayerDamage;
+        Console.WriteLine("player " + OtherPlayerEntityId + " strikes the role, HP " + s_roleHp);
+        ScheduleOtherPlayerLeave(s);
+        if (s_roleHp > 0)
+        {
+            Later(OtherPlayerStrikeAgainMs, () => OtherPlayerStrike(s));
+        }
+        else
+        {
+            RoleDies(s, OtherPlayerEntityId, OtherPlayerName, OtherPlayerRoleId);
+        }
     }
 
     static void ScheduleOtherPlayerLeave(Stream s)
