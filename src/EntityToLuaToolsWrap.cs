@@ -3,7 +3,8 @@ using LuaInterface;
 
 /// <summary>
 /// Lua binding for the EntityToLuaTools calls of the start and login path: the downloaded server
-/// list, the chosen server id and the start of the in-game state; the role's battle skills.
+/// list, the chosen server id and the start of the in-game state; the role's battle skills; an
+/// entity's current HP.
 /// </summary>
 public class EntityToLuaToolsWrap
 {
@@ -14,6 +15,7 @@ public class EntityToLuaToolsWrap
 		L.RegFunction("SetServerID", SetServerID);
 		L.RegFunction("InitGameManagerInCS", InitGameManagerInCS);
 		L.RegFunction("SetRoleSkills", SetRoleSkills);
+		L.RegFunction("GetEntityCurrentHp", GetEntityCurrentHp);
 		L.RegFunction("__tostring", Lua_ToString);
 		L.EndClass();
 	}
@@ -50,6 +52,26 @@ public class EntityToLuaToolsWrap
 			int serverId = (int)LuaDLL.luaL_checknumber(L, 1);
 			EntityToLuaTools.SetServerID(serverId);
 			return 0;
+		}
+		catch (Exception ex)
+		{
+			returnValue = LuaDLL.toluaL_exception(L, ex, null);
+		}
+
+		return returnValue;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int GetEntityCurrentHp(IntPtr L)
+	{
+		int returnValue;
+
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			int entityId = (int)LuaDLL.luaL_checknumber(L, 1);
+			LuaDLL.lua_pushnumber(L, EntityToLuaTools.GetEntityCurrentHp(entityId));
+			return 1;
 		}
 		catch (Exception ex)
 		{

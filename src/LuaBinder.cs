@@ -72,6 +72,7 @@ public static class LuaBinder
 		Tower_StaticParam_COpenRevivalWndParamWrap.Register(L);
 		Tower_StaticParam_CPayInfoParamWrap.Register(L);
 		Tower_StaticParam_CPetEventParamWrap.Register(L);
+		Tower_StaticParam_CReqReviveParamWrap.Register(L);
 		Tower_StaticParam_CloseWndParamWrap.Register(L);
 		Tower_StaticParam_EventTypeParamWrap.Register(L);
 		Tower_StaticParam_FrindTipsParamWrap.Register(L);

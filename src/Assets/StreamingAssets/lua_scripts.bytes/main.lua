@@ -119,6 +119,40 @@ local function orderMove()
     Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.InputMoveEvent, param)
 end
 
+-- The windows whose script is the game's Lua alone (no C# window), by script path: each is started
+-- with the window's id and the parameters the C# gave (OpenWindow).
+local LUA_WINDOWS = {}
+
+-- The revival window (CRoleDeadActivity opens it with StaticParam.OpenRevivalWndParam): it shows who
+-- killed the role and counts the revive time down, then takes the normal revive as its button does
+-- (OnClickRevival_Event with a CReqReviveParam: the role's id, 0 for normal); it closes once the role
+-- stands again (RoleRevival).
+local revival = nil
+
+local function onRoleRevival()
+    print(string.format("revival window: the role stands again, HP %g", EntityToLuaTools.GetEntityCurrentHp(revival.entityId)))
+    Tower.Global.g_eventDispatcher:RemoveEventListenerOfObj(windows[revival.id].go)
+    CloseWindw(revival.id)
+    revival = nil
+end
+
+LUA_WINDOWS["InGame/RevivalWnd"] = function(id, param)
+    print(string.format("revival window: killed by %s (%s), revive in %g s", param.m_killerName, param.m_killerRoleid, param.m_rebirthTime))
+    revival = { id = id, entityId = param.m_entityId, left = param.m_rebirthTime, asked = false }
+    Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.RoleRevival, onRoleRevival, windows[id].go)
+end
+
+local function reviveCountdown(deltaTime)
+    revival.left = revival.left - deltaTime
+    if revival.left > 0 or revival.asked then return end
+    revival.asked = true
+    local p = Tower.StaticParam.CReqReviveParam.New()
+    p.value1 = revival.entityId
+    p.value2 = 0
+    print("revival window: revive " .. revival.entityId)
+    Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.OnClickRevival_Event, p)
+end
+
 -- Called by GameLauncher once main.lua is loaded.
 function init(isGod, lowDevice, highDevice, isInAuditing)
     print("main: init")
@@ -163,6 +197,7 @@ function Update(deltaTime, unscaledDeltaTime)
     -- disconnect and Lua messages are Lua's, and the C# messages queued behind them wait until they
     -- are taken.
     if loginState == "ingame" then takeMessages(OtherMsgHandler.GetInstance()) end
+    if revival ~= nil then reviveCountdown(deltaTime) end
 end
 
 function pause(paused) print("main: pause " .. tostring(paused)) end
@@ -203,6 +238,8 @@ function OpenWindow(luaPath, prefabName, ...)
         known.init(wnd, nextWindowId, ...)
     elseif wnd ~= nil then
         wnd:Init(...)
+    elseif LUA_WINDOWS[luaPath] then
+        LUA_WINDOWS[luaPath](nextWindowId, ...)
     end
     return nextWindowId
 end
@@ -233,6 +270,13 @@ function GetServerName() return server and server.name or "" end
 function IsManualMountDown() return false end
 function MountUpDown(up) end
 function IsEnemy(roleId) return false end
+-- The killer made an enemy where the map allows revenge (CRoleDeadActivity): ReqAddEnemy has
+-- ReqRemoveEnemy's body (the role id), under an id chosen here (free among the friends requests).
+local REQ_ADD_ENEMY = 1242112
+function ReqAddEnemy(roleId)
+    print("enemy: add " .. roleId)
+    send(REQ_ADD_ENEMY, "Message.ReqRemoveEnemy", { roleId = roleId })
+end
 function IsInClone() return false end
 function HasTask() return false end
 function IsRoleBagFull() return false end
