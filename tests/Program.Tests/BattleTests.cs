@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
+using System.Reflection;
+using LuaInterface;
 using Message;
 using Tower;
 using UnityEngine;
@@ -20,6 +22,9 @@ public class BattleTests
     const int UseSkillRes = 1031101, UseEffectRes = 1031102, DeadRes = 1031105, AddBuffRes = 1041101, RemoveBuffRes = 1041102;
 
     static CRole Role => CRole.GetInstance();
+
+    static readonly FieldInfo s_windowManager = typeof(WindowManager).GetField("mSingleton", BindingFlags.NonPublic | BindingFlags.Static);
+    static readonly FieldInfo s_resManager = typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
 
     // In the world with the battle and buff services listening, the role on map 1001.
     static void InWorld(Action test) => World.InWorld(() =>
@@ -61,7 +66,8 @@ public class BattleTests
         // The server's answers, in the order the services read them.
         public static Payload UseEffect(int attacker, int defender, float maxHp, float change, float hpBefore, int critical = 0) =>
             new Payload().I32(attacker).I32(1001).I32(defender).F(maxHp).F(change).F(hpBefore).I16(critical).F(0);
-        public static Payload Dead(int id, int killer) => new Payload().I32(id).I32(killer).S("player1").S("100001").I32(0).I32(0);
+        public static Payload Dead(int id, int killer, string name = "player1", string roleId = "100001", int reviveSeconds = 0) =>
+            new Payload().I32(id).I32(killer).S(name).S(roleId).I32(0).I32(reviveSeconds);
         public static Payload AddBuff(int buff, int entity, int ms) => new Payload().I32(buff).I32(entity).I32(ms);
         public static Payload RemoveBuff(int buff, int entity) => new Payload().I32(buff).I32(entity);
     }
@@ -270,6 +276,72 @@ public class BattleTests
             Receive(UseEffectRes, Payload.UseEffect(101, 102, 1000, -100, 1000));
             Assert.Equal((900f, 0), (Hp(102), number.m_showType));
         });
+    }
+
+    // The role killed by the other player (ResDead: killer, 5 s to revive) on map 1001, where
+    // t_can_revenge is 1: the dead activity opens main.lua's revival window with the killer and asks
+    // the server to make the killer an enemy (ReqAddEnemy; the answer fills the enemy list). The
+    // window takes the normal revive once the 5 s are over (ReqReviveNormal); the server's full HP
+    // (ResSetProperty) and ResRevive stand the role again, and the window closes.
+    [Fact]
+    public void TheKilledRoleMakesItsKillerAnEnemyAndRevivesFromTheRevivalWindowWithItsHpBack()
+    {
+        World.InWorld(() => WithMainLua("", lua => OnServer(server =>
+        {
+            Battle("InitService");
+            FriendsService.GetInstance().UninitService();
+            FriendsService.GetInstance().InitService();
+            var asked = new List<(int, int)>();
+            Global.g_eventDispatcher.AddEventListener(EEventID.OnClickRevival_Event, p => asked.Add((((StaticParam.CReqReviveParam)p).value1, ((StaticParam.CReqReviveParam)p).value2)), asked);
+            try
+            {
+                Enter(1001, Start, Payload.Player(301, new Vector3(22, 0, 20)).Bytes());
+                Run(0.1f);
+                Receive(UseEffectRes, Payload.UseEffect(301, 1, 1000, -50, 50));
+                Receive(DeadRes, Payload.Dead(1, 301, "路人", "200001", 5));
+                Run(0.1f);
+                Assert.Equal(CEntity.EEntityState.Dead, Role.GetState());
+                Assert.IsType<CRoleDeadActivity>(Role.GetActivityMgr().GetFirstActivity());
+                Assert.True(LuaBrigde.GetInstance().CallLua<bool>("IsWindowShowingByPrefab", "wnd_Sgp_battleResults"));
+
+                Assert.Equal("200001", Request<ReqRemoveEnemy>(server, 1242112).roleId);
+                World.Receive(EEventID.ResAddEnemy, new ResAddEnemy { enemy = new FriendData { roleId = "200001", roleName = "路人", onlineState = 1, profession = 1, level = 1, offlineTime = "0" } });
+                Assert.Equal(new[] { "200001" }, FriendsService.GetInstance().GetEnemyList().ConvertAll(f => f.m_friendData.roleId));
+
+                // main.lua's frames count the revive time down.
+                using (LuaFunction update = lua.GetFunction("Update"))
+                {
+                    void Frames(float seconds)
+                    {
+                        for (float t = 0; t < seconds; t += 1f / 30)
+                        {
+                            update.Call(1f / 30, 1f / 30);
+                            Run(1f / 30);
+                        }
+                    }
+                    Frames(4.8f);
+                    Assert.Empty(asked);
+                    Frames(0.4f);
+                }
+                Assert.Equal(new[] { (1, 0) }, asked);
+                Assert.Equal(1, Request<ReqReviveNormal>(server, 1032103).entityId);
+
+                var hp = new ResSetProperty();
+                hp.properties.Add(new Property { type = (int)CDefender.EPropertyType.CURRENT_HP, valueType = (int)CDefender.EPropertyFlag.BASE, value = 1000 });
+                World.Receive(EEventID.SET_PROPERTY, hp);
+                Receive(1031106, new Payload().I32(1));
+                Run(0.2f);
+                Assert.False(Role.IsDead());
+                Assert.Equal(1000f, Hp(1));
+                Assert.False(LuaBrigde.GetInstance().CallLua<bool>("IsWindowShowingByPrefab", "wnd_Sgp_battleResults"));
+            }
+            finally
+            {
+                Global.g_eventDispatcher.RemoveEventListenerOfObj(asked);
+                FriendsService.GetInstance().UninitService();
+                Battle("UninitService");
+            }
+        })), s_windowManager, s_resManager);
     }
 
     // Each message followed by a marker: the handler must leave exactly the marker unread.
