@@ -505,6 +505,7 @@ namespace Data.Containers
             t_sensitive_wordContainer.loadDataFromBin();
             t_containerMap.Add(t_sensitive_wordContainer.BinType, t_sensitive_wordContainer);
             t_display_settingContainer.loadDataFromBin();
+            Debuger.Log("显示设置表行数:", t_display_settingContainer.getList().Count);
             t_containerMap.Add(t_display_settingContainer.BinType, t_display_settingContainer);
             t_player_filterContainer.loadDataFromBin();
             t_containerMap.Add(t_player_filterContainer.BinType, t_player_filterContainer);
