@@ -68,6 +68,7 @@ public class ChatMainText : ZUIListCellView
 		// Only datas[5] goes through filterOutlineConfig; the datas[4] prefix is prepended as it
 		// is.
 		m_newRichContent.text = $"{base.datas[4]}{MainCityChatWnd.s_eventArgs.filterOutlineConfig(text, m_newRichContent)}";
+		Debuger.Log("主界面聊天:", m_channel.text, m_name.text, text);
 		// The canvas group eats input only when rich text is supported, so links in plain-text
 		// lines get no clicks.
 		if (m_newRichContent.supportRichText)

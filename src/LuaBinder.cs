@@ -21,6 +21,7 @@ public static class LuaBinder
 		GameManagerInCSWrap.Register(L);
 		GameRoleInfoWrap.Register(L);
 		LuaUIListenerWrap.Register(L);
+		MainCityChatWndWrap.Register(L);
 		MessageHandleWrap.Register(L);
 		MonsterHangPointWndWrap.Register(L);
 		NetworkManagerWrap.Register(L);
@@ -30,7 +31,10 @@ public static class LuaBinder
 		PingWndWrap.Register(L);
 		PlayerTicklingWrap.Register(L);
 		ResManagerWrap.Register(L);
+		SerialBridgeWrap.Register(L);
+		SndBridgeWrap.Register(L);
 		StartUpLuaBridgeWrap.Register(L);
+		Tower_BoolParamWrap.Register(L);
 		Tower_CAIGoToMapUseItemParamWrap.Register(L);
 		Tower_CAIMisstionParamWrap.Register(L);
 		Tower_CAIMoveParamWrap.Register(L);
@@ -50,6 +54,7 @@ public static class LuaBinder
 		Tower_FriendChatDataWrap.Register(L);
 		Tower_FriendReqTypeWrap.Register(L);
 		Tower_GlobalWrap.Register(L);
+		Tower_IntParamWrap.Register(L);
 		Tower_LuaParamWrap.Register(L);
 		Tower_StaticParam_CBattleNumberAniParamWrap.Register(L);
 		Tower_StaticParam_CBossOwnerChangeParamWrap.Register(L);

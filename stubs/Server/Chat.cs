@@ -6,8 +6,11 @@
 // is refused with a system line (Friends.cs finds roles and writes refusals). The other player
 // (World.cs) whispers to the role a while after it enters the world: a private line with an
 // emoji and a link to where it stands, written as the chat input writes them (ChatTools), then the
-// private chat notice (ResPrivateChat) that opens the chat with it.
+// private chat notice (ResPrivateChat) that opens the chat with it. A world line is first answered
+// with its verdict (ResChat, from which the client counts its quota down): each role may send
+// WorldChatQuota of them; past that one is refused and not sent on.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Message;
 
@@ -18,6 +21,10 @@ public static partial class Server
     const int WhisperMs = 25000;                // after entering the world
     const int WhisperNoticeMs = 1000;           // after the line
     const string PositionLinkColor = "#00FF00"; // t_global 10119
+    const int WorldChatQuota = 20;              // t_global 19040, the client's quota when the role's data names none
+
+    // World lines sent, by role.
+    static readonly Dictionary<string, int> s_worldLines = new Dictionary<string, int>();
 
     static void OtherPlayerWhispers(Stream s, Role role)
     {
@@ -63,6 +70,20 @@ public static partial class Server
             data.name = to.roleName;
             data.occupation = to.profession;
             data.level = to.level;
+        }
+        if (data.channel == (int)EChannelType.World)
+        {
+            int sent;
+            s_worldLines.TryGetValue(s_role.Info.characterId, out sent);
+            bool success = sent < WorldChatQuota;
+            SendProto(s, (int)ResChat.MsgID.eMsgID, new ResChat { success = success });
+            if (!success)
+            {
+                Console.WriteLine("world line from " + data.senderId + ": quota of " + WorldChatQuota + " used up, refused");
+                return;
+            }
+            s_worldLines[s_role.Info.characterId] = sent + 1;
+            Console.WriteLine("world line " + (sent + 1) + " of " + WorldChatQuota + " from " + data.senderId);
         }
         Console.WriteLine("chat on channel " + data.channel + " from " + data.senderId + " " + data.name + ": "
             + (data.msgType == (int)EChatMsgType.Audio_Type ? "voice " + data.voiceTime + " s" : data.strContent));

@@ -96,6 +96,8 @@ local function onMessage(id, code, content)
         OpenWindow("InGame/PingWnd", "wnd_ping")
         OpenWindow("InGame/ExpAndGoldTips", "wnd_expTips")
         OpenWindow("InGame/LevelTips", "wnd_levelTips")
+        -- The main screen's chat feed (MainCityChatWnd): the channels' lines as they come.
+        OpenWindow("InGame/MainCityChatWnd", "wnd_Sgp_zjm_liaotian")
     elseif id == RES_TASK_INFO then
         local data = pb.decode("Message.ResTaskInfo", content).data
         task = { id = data.taskId, type = data.taskType }
@@ -119,6 +121,18 @@ local function orderMove()
     Tower.Global.g_eventDispatcher:DispatchEvent(Tower.EEventID.InputMoveEvent, param)
 end
 
+-- A line on the world channel, then the same again at once: the second is within the channel's
+-- cooldown (t_global 10379) and is refused with its tip.
+local saidInWorld = false
+local function sayInWorld()
+    if saidInWorld then return end
+    saidInWorld = true
+    print("chat: world line 大家好")
+    EntityToLuaTools.SendWorldChat("大家好")
+    print("chat: world line 大家好 again")
+    EntityToLuaTools.SendWorldChat("大家好")
+end
+
 -- Called by GameLauncher once main.lua is loaded.
 function init(isGod, lowDevice, highDevice, isInAuditing)
     print("main: init")
@@ -129,6 +143,12 @@ function init(isGod, lowDevice, highDevice, isInAuditing)
     -- The map is loaded before the role is placed in it: the order waits for the next frame.
     Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.ChangeMap_Event, function()
         if moveOrder == "none" then moveOrder = "due" end
+    end, nil)
+    -- The first world line once the role is in a map, as the chat screen sends what is typed.
+    Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.ChangeMap_Event, sayInWorld, nil)
+    -- The role's mount state, as the main screen's mount button shows it.
+    Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.MountStateChangeForLua, function(_, param)
+        print("mount: role's mount on " .. tostring(param.value))
     end, nil)
     loginState = "serverlist"
 end
@@ -201,7 +221,7 @@ function OpenWindow(luaPath, prefabName, ...)
     print("window " .. nextWindowId .. ": " .. luaPath .. " " .. prefabName .. " on layer " .. layer)
     if wnd ~= nil and known then
         known.init(wnd, nextWindowId, ...)
-    elseif wnd ~= nil then
+    elseif wnd ~= nil and wnd.Init ~= nil then
         wnd:Init(...)
     end
     return nextWindowId
@@ -283,6 +303,9 @@ function VisitNpc(spawerId)
         print("task: " .. task.id .. " handed in")
         send(REQ_SUBMIT_TASK, "Message.ReqSubmitTask", { type = task.type })
         task = nil
+        -- The task's story, as the task screen plays it on a hand-in.
+        print("serial: s_story_1001 starts")
+        SerialBridge.Play("s_story_1001", true, function(_, name) print("serial: " .. name .. " over") end, nil, false, false)
     end
 end
 -- The end of the role's escort (CEscortService) and of a gathering (CCollectionService): no
