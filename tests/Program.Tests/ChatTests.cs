@@ -133,7 +133,8 @@ public class ChatTests
         Chatting(server =>
         {
             Transform cells = Feed();
-            EntityToLuaTools.SendWorldChat("大家好");
+            // Through its binding, as the chat screen sends what is typed.
+            GameLauncher.Singleton.GetLuaState().GetFunction("EntityToLuaTools.SendWorldChat").Call("大家好");
             KChatData sent = Request<ReqSendData>(server, SendData).data;
             // No bubble or head frame worn (main.lua's GetBubbleId and GetFrameId).
             Assert.Equal(((int)EChannelType.World, (int)EChatMsgType.Text_Type, "大家好", "player1", -1, -1),
@@ -164,6 +165,22 @@ public class ChatTests
             Assert.InRange(Chat.GetChannelCD(EChannelType.World), 9, 10);
             Assert.True(Chat.ReqSendData((int)EChannelType.Guild, (int)EChatMsgType.Text_Type, "四"));
             Assert.Equal("四", Request<ReqSendData>(server, SendData).data.strContent);
+        });
+    }
+
+    // The server's verdict on a world line (ResChat) counts the world quota down, and a refusal uses
+    // it up: the next world line is held back until the server sets the quota again.
+    [Fact]
+    public void TheServersVerdictOnAWorldLineCountsTheQuotaDownAndARefusalUsesItUp()
+    {
+        Chatting(server =>
+        {
+            Receive((EEventID)EServerMsgLowID.ResSetChatNum, new ResSetChatNum { num = 1 });
+            Receive((EEventID)EServerMsgLowID.ResChat, new ResChat { success = true });
+            Assert.False(Chat.ReqSendData((int)EChannelType.World, (int)EChatMsgType.Text_Type, "一"));
+            Receive((EEventID)EServerMsgLowID.ResSetChatNum, new ResSetChatNum { num = 5 });
+            Receive((EEventID)EServerMsgLowID.ResChat, new ResChat { success = false });
+            Assert.False(Chat.ReqSendData((int)EChannelType.World, (int)EChatMsgType.Text_Type, "二"));
         });
     }
 

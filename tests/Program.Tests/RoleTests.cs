@@ -298,11 +298,15 @@ public class RoleTests
             Role.SetShowPetAndBeauty(false);
             Assert.Equal((false, false), (pet.IsActive(), beauty.GetIsShow()));
 
-            // The role mounts; the other player, who has not, stays where it stands.
+            // The role mounts, which Lua hears with the state; the other player, who has not, stays
+            // where it stands.
+            using (LuaFunction load = s_lua.GetFunction("load"))
+            using (var listen = (LuaFunction)load.Call("Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.MountStateChangeForLua, function(_, p) print('mount ' .. tostring(p.value)) end, nil)")[0])
+                listen.Call();
             Receive(EEventID.ResChangeMountShape, new Message.ResChangeMountShape { entityId = 1, shapeId = 8001 });
             Receive(EEventID.ResSetMountState, new Message.ResSetMountState { entityId = 1, isOn = true });
             Run(1);
-            Assert.Equal((true, 8001), (Role.GetMountIsOn(), Role.GetMountId()));
+            Assert.Equal((true, 8001, "mount true"), (Role.GetMountIsOn(), Role.GetMountId(), Printed().Split('\n').Last()));
             Assert.Equal(other, CEntityManager.GetInstance().GetEntity(301).GetShowObj().GetPosition());
         });
     }

@@ -162,7 +162,8 @@ public class SoundTests
                 Frames(0.1f);
                 // s_story_1001: BGM off at 0, its music from 0.5 to 2, the actor moved at 1, BGM back
                 // when it stops at its end (3).
-                SerialBridge.Play("s_story_1001", true, lua.GetFunction("onEnd"), "p", false, false);
+                // Started through its binding, as the screens start one.
+                lua.GetFunction("SerialBridge.Play").Call("s_story_1001", true, lua.GetFunction("onEnd"), "p", false, false);
                 Transform actor = GameObject.Find("s_story_1001/actor").transform;
                 var seen = new List<(float time, string what)>();
                 string[] names = { "bgm", "music", "moved", "playing" };
