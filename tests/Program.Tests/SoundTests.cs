@@ -131,9 +131,10 @@ public class SoundTests
             LuaState lua = Lua("function set(v) Tower.CGameSetting.GetInstance():SetValue('SndMusicVolume', v) end");
             try
             {
-                SndBridge.PlayBGM("bgm_1001");
+                // The music and the sound played through their bindings, as the screens play them.
+                lua.GetFunction("SndBridge.PlayBGM").Call("bgm_1001");
                 MapSoundManager.GetInstance().Initialize(1001);
-                SndBridge.PlayEffect("snd_story_1001", false);
+                lua.GetFunction("SndBridge.PlayEffect").Call("snd_story_1001", false);
                 AudioSource bgm = Source("bgm_1001"), ambient = Source("snd_amb_1001"), effect = Source("snd_story_1001");
 
                 lua.GetFunction("set").Call(0.5);
