@@ -243,6 +243,8 @@ end
 -- The target portrait's sprite for a job and transfer level: none drawn.
 function GetPlayerIconName(job, transferLevel) return "" end
 function ShowTip(type, content) print("tip: " .. tostring(content)) end
+-- The tip with a button (type 1: the world quota is used up).
+function OpenButtonTips(type) print("button tip: " .. tostring(type)) end
 function IsLoading() return false end
 function ShowFakeLoading(show) print("loading: " .. (show and "shown" or "hidden")) end
 function CloseFakeLoading() end
