@@ -131,9 +131,10 @@ public class SoundTests
             LuaState lua = Lua("function set(v) Tower.CGameSetting.GetInstance():SetValue('SndMusicVolume', v) end");
             try
             {
-                SndBridge.PlayBGM("bgm_1001");
+                // The music and the sound played through their bindings, as the screens play them.
+                lua.GetFunction("SndBridge.PlayBGM").Call("bgm_1001");
                 MapSoundManager.GetInstance().Initialize(1001);
-                SndBridge.PlayEffect("snd_story_1001", false);
+                lua.GetFunction("SndBridge.PlayEffect").Call("snd_story_1001", false);
                 AudioSource bgm = Source("bgm_1001"), ambient = Source("snd_amb_1001"), effect = Source("snd_story_1001");
 
                 lua.GetFunction("set").Call(0.5);
@@ -162,7 +163,8 @@ public class SoundTests
                 Frames(0.1f);
                 // s_story_1001: BGM off at 0, its music from 0.5 to 2, the actor moved at 1, BGM back
                 // when it stops at its end (3).
-                SerialBridge.Play("s_story_1001", true, lua.GetFunction("onEnd"), "p", false, false);
+                // Started through its binding, as the screens start one.
+                lua.GetFunction("SerialBridge.Play").Call("s_story_1001", true, lua.GetFunction("onEnd"), "p", false, false);
                 Transform actor = GameObject.Find("s_story_1001/actor").transform;
                 var seen = new List<(float time, string what)>();
                 string[] names = { "bgm", "music", "moved", "playing" };
