@@ -249,6 +249,7 @@ public class SceneEffects
                 // Applies the latest show state, so a hide that arrives during loading still takes
                 // effect.
                 m_sceneEffectMap[effectId].m_effectObj.SetActive(m_sceneEffectMap[effectId].m_isShow);
+                Debuger.Log("场景特效", effectId, m_sceneEffectMap[effectId].m_effectName, m_sceneEffectMap[effectId].m_pos, m_sceneEffectMap[effectId].m_isShow);
             }
         });
     }

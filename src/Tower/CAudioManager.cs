@@ -118,6 +118,7 @@ namespace Tower
 						audioData2.m_source.volume = this.m_tmpVolume;
 					}
 					audioData2.m_source.Play();
+					Debuger.Log("播放音乐", res);
 				}
 			}, null, null);
 			return id;

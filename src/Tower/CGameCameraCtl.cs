@@ -110,6 +110,7 @@ namespace Tower
 			this.m_shakeFrameCount = shakes[1];
 			this.m_shakeSpaceFrame = (float)shakes[2];
 			this.m_shakedTime = 0;
+			Debuger.Log("镜头震动", this.m_shakeSize, this.m_shakeFrameCount, this.m_shakeSpaceFrame);
 			this.m_shakerFpsFrame = 0;
 			this.m_beforeShakePos = this.m_targetPosition;
 		}

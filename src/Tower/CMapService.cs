@@ -717,8 +717,8 @@ namespace Tower
                 pos.Set(epInfo.position.x, epInfo.position.y, epInfo.position.z);
 
                 // When files must be downloaded first, the map is loaded with false and its view
-                // is built only once InGameForceFileList finishes; pos is captured by the callback
-                // for that. Otherwise the map is loaded directly with true.
+                // is built, and its music played, only once InGameForceFileList finishes; pos is
+                // captured by the callback for that. Otherwise the map is loaded directly with true.
                 if (shouldDownloadState())
                 {
                     LuaBrigde.GetInstance().ShowFakeLoading(true);
@@ -727,6 +727,7 @@ namespace Tower
 
                    InGameForceFileList.Singleton.Begin(() => {
                        CMap.GetInstance().LoadMapView(pos);
+                       CMap.GetInstance().PlayBGM();
                     });
 
                 }

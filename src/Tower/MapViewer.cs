@@ -117,7 +117,12 @@ namespace Tower
             CMapTileManager.GetInstance().LoadMapGridData(this.m_id, t_mapBean.t_bundleFile);
 
 
-            PlayBGM();
+            // Without the view its files may still be downloading: the music is played once they
+            // are in (CMapService).
+            if (loadView)
+            {
+                PlayBGM();
+            }
             MapSoundManager.GetInstance().Initialize(m_id);
 
             //地图切换完成
