@@ -26,6 +26,7 @@ public class FriendListItem : ZUIListCellView
         // datas holds [0] and [1] joined as the label, [2] open flag, [3] group type, [4]
         // FriendsWnd.
         m_btnName.text = (string)datas[0] + (string)datas[1];
+        Debuger.Log("好友列表", m_btnName.text);
         m_isOpen = (bool)datas[2];
         SetOpenState(m_isOpen);
         m_type = (int)datas[3];

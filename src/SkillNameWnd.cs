@@ -111,6 +111,7 @@ public class SkillNameWnd : MonoBehaviour
 		ZUIImage name = go.transform.Find("name_image").GetComponent<ZUIImage>();
 		LuaUITools.SetImageSprite(bg, t.t_skill_floatback, t.t_ui_pack);
 		LuaUITools.SetImageSprite(name, t.t_skill_signature, t.t_ui_pack);
+		Debuger.Log("显示技能名称", skillId, t.t_skill_signature);
 		// The object becomes active only when the 0.1s scale tween completes.
 		go.transform.DOScale(1, 0.1f).OnComplete(() =>
 		{

@@ -2,8 +2,9 @@
 // the requests waiting for it, its strangers (roles it chats with that are no friends) and its
 // blacklist, kept for the run. The other player on screen (World.cs) is a role of another account
 // that accepts every request at once; a request to an account's character waits in that character's
-// list until it is handled there. Answers are the messages FriendsService reads: ResFriendList on
-// entering the world, ResAddFriend, ResRemoveFriend, ResAddStranger, ResRemoveStranger,
+// list until it is handled there. A role of yet another account, offline, asks the role in the world
+// to be its friend a while after it enters (ResAddApplyFriend). Answers are the messages
+// FriendsService reads: ResFriendList on entering the world, ResAddFriend, ResRemoveFriend, ResAddStranger, ResRemoveStranger,
 // ResAddBlacklist, ResRemoveBlacklist, ResGiveGiftTime and ResChangeIntimacy; a request for a role
 // nobody has is refused with a system line in the chat (ResReceiveData from the system sender, as
 // ChatService reads it). Enemies, recommendations and recent contacts are not kept: those requests
@@ -16,6 +17,9 @@ using Message;
 public static partial class Server
 {
     const int GiftIntimacy = 10;                // intimacy each item given adds, on both sides
+    const string ApplicantRoleId = "200002";    // the offline role that asks to be friends
+    const string ApplicantName = "过客";
+    const int ApplyMs = 30000;                  // after entering the world (the whisper comes first)
 
     class Relations
     {
@@ -66,6 +70,10 @@ public static partial class Server
         if (roleId == OtherPlayerRoleId || roleName == OtherPlayerName)
         {
             d = new FriendData { roleId = OtherPlayerRoleId, roleName = OtherPlayerName, onlineState = 1, profession = OtherPlayerProfession, level = OtherPlayerLevel };
+        }
+        else if (roleId == ApplicantRoleId || roleName == ApplicantName)
+        {
+            d = new FriendData { roleId = ApplicantRoleId, roleName = ApplicantName, onlineState = 0, profession = OtherPlayerProfession, level = OtherPlayerLevel };
         }
         else if (role != null)
         {
@@ -146,6 +154,24 @@ public static partial class Server
             RelationsOf(to.roleId).Applies.Add(me);
         }
         Console.WriteLine("friend request from " + me + " to " + to.roleId + " " + to.roleName + ": waits for it");
+    }
+
+    /// <summary>
+    /// ApplyMs after the role enters the world the applicant asks it to be friends, unless it is a
+    /// friend or asks already.
+    /// </summary>
+    static void ApplicantAsks(Stream s, Role role)
+    {
+        Later(ApplyMs, () => {
+            Relations mine = RelationsOf(role.Info.characterId);
+            if (mine.Friends.ContainsKey(ApplicantRoleId) || mine.Applies.Contains(ApplicantRoleId))
+            {
+                return;
+            }
+            mine.Applies.Add(ApplicantRoleId);
+            SendProto(s, (int)ResAddApplyFriend.MsgID.eMsgID, new ResAddApplyFriend { applyInfo = FindRole(ApplicantRoleId, null) });
+            Console.WriteLine("friend request from " + ApplicantRoleId + " " + ApplicantName + " to " + role.Info.characterId + ": waits for it");
+        });
     }
 
     /// <summary>

@@ -96,6 +96,8 @@ local function onMessage(id, code, content)
         OpenWindow("InGame/PingWnd", "wnd_ping")
         OpenWindow("InGame/ExpAndGoldTips", "wnd_expTips")
         OpenWindow("InGame/LevelTips", "wnd_levelTips")
+        -- The skill-name banner over the skills the role casts (SkillNameWnd starts itself too).
+        OpenWindow("InGame/SkillName", "wnd_skillName")
     elseif id == RES_TASK_INFO then
         local data = pb.decode("Message.ResTaskInfo", content).data
         task = { id = data.taskId, type = data.taskType }
@@ -188,6 +190,9 @@ local WINDOW_CLASSES = {
     ["Mailfriend/wnd_friendDT"] = { class = "FriendsWnd", init = function(wnd, id, param)
         wnd:Init(id, WindowManager.Singleton.canvasScaler, param.roleId)
     end },
+    -- The add-friends screen's windows: adding by name, and the requests to answer; their id.
+    ["Friends/AddFriendRootWnd"] = { class = "AddFriendsWnd", init = function(wnd, id) wnd:Init(id) end },
+    ["Friends/ApplyListWnd"] = { class = "ApplyListWnd", init = function(wnd, id) wnd:Init(id) end },
 }
 function OpenWindow(luaPath, prefabName, ...)
     nextWindowId = nextWindowId + 1
@@ -227,7 +232,14 @@ function IsLoading() return false end
 function ShowFakeLoading(show) print("loading: " .. (show and "shown" or "hidden")) end
 function CloseFakeLoading() end
 function ToggleAllUI(show) end
-function FriendRed(type, show) end
+-- The friends button's red dot; for requests waiting (type 2) the player opens the add-friends
+-- screen from it: the add window and the requests window.
+function FriendRed(type, show)
+    if type == 2 and show and not IsWindowShowingByPrefab("wnd_haoyou_applybg") then
+        OpenWindow("Friends/AddFriendRootWnd", "wnd_haoyou_addbg")
+        OpenWindow("Friends/ApplyListWnd", "wnd_haoyou_applybg")
+    end
+end
 function GetServerId() return server and server.id or "" end
 function GetServerName() return server and server.name or "" end
 function IsManualMountDown() return false end
