@@ -90,6 +90,7 @@ public static partial class Server
         RelationsOf(s_role.Info.characterId).Friends.TryGetValue(d.roleId, out intimacy);
         d.intimacy = intimacy;
         d.offlineTime = "0";                    // nothing in the client reads it
+        d.photoFram = -1;                       // no head frame worn
         return d;
     }
 
