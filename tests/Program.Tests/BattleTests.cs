@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Sockets;
 using Message;
 using Tower;
@@ -139,6 +140,57 @@ public class BattleTests
             Assert.IsType<CDeadActivity>(monster.GetActivityMgr().GetFirstActivity());
             Assert.False(Role.DebuffAble(monster));
         });
+    }
+
+    // The role's skill shows its name banner (the shipped skill-name view, t_skill_btn's images)
+    // for 1.5 s; the role's hits shake the camera as t_skill_effect gives it (size 200: the view
+    // narrows by up to 2 degrees, 6 steps, a step every 2 frames), a hit on the role does not.
+    [Fact]
+    public void TheRolesSkillShowsItsNameAndItsHitsShakeTheCamera()
+    {
+        InWorld(() => OnServer(server =>
+        {
+            GameObject view = (GameObject)ResManager.Singleton.LoadObjSync("wnd_skillName");
+            CGameCameraCtl camera = CGameCameraCtl.GetInstance();
+            camera.Init();
+            try
+            {
+                Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Screen(new[] { (101, new Vector3(22, 0, 20), 2L) }));
+                CPlayerInput.GetInstance().SetTarget(101, false);
+                Role.UseSkill("1001+1");
+                Run(0.2f);
+                int Banners() => view.transform.Find("WindowContent").Cast<Transform>().Count(b => b.gameObject.activeSelf);
+                Assert.Equal(1, Banners());
+                Run(1.8f);
+                Assert.Equal(0, Banners());
+
+                Global.g_eventDispatcher.DispatchEvent(EEventID.ChangeMap_Event);
+                Role.SetViewPosition(Start);
+                Camera lens = camera.GetCamera().GetComponent<Camera>();
+                List<float> Views()
+                {
+                    var seen = new List<float>();
+                    for (int i = 0; i < 12; i++)
+                    {
+                        camera.Update(1f / 30);
+                        seen.Add(lens.fieldOfView);
+                    }
+                    return seen;
+                }
+                Receive(UseEffectRes, Payload.UseEffect(101, 1, 1000, -50, 1000));
+                Assert.All(Views(), v => Assert.Equal(CMapSetting.CameraFieldOfView, v));
+                Receive(UseEffectRes, Payload.UseEffect(1, 101, 1000, -300, 1000));
+                List<float> shaken = Views();
+                Assert.All(shaken, v => Assert.InRange(v, CMapSetting.CameraFieldOfView - 2, CMapSetting.CameraFieldOfView));
+                Assert.Contains(shaken, v => v < CMapSetting.CameraFieldOfView);
+                Assert.Equal(CMapSetting.CameraFieldOfView, shaken[shaken.Count - 1]);
+            }
+            finally
+            {
+                camera.Uninit();
+                UnityEngine.Object.Destroy(view);
+            }
+        }));
     }
 
     [Fact]

@@ -148,6 +148,55 @@ public class WindowTests
         }), s_windowManager);
     }
 
+    // A friend request from the server lights the friends button's red dot, from which main.lua
+    // opens the add-friends screen: the add window asks the server for a role by name (an empty
+    // name asks nothing) and the requests window lists the request, whose accept asks the server
+    // and takes it off the list.
+    [Fact]
+    public void AFriendRequestOpensTheAddWindowThatAsksForANameAndTheRequestsWindowThatAcceptsIt()
+    {
+        InRun(() => WithMainLua("", lua => OnServer(server =>
+        {
+            FriendsService.GetInstance().UninitService();
+            FriendsService.GetInstance().InitService();
+            try
+            {
+                Receive(EEventID.ResAddApplyFriend, new ResAddApplyFriend { applyInfo = new FriendData {
+                    roleId = "200002", roleName = "过客", onlineState = 0, profession = 1, level = 1, offlineTime = "0", photoFram = -1 } });
+                FrameLoop.Step(1f / 30);
+                AddFriendsWnd add = Layer(UILayer.Popup).GetComponentInChildren<AddFriendsWnd>();
+                ApplyListWnd requests = Layer(UILayer.Popup).GetComponentInChildren<ApplyListWnd>();
+                Transform row = requests.transform.Find("WindowContent/shengqing/friendList/Content").Cast<Transform>().Single(c => c.gameObject.activeSelf);
+                Assert.Equal("过客", row.Find("Listcontent/imgbatchListDT/txtplayerName").GetComponent<ZUIText>().text);
+                // With none kept, the add window asks for recommendations as it opens.
+                Request<ReqFriendsRecommended>(server, 1242101);
+
+                // A button takes a click every 0.3 s.
+                void Click(Transform button)
+                {
+                    ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+                    System.Threading.Thread.Sleep(350);
+                }
+                ZUIInputField name = add.transform.Find("WindowContent/tianjia/sousuo/inputName").GetComponent<ZUIInputField>();
+                Click(add.transform.Find("WindowContent/tianjia/sousuo/btnpreciseAdd"));
+                name.text = "路人";
+                Click(add.transform.Find("WindowContent/tianjia/sousuo/btnpreciseAdd"));
+                Assert.Equal("路人", Request<ReqApplyAddFriendByName>(server, 1242103).roleName);
+                Assert.Equal("", name.text);
+
+                Click(row.Find("Listcontent/btnagree"));
+                ReqHandleApply accepted = Request<ReqHandleApply>(server, 1242104);
+                Assert.Equal((true, "200002"), (accepted.isApply, accepted.roleIds.Single()));
+                Assert.Empty(FriendsService.GetInstance().GetApplyList());
+                Assert.DoesNotContain(requests.transform.Find("WindowContent/shengqing/friendList/Content").Cast<Transform>(), c => c.gameObject.activeSelf);
+            }
+            finally
+            {
+                FriendsService.GetInstance().UninitService();
+            }
+        })));
+    }
+
     [Fact]
     public void TheUIRootStacksOneLayerPerLevelAndKeepsOneRootWindowALayer()
     {
