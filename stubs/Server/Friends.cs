@@ -2,13 +2,13 @@
 // the requests waiting for it, its strangers (roles it chats with that are no friends) and its
 // blacklist, kept for the run. The other player on screen (World.cs) is a role of another account
 // that accepts every request at once; a request to an account's character waits in that character's
-// list until it is handled there. A role of yet another account, offline, asks the role in the world
-// to be its friend a while after it enters (ResAddApplyFriend). Answers are the messages
-// FriendsService reads: ResFriendList on entering the world, ResAddFriend, ResRemoveFriend, ResAddStranger, ResRemoveStranger,
+// list until it is handled there. Answers are the messages FriendsService reads: ResFriendList on
+// entering the world, ResAddFriend, ResRemoveFriend, ResAddStranger, ResRemoveStranger,
 // ResAddBlacklist, ResRemoveBlacklist, ResGiveGiftTime and ResChangeIntimacy; a request for a role
 // nobody has is refused with a system line in the chat (ResReceiveData from the system sender, as
 // ChatService reads it). Enemies, recommendations and recent contacts are not kept: those requests
-// are logged and ignored.
+// are logged and ignored. A role of yet another account, offline, asks the role in the world to be
+// its friend a while after it enters (ResAddApplyFriend).
 using System;
 using System.Collections.Generic;
 using System.IO;

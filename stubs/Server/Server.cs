@@ -224,7 +224,7 @@ public static partial class Server
     /// <summary>
     /// The role (its data for Lua, then the role read by CMapService._ResPlayerInfo and
     /// CRole.InitInstance), its map and position, then the monsters, the NPC and the other player
-    /// around it, and its friend list (Friends.cs; a request comes later). Monsters come back at full HP on every entry.
+    /// around it, and its friend list (Friends.cs). Monsters come back at full HP on every entry.
     /// </summary>
     static void EnterWorld(Stream s, Role role)
     {
