@@ -251,6 +251,7 @@ public static partial class Server
         EnterWithPet(s);
         ScheduleWorldServerInfo(s);
         OtherPlayerWhispers(s, role);
+        ApplicantAsks(s, role);
         Console.WriteLine("character " + role.Info.characterId + " entered map " + role.Info.curMainCityId + " at " + role.Pos);
     }
 
