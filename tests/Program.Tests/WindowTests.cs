@@ -72,11 +72,12 @@ public class WindowTests
     // a position link as the chat input writes them, then the server's private chat notice: the
     // friends window opens through main.lua with its Init run, the contact's row is selected and
     // its conversation shown; the link's click reports its data (a walk to that point); its chat
-    // accelerators' tabs keep one on; closing the window stops its listeners.
+    // accelerators' tabs keep one on; an empty line is refused with its tip (t_language 114019);
+    // closing the window stops its listeners.
     [Fact]
-    public void APrivateChatOpensTheFriendsWindowOnTheContactsConversationItsLinkReportsItsDataAndItsAcceleratorTabsKeepOneOn()
+    public void APrivateChatOpensTheFriendsWindowOnTheContactsConversationItsLinkReportsItsDataItsAcceleratorTabsKeepOneOnAndAnEmptyLineIsRefused()
     {
-        InWorld(() => WithMainLua("", lua =>
+        InWorld(() => WithMainLua("function ShowTip(type, content) tip = content end function lastTip() return tip end", lua =>
         {
             Enter(1001, new Vector3(20, 0, 20));
             // As the launcher's game manager starts them (another test's launcher may have left
@@ -132,6 +133,9 @@ public class WindowTests
                 Assert.Equal(new[] { "history" }, Shown());
                 Press("tabEmoji");
                 Assert.Equal(new[] { "emoji" }, Shown());
+
+                ExecuteEvents.Execute(wnd.transform.Find("WindowContent/imgtips/Down/btnSent").gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+                Assert.Equal("发送内容不能为空", lua.GetFunction("lastTip").Call()[0]);
 
                 // Closing tells the windows the id the window was started with.
                 int closed = -1;

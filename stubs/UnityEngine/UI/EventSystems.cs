@@ -105,11 +105,16 @@ namespace UnityEngine.EventSystems
 			return handlers;
 		}
 
-		// Calls the function on every handler of T on the object; true when there was one.
+		// Calls the function on every handler of T on the object; true when there was one. A handler's exception is
+		// logged, as the engine does, and the next handler is called.
 		public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
 		{
 			List<T> handlers = Handlers<T>(target);
-			foreach (T h in handlers) functor(h, eventData);
+			foreach (T h in handlers)
+			{
+				try { functor(h, eventData); }
+				catch (System.Exception e) { Debug.LogException(e, h as Object); }
+			}
 			return handlers.Count > 0;
 		}
 
