@@ -38,6 +38,7 @@ namespace Tower
             if (temp != null)
             {
                 ResCurrencyChanged message = MessageTools.deserialize<ResCurrencyChanged>(temp.m_content, temp.m_len);
+                Debuger.Log("货币变化", message.Currency, message.value);
                 CRole.GetInstance().CurrencyChanged(message.Currency, (int)message.value);
             }
             else

@@ -281,6 +281,7 @@ namespace Tower
             clone.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
             var txt = clone.transform.Find("ZUIText").GetComponent("ZUIText") as ZUIText;
             txt.text = m_list[0];
+            Debuger.Log("飘字", txt.text);
 
             // The entry is dequeued only after its text has been copied onto the clone.
             m_list.RemoveAt(0);

@@ -7,7 +7,7 @@
 // once its role stands in it (ReqUseTransfroGate, sent by CTransforGate) and the role is moved
 // there: the old map left, the new one entered, its entities. Once the other player has left, the
 // role gets its first main task (ResTaskInfo, to Lua): to talk to that NPC, where it is handed in
-// (ReqSubmitTask).
+// (ReqSubmitTask). A drop picked up puts the item in the role's bag and gold in its purse.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +18,7 @@ public static partial class Server
 {
     const int DropItemId = 31001;               // t_item row
     const int DropIdBase = 300;                 // a drop's entity id: the monster's id plus this
+    const int DropGold = 100;                   // gold that comes with each drop picked up
 
     const int GateEntityId = 601;
     const int GateTemplateId = 6001;            // t_transfor_gate row: from MapId to FieldMapId
@@ -70,6 +71,15 @@ public static partial class Server
         }
         Console.WriteLine("picked up " + dropId);
         SendProto(s, (int)ResPickupItem.MsgID.eMsgID, new ResPickupItem { entityId = dropId });
+        // The item goes into the role's bag (its count to Lua, which keeps the bag) and its gold
+        // into the role's purse (the new amount, ResCurrencyChanged).
+        int count;
+        s_role.Bag.TryGetValue(DropItemId, out count);
+        s_role.Bag[DropItemId] = count + 1;
+        s_role.Gold += DropGold;
+        SendProto(s, (int)ResAddItem.MsgID.eMsgID, new ResAddItem { itemId = DropItemId, num = 1 });
+        SendProto(s, (int)ResCurrencyChanged.MsgID.eMsgID, new ResCurrencyChanged { Currency = (int)Tower.CRole.EToken.Gold, value = s_role.Gold });
+        Console.WriteLine("role: item " + DropItemId + " x" + (count + 1) + ", gold " + s_role.Gold);
         // DEL_SCREEN_ENTITY_LIST: an Int32 count, then an Int32 id each.
         SendBinary(s, (int)Tower.EEventID.DEL_SCREEN_ENTITY_LIST, w => {
             w.Write(1);
@@ -99,13 +109,32 @@ public static partial class Server
             Console.WriteLine("gate " + gateId + ": no such gate here");
             return;
         }
+        GoToField(s);
+        Console.WriteLine("character " + s_role.Info.characterId + " went through gate " + gateId + " to map " + FieldMapId + " at " + FieldArrival);
+    }
+
+    /// <summary>
+    /// The role leaves its map and enters the field map at FieldArrival, which its character
+    /// keeps.
+    /// </summary>
+    static void GoToField(Stream s)
+    {
         SendBinary(s, (int)Tower.EEventID.PLAYER_LEAVE_MAP, w => { });
-        s_mapId = FieldMapId;
+        s_role.Info.curMainCityId = FieldMapId;
         s_role.Pos = FieldArrival;
         SendProto(s, (int)Tower.EEventID.PLAYER_ENTER_MAP, new ResPlayerEnterMap {
             mapId = FieldMapId, position = ToKVector(FieldArrival), entityId = RoleEntityId,
             direction = ToKVector(Facing), lineId = LineId, worldServeId = WorldServerId,
         });
+        ShowField(s);
+    }
+
+    /// <summary>
+    /// The field map's NPC on screen.
+    /// </summary>
+    static void ShowField(Stream s)
+    {
+        s_mapId = FieldMapId;
         SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, w => {
             // No players or monsters; the NPC.
             OneEntry(w, 2, FieldNpcEntityId, NpcTemplateId, FieldNpcPos);
@@ -116,7 +145,6 @@ public static partial class Server
             w.Write(0);
             NoEntries(w, 8);
         });
-        Console.WriteLine("character " + s_role.Info.characterId + " went through gate " + gateId + " to map " + FieldMapId + " at " + FieldArrival);
     }
 
     static void GiveTask(Stream s)

@@ -5,9 +5,10 @@
 // list until it is handled there. Answers are the messages FriendsService reads: ResFriendList on
 // entering the world, ResAddFriend, ResRemoveFriend, ResAddStranger, ResRemoveStranger,
 // ResAddBlacklist, ResRemoveBlacklist, ResGiveGiftTime and ResChangeIntimacy; a request for a role
-// nobody has is refused with a system line in the chat (ResReceiveData from the system sender, as
-// ChatService reads it). Enemies, recommendations and recent contacts are not kept: those requests
-// are logged and ignored.
+// nobody has, or for the role itself, is refused with a system line in the chat (ResReceiveData from
+// the system sender, as ChatService reads it). A role put on the enemy list is answered with
+// ResAddEnemy (LuaRequests.cs) and not kept; recommendations and recent contacts are not kept: those
+// requests are logged and ignored.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -114,7 +115,8 @@ public static partial class Server
 
     /// <summary>
     /// A friend request by id or by name. The other player accepts at once (both become friends);
-    /// an account's character finds it among its requests. A role nobody has is refused.
+    /// an account's character finds it among its requests. A role nobody has, or the role itself, is
+    /// refused.
     /// </summary>
     static void Apply(Stream s, string roleId, string roleName)
     {
@@ -128,6 +130,12 @@ public static partial class Server
         {
             Console.WriteLine("friend request from " + me + " to " + (roleId ?? roleName) + ": no such role, refused");
             Refuse(s, "玩家" + (roleId ?? roleName) + "不存在");
+            return;
+        }
+        if (to.roleId == me)
+        {
+            Console.WriteLine("friend request from " + me + " to itself: refused");
+            Refuse(s, "不能添加自己为好友");
             return;
         }
         if (RelationsOf(me).Friends.ContainsKey(to.roleId))

@@ -116,6 +116,7 @@ public static partial class Server
             w.Write(0);
         });
         SendProto(s, (int)ResLevelUp.MsgID.eMsgID, new ResLevelUp { level = NewLevel, exp = 0 });
+        s_role.Info.characterLevel = NewLevel;
         SendProto(s, (int)ResChangeSpeed.MsgID.eMsgID, new ResChangeSpeed { entityId = RoleEntityId, speed = NewSpeed });
         SendProto(s, (int)ResChangeCampId.MsgID.eMsgID, new ResChangeCampId { entityId = RoleEntityId, compId = NewCamp });
         SendProto(s, (int)ResChangeGoodEvil.MsgID.eMsgID, new ResChangeGoodEvil { entityId = RoleEntityId, goodEvil = NewGoodEvil });

@@ -17,6 +17,7 @@ using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Numerics;
@@ -62,6 +63,8 @@ public static partial class Server
         public KCharacterInfo Info;
         public Vector3 Pos;
         public long CreateTime;
+        public long Gold;
+        public Dictionary<int, int> Bag = new Dictionary<int, int>();   // item id, count
     }
 
     class Account
@@ -183,6 +186,13 @@ public static partial class Server
     static void Login(Stream s, ReqLogin req)
     {
         string name = req.UserName ?? "";
+        if (name == "")
+        {
+            // loginResult 1 with failedReason 1: no account name.
+            Console.WriteLine("login refused: empty account name");
+            SendProto(s, (int)ResLogin.MsgID.eMsgID, new ResLogin { loginResult = 1, failedReason = 1, username = name, uid = "" });
+            return;
+        }
         if (!Accounts.TryGetValue(name, out s_account))
         {
             s_account = new Account { Name = name, Uid = (10000 + Accounts.Count + 1).ToString() };
@@ -225,30 +235,42 @@ public static partial class Server
     /// The role (its data for Lua, then the role read by CMapService._ResPlayerInfo and
     /// CRole.InitInstance), its map and position, then the monsters, the NPC and the other player
     /// around it, and its friend list (Friends.cs). Monsters come back at full HP on every entry.
+    /// A role last in the field map comes back there, to its NPC (Ai.cs).
     /// </summary>
     static void EnterWorld(Stream s, Role role)
     {
         s_role = role;
         s_monsterHp.Clear();
+        bool field = role.Info.curMainCityId == FieldMapId;
         foreach (var m in Monsters)
         {
-            s_monsterHp[m.Id] = MonsterHp;
+            if (!field) s_monsterHp[m.Id] = MonsterHp;
         }
         SendProto(s, (int)ResPlayerInfoToLua.MsgID.eMsgID, new ResPlayerInfoToLua { reconnectToken = role.Info.characterId + ":" + Now(), data = RoleData(role) });
         SendProto(s, (int)Tower.EEventID.PLAYER_INFO, new ResPlayerInfo {
             roleId = role.Info.characterId, prefession = role.Info.characterPrefession, nickname = role.Info.characterName,
-            level = role.Info.characterLevel, transferLevel = 0, fightPower = 0, diamond = 0, bindDiamond = 0, gold = 0,
+            level = role.Info.characterLevel, transferLevel = 0, fightPower = 0, diamond = 0, bindDiamond = 0, gold = role.Gold,
             speed = RoleSpeed, serverTime = Now(), data = RoleData(role),
         });
         SendProto(s, (int)Tower.EEventID.PLAYER_ENTER_MAP, new ResPlayerEnterMap {
             mapId = role.Info.curMainCityId, position = ToKVector(role.Pos), entityId = RoleEntityId,
             direction = ToKVector(Facing), lineId = LineId, worldServeId = WorldServerId,
         });
-        SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, WriteScreenEntities);
-        ShowGate(s);
+        if (field)
+        {
+            ShowField(s);
+        }
+        else
+        {
+            SendBinary(s, (int)Tower.EEventID.ADD_SCREEN_ENTITY_LIST, WriteScreenEntities);
+            ShowGate(s);
+        }
         SendFriendList(s);
-        ScheduleMonsterWalk(s);
-        EnterWithPet(s);
+        if (!field)
+        {
+            ScheduleMonsterWalk(s);
+            EnterWithPet(s);
+        }
         ScheduleWorldServerInfo(s);
         OtherPlayerWhispers(s, role);
         Console.WriteLine("character " + role.Info.characterId + " entered map " + role.Info.curMainCityId + " at " + role.Pos);
@@ -256,7 +278,8 @@ public static partial class Server
 
     /// <summary>
     /// The JSON CRole.InitInstance reads. It reads buffs, titles, VIP, activity states, guild and
-    /// chat quota only when present; they are left out.
+    /// chat quota only when present; they are left out. main.lua reads the skills, the pets (t_skin
+    /// ids), the bag and the warehouse (item id and count each); the warehouse is empty.
     /// </summary>
     static string RoleData(Role role)
     {
@@ -267,6 +290,9 @@ public static partial class Server
                 defender = new { camp = RoleCamp, currentHp = RoleHp, Entity = new { } },
             },
             createTime = role.CreateTime.ToString(),
+            pets = new[] { new { skin = PetSkinId } },
+            bag = role.Bag.Select(i => new { item = i.Key, num = i.Value }),
+            warehouse = new object[0],
         }, RoleDataOptions);
     }
 

@@ -50,8 +50,9 @@ namespace UnityEngine
 		{
 			while (s_lines.TryDequeue(out string line))
 			{
-				string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-				string arg = words.Length > 1 ? words[1].Trim() : "";
+				// The argument is taken as written to its end: an object's name may end in a space.
+				string[] words = line.TrimStart().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+				string arg = words.Length > 1 ? words[1].TrimStart() : "";
 				switch (words.Length > 0 ? words[0] : "")
 				{
 					case "axis":

@@ -13,6 +13,10 @@ local REQ_SELECT_CHARACTER, REQ_CREATE_CHARACTER = 1002203, 1002204
 local RES_PLAYER_INFO_TO_LUA = 1001208
 local RES_TASK_INFO, REQ_SUBMIT_TASK = 1111202, 111203
 local MSG_WORLD_CONNECT, MSG_WORLD_DISCONNECT = 1007, 1008
+-- Ids chosen with the server for the requests the C# asks Lua to send (Message/LuaRequests.cs).
+local REQ_SET_MOUNT_STATE, REQ_TRANSFOR_WITH_PROP, REQ_ADD_ENEMY = 2072104, 1012205, 1242120
+local REQ_APPLY_JOIN, REQ_GRAB_RED_ENVELOPE, REQ_ENTER_TASK_DUNGEON = 1312101, 1322101, 111206
+local REQ_USE_ITEM, REQ_BUY_ITEM, RES_ADD_ITEM = 1052101, 1052102, 1051201
 
 local server = nil
 local loginState = "none"
@@ -21,6 +25,9 @@ local nextWindowId = 0
 local windows = {}
 -- The task the server gave (ResTaskInfo) until it is handed in: {id, type (EAITask)}.
 local task = nil
+-- What the role has, as its data (ResPlayerInfoToLua) and ResAddItem give it: its pets' t_skin
+-- ids, and its bag and warehouse as item id -> count.
+local pets, bag, warehouse = {}, {}, {}
 -- The main tasks' rows the task order needs (t_main_task: script type, hand-in type, hand-in NPC
 -- spawner).
 local MAIN_TASKS = { [1] = { scriptType = 10705, deliverType = 2, deliverNpcId = 2 } }
@@ -40,6 +47,15 @@ local function chooseServer(json)
         ip = ip,
         port = tonumber(port),
     }
+end
+
+-- The item id -> count of the list called name in the role's data ([{"item": id, "num": count}]).
+local function itemCounts(data, name)
+    local counts = {}
+    for item, num in (data:match('"' .. name .. '"%s*:%s*(%b[])') or ""):gmatch('"item"%s*:%s*(%d+)%s*,%s*"num"%s*:%s*(%d+)') do
+        counts[tonumber(item)] = tonumber(num)
+    end
+    return counts
 end
 
 local function onMessage(id, code, content)
@@ -85,10 +101,14 @@ local function onMessage(id, code, content)
         -- The role's skills, as its data lists them, fill the battle skill bar; with no skill
         -- screen to tell them apart, the same ones make the normal-attack combo.
         local skills = {}
-        for key in pb.decode("Message.ResPlayerInfoToLua", content).data:gmatch('"key"%s*:%s*"([^"]+)"') do
+        local data = pb.decode("Message.ResPlayerInfoToLua", content).data
+        for key in data:gmatch('"key"%s*:%s*"([^"]+)"') do
             skills[#skills + 1] = key
         end
         EntityToLuaTools.SetRoleSkills(skills, skills)
+        pets = {}
+        for skin in data:gmatch('"skin"%s*:%s*(%d+)') do pets[#pets + 1] = tonumber(skin) end
+        bag, warehouse = itemCounts(data, "bag"), itemCounts(data, "warehouse")
         -- The in-game views that nothing in C# opens: floating combat numbers (NumberAniWnd starts
         -- itself, the script drives no C# window), the ping, and the floating exp/gold and
         -- property gains (CExpAndGoldTips, CLevelTips start themselves too).
@@ -100,6 +120,10 @@ local function onMessage(id, code, content)
         local data = pb.decode("Message.ResTaskInfo", content).data
         task = { id = data.taskId, type = data.taskType }
         print("task: " .. task.id .. " given")
+    elseif id == RES_ADD_ITEM then
+        local res = pb.decode("Message.ResAddItem", content)
+        bag[res.itemId] = (bag[res.itemId] or 0) + res.num
+        print("bag: item " .. res.itemId .. " +" .. res.num .. ", " .. bag[res.itemId] .. " in all")
     end
 end
 
@@ -130,6 +154,7 @@ function init(isGod, lowDevice, highDevice, isInAuditing)
     Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.ChangeMap_Event, function()
         if moveOrder == "none" then moveOrder = "due" end
     end, nil)
+    Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.RemoveCollection, CloseCollectionWindows, nil)
     loginState = "serverlist"
 end
 
@@ -231,7 +256,11 @@ function FriendRed(type, show) end
 function GetServerId() return server and server.id or "" end
 function GetServerName() return server and server.name or "" end
 function IsManualMountDown() return false end
-function MountUpDown(up) end
+-- The role mounts or rides down (CPlayer.RideOn/RideDown): the server answers with the new state.
+function MountUpDown(up)
+    print("mount: " .. (up and "up" or "down"))
+    send(REQ_SET_MOUNT_STATE, "Message.ReqSetMountState", { isOn = up })
+end
 function IsEnemy(roleId) return false end
 function IsInClone() return false end
 function HasTask() return false end
@@ -297,3 +326,91 @@ function GetRoleGuildName() return "" end
 -- The chat bubble and head frame worn: none (-1, as the chat cells read it).
 function GetBubbleId() return "-1" end
 function GetFrameId() return "-1" end
+
+-- The rows of t_skin, t_item and t_monster that the role's pets, items and the map's boss show
+-- (name, quality, icon; an item's t_type).
+local SKINS = { [7001] = { name = "灵狼", quality = 1, model = "pet_7001" }, [8001] = { model = "mount_8001" } }
+local ITEMS = { [31001] = { name = "兽皮", type = 1, quality = 1, icon = "drop_31001" } }
+local BOSSES = { [2002] = { name = "狼王" } }
+-- Name colours by quality (t_global's quality colours).
+local QUALITY_COLORS = { [1] = "ffffff", [2] = "00ff00", [3] = "0096ff", [4] = "c800ff", [5] = "ff8800" }
+
+local function qualityColor(quality) return QUALITY_COLORS[quality] or QUALITY_COLORS[1] end
+
+-- The friends window's chat accelerators: the role's pets, and its bag and warehouse items, with
+-- the fields the window reads.
+function GetPetList()
+    local list = {}
+    for _, skin in ipairs(pets) do
+        local row = SKINS[skin] or {}
+        list[#list + 1] = {
+            m_Uuid = tostring(skin), name = row.name or "", color = qualityColor(row.quality),
+            m_Icon = row.model or "", m_IconSet = "", m_Frame = "", m_FrameSet = "", m_Pinzhi = row.quality or 1,
+        }
+    end
+    return list
+end
+local function itemList(counts)
+    local list = {}
+    for item, num in pairs(counts) do
+        local row = ITEMS[item] or {}
+        local name = row.name or tostring(item)
+        list[#list + 1] = {
+            m_id = tostring(item), m_name = name, colorName = "<color=#" .. qualityColor(row.quality) .. ">" .. name .. "</color>",
+            m_itemIcon = row.icon or "", m_itemIconSet = "", m_itemIcond = "", m_itmeIcondtj = "",
+            m_type = tostring(row.type or 0), data = '{"m_id":' .. item .. ',"m_num":' .. num .. '}', m_default = row.quality or 1,
+        }
+    end
+    return list
+end
+function GetPropsList() return itemList(bag) end
+function GetWarehouse() return itemList(warehouse) end
+-- An accelerator cell's name in its quality's colour.
+function SetItemNameColor(name, quality, txtName)
+    local colored = "<color=#" .. qualityColor(quality) .. ">" .. tostring(name) .. "</color>"
+    print("accelerator cell: " .. colored)
+    return colored
+end
+function GetCanvasScaler() return WindowManager.Singleton.canvasScaler end
+-- A cutscene's model by its t_skin id.
+function SerialModel(skinId) return SKINS[skinId] and SKINS[skinId].model or "" end
+-- A boss tombstone: the boss's name; no kill is recorded, so no time or killer.
+function GetBossName(bossId) return BOSSES[bossId] and BOSSES[bossId].name or "" end
+function GetBossKillTime(bossType, bossId) return "" end
+function GetBossKillPlayerName(bossType, bossId) return "" end
+
+-- The requests the C# asks Lua to send.
+function TransforToMap(mapId, lineId, pos)
+    print("transfer: to map " .. tostring(mapId))
+    send(REQ_TRANSFOR_WITH_PROP, "Message.ReqTransforWithProp", { entityId = 0, targetMapId = mapId, isUseCoin = 0 })
+end
+function ReqAddEnemy(roleId)
+    print("enemy: add " .. tostring(roleId))
+    send(REQ_ADD_ENEMY, "Message.ReqAddEnemy", { roleId = roleId })
+end
+function ReqApplyJoin(guildId) send(REQ_APPLY_JOIN, "Message.ReqApplyJoin", { guildId = guildId }) end
+function ReqGrabRedEnvelope(envelopeId) send(REQ_GRAB_RED_ENVELOPE, "Message.ReqGrabRedEnvelope", { envelopeId = envelopeId }) end
+function ReqEnterTaskDungeon(taskType, taskId) send(REQ_ENTER_TASK_DUNGEON, "Message.ReqEnterTaskDungeon", { type = taskType }) end
+function UseRoleItem(itemId, num) send(REQ_USE_ITEM, "Message.ReqUseItem", { itemId = itemId, num = num }) end
+function BuyItemFromHall(itemId, num) send(REQ_BUY_ITEM, "Message.ReqBuyItem", { itemId = itemId, num = num }) end
+
+-- The screens the C# asks Lua to open: none is drawn.
+function OpenFashionWnd(type) print("fashion window: tab " .. tostring(type)) end
+function OpenGivingWnd(roleId, roleName) print("giving window: to " .. tostring(roleId) .. " " .. tostring(roleName)) end
+function OpenFightTips(sign) print("fight tips: " .. tostring(sign)) end
+function OpenButtonTips(type) print("button tips: " .. tostring(type)) end
+function OpenOneButtonTips(content) print("one-button tips: " .. tostring(content)) end
+function OpenSpecifiedWindow(windowId) print("window: open " .. tostring(windowId)) end
+function LookOtherPlayer(roleId, type) print("look window: role " .. tostring(roleId)) end
+function AddFuncRecommend(funcId) print("function recommended: " .. tostring(funcId)) end
+function CallClickToGo(data) print("chat link: go " .. tostring(data)) end
+function OnCloneDie(param) print("clone: the role died") end
+-- No click effect and no drop-down is drawn.
+function OpenUIClickEff() end
+function SetRectTransToUIPos(rectTransform, pos, clamp) end
+-- The gathering's progress window closes when the gathering ends (the collection leaves).
+function CloseCollectionWindows()
+    for id, window in pairs(windows) do
+        if window.prefab == "wnd_caiji" then CloseWindw(id) end
+    end
+end
