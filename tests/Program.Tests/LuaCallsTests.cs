@@ -55,7 +55,11 @@ public class LuaCallsTests
             Assert.True(role.GetMountIsOn());
 
             role.RideDown();
-            Assert.False(Request<Message.ReqSetMountState>(main, (int)Message.ReqSetMountState.MsgID.eMsgID).isOn);
+            // Past a stop of the role's, if it sends one on entering.
+            var (id, payload) = NextRequest(main);
+            if (id == (int)Message.ReqStopMove.MsgID.eMsgID) (id, payload) = NextRequest(main);
+            Assert.Equal((int)Message.ReqSetMountState.MsgID.eMsgID, id);
+            Assert.False(MessageTools.deserialize<Message.ReqSetMountState>(payload, payload.Length).isOn);
             Assert.True(role.GetMountIsOn());
             Receive(EEventID.ResSetMountState, new Message.ResSetMountState { entityId = 1, isOn = false });
             Run(0.1f);
