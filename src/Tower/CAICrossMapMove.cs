@@ -161,22 +161,21 @@ namespace Tower
 				return;
 			}
 			var act = m_entity.GetActivityMgr().GetFirstActivity();
-			// The role is flying or idle, so the path ended or failed, and it is recalculated on
-			// the next frame.
-			if((act as CFlyActivity) != null || (act as CIdleActivity) != null)
+			// Near the target the move is over, also when the role has already stopped there (a
+			// walk started while the transfer's inner AI ran ends unseen).
+			if(CMap.GetInstance().GetMapID() == m_targetMapId && Vector3.Distance(m_targetPos,m_entity.GetPosition()) < 1.5f)
+			{
+				m_finished = true;
+                // The transfer activity is left running, because Stop and Pause only cancel
+                // moves while m_stopWhenEnd is true.
+                if (act as CTransforActivity != null)
+				    m_stopWhenEnd = false;
+			}
+			// The role is flying or idle short of the target, so the path ended or failed, and it
+			// is recalculated on the next frame.
+			else if((act as CFlyActivity) != null || (act as CIdleActivity) != null)
 			{
 				m_moved = false;
-			}
-			else
-			{
-				if(CMap.GetInstance().GetMapID() == m_targetMapId && Vector3.Distance(m_targetPos,m_entity.GetPosition()) < 1.5f)
-				{
-					m_finished = true;
-                    // The transfer activity is left running, because Stop and Pause only cancel
-                    // moves while m_stopWhenEnd is true.
-                    if (act as CTransforActivity != null)
-					    m_stopWhenEnd = false;
-				}
 			}
 
 		}
