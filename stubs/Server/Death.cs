@@ -2,7 +2,7 @@
 // 0 HP dies (ResDead, as CBattleService.ResDead reads it, with its killer and its revive time); a
 // revive request, normal (ReqReviveNormal) or with a prop (ReqReviveUseProp), gives it its full HP
 // again (ResSetProperty) and stands it up (ResRevive, as CBattleService._ResRevive reads it: the
-// entity id). The killer made an enemy (main.lua's ReqAddEnemy) is answered with ResAddEnemy.
+// entity id).
 using System;
 using System.IO;
 using Message;
@@ -10,12 +10,10 @@ using Message;
 public static partial class Server
 {
     const int ReviveSeconds = 5;                // how long the revival window waits
-    const int ReqAddEnemyId = 1242112;          // main.lua's ReqAddEnemy (ReqRemoveEnemy's body)
 
     static readonly bool deathRegistered =
         On((int)ReqReviveNormal.MsgID.eMsgID, (s, p) => Revive(s, Read<ReqReviveNormal>(p).entityId, "normal"))
-        && On((int)ReqReviveUseProp.MsgID.eMsgID, (s, p) => Revive(s, Read<ReqReviveUseProp>(p).entityId, "with a prop"))
-        && On(ReqAddEnemyId, AddEnemy);
+        && On((int)ReqReviveUseProp.MsgID.eMsgID, (s, p) => Revive(s, Read<ReqReviveUseProp>(p).entityId, "with a prop"));
 
     static float s_roleHp;
 
@@ -44,17 +42,5 @@ public static partial class Server
         SendProto(s, (int)ResSetProperty.MsgID.eMsgID, hp);
         SendBinary(s, (int)ResRevive.MsgID.eMsgID, w => w.Write(entityId));
         Console.WriteLine("the role revives (" + kind + "), HP " + s_roleHp);
-    }
-
-    static void AddEnemy(Stream s, byte[] payload)
-    {
-        FriendData enemy = FindRole(Read<ReqRemoveEnemy>(payload).roleId, null);
-        if (enemy == null)
-        {
-            Console.WriteLine("enemy: no such role");
-            return;
-        }
-        SendProto(s, (int)ResAddEnemy.MsgID.eMsgID, new ResAddEnemy { enemy = enemy });
-        Console.WriteLine(enemy.roleId + " " + enemy.roleName + " is an enemy of " + s_role.Info.characterId);
     }
 }

@@ -352,7 +352,7 @@ public class BattleTests
                 Assert.IsType<CRoleDeadActivity>(Role.GetActivityMgr().GetFirstActivity());
                 Assert.True(LuaBrigde.GetInstance().CallLua<bool>("IsWindowShowingByPrefab", "wnd_Sgp_battleResults"));
 
-                Assert.Equal("200001", Request<ReqRemoveEnemy>(server, 1242112).roleId);
+                Assert.Equal("200001", Request<ReqAddEnemy>(server, (int)ReqAddEnemy.MsgID.eMsgID).roleId);
                 World.Receive(EEventID.ResAddEnemy, new ResAddEnemy { enemy = new FriendData { roleId = "200001", roleName = "路人", onlineState = 1, profession = 1, level = 1, offlineTime = "0" } });
                 Assert.Equal(new[] { "200001" }, FriendsService.GetInstance().GetEnemyList().ConvertAll(f => f.m_friendData.roleId));
 
@@ -372,7 +372,11 @@ public class BattleTests
                     Frames(0.4f);
                 }
                 Assert.Equal(new[] { (1, 0) }, asked);
-                Assert.Equal(1, Request<ReqReviveNormal>(server, 1032103).entityId);
+                // The dead role's ride down (MountUpDown) goes first.
+                var (id, payload) = NextRequest(server);
+                while (id == (int)ReqSetMountState.MsgID.eMsgID) (id, payload) = NextRequest(server);
+                Assert.Equal(1032103, id);
+                Assert.Equal(1, MessageTools.deserialize<ReqReviveNormal>(payload, payload.Length).entityId);
 
                 var hp = new ResSetProperty();
                 hp.properties.Add(new Property { type = (int)CDefender.EPropertyType.CURRENT_HP, valueType = (int)CDefender.EPropertyFlag.BASE, value = 1000 });
