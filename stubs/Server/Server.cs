@@ -420,7 +420,11 @@ public static partial class Server
 
     static void SendProto<T>(Stream s, int msgId, T msg) where T : ProtoBuf.IExtensible
     {
-        Send(s, msgId, 0, MessageTools.Serialize(msg));
+        // Its own stream: timers send from other threads, and MessageTools' one static stream would
+        // mix two messages sent at once.
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, msg);
+        Send(s, msgId, 0, body.ToArray());
     }
 
     static void SendBinary(Stream s, int msgId, Action<BinaryWriter> write)
