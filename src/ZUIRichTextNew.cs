@@ -56,9 +56,11 @@ public class ZUIRichTextNew : ZUIText, IPointerClickHandler
     bool m_nodesDirty = true;
     float m_layoutWidth = -1;
 
-    List<ZUIImage> m_imageNodes = new List<ZUIImage>();
-    List<RectTransform> m_linkNodes = new List<RectTransform>();
-    List<int> m_linkNodeIds = new List<int>();
+    // Kept with the object, so that a copy of it (a list's new cell from its template) takes the
+    // nodes it was copied with as its own and hides those its text does not use.
+    [SerializeField] List<ZUIImage> m_imageNodes = new List<ZUIImage>();
+    [SerializeField] List<RectTransform> m_linkNodes = new List<RectTransform>();
+    [SerializeField] List<int> m_linkNodeIds = new List<int>();
     int m_usedImages;
     int m_usedLinks;
 

@@ -171,6 +171,25 @@ public class WidgetTests
         Assert.Equal(new[] { "7", "7" }, clicks);
     });
 
+    // A list makes more chat cells by copying its template, which may be showing an emoji and a
+    // link: the copy's own text, once plain, shows neither.
+    [Fact]
+    public void ACopyOfChatRichTextShowingAnEmojiAndALinkShowsNeitherOnceItsTextIsPlain() => InScene(() =>
+    {
+        RectTransform node = Node("ZUIImageRichText", null, new Vector2(200, 0), Centre, Centre, TopLeft);
+        var text = node.gameObject.AddComponent<ZUIRichTextNew>();
+        text.fontSize = 20;
+        text.text = "hi " + ChatTools.CreateChatImageNew("e01") + ChatTools.CreateChatHyperlink("[map]", "7", "#00FF00");
+        FrameLoop.Step(Frame);
+
+        ZUIRichTextNew copy = UnityEngine.Object.Instantiate(text);
+        copy.text = "hello";
+        FrameLoop.Step(Frame);
+
+        Assert.Equal(2, copy.transform.childCount);
+        Assert.DoesNotContain(copy.transform.Cast<Transform>(), c => c.gameObject.activeSelf);
+    });
+
     [Fact]
     public void MarkupRichTextWrapsItsPiecesIntoRowsAndSendsTheDataOfTheClickedPiece() => InScene(() =>
     {
