@@ -6,12 +6,15 @@
 // is refused with a system line (Friends.cs finds roles and writes refusals). The other player
 // (World.cs) whispers to the role a while after it enters the world: a private line with an
 // emoji and a link to where it stands, written as the chat input writes them (ChatTools), then the
-// private chat notice (ResPrivateChat) that opens the chat with it. A world line is first answered
-// with its verdict (ResChat, from which the client counts its quota down): each role may send
-// WorldChatQuota of them; past that one is refused and not sent on.
+// private chat notice (ResPrivateChat) that opens the chat with it; once it has killed the role and
+// the role stands again, a second line, shown in the chat already open, with a link to where it
+// waits in the field map (Ai.cs), to which it goes when it leaves the screen. A world line is
+// first answered with its verdict (ResChat, from which the client counts its quota down): each
+// role may send WorldChatQuota of them; past that one is refused and not sent on.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Numerics;
 using Message;
 
 public static partial class Server
@@ -20,6 +23,7 @@ public static partial class Server
 
     const int WhisperMs = 25000;                // after entering the world
     const int WhisperNoticeMs = 1000;           // after the line
+    const int FieldWhisperMs = 2000;            // after the role stands again
     const string PositionLinkColor = "#00FF00"; // t_global 10119
     const int WorldChatQuota = 20;              // t_global 19040, the client's quota when the role's data names none
 
@@ -29,23 +33,40 @@ public static partial class Server
     static void OtherPlayerWhispers(Stream s, Role role)
     {
         Later(WhisperMs, () => {
-            string link = ChatTools.CreateChatHyperlink(
-                "[主城(" + OtherPlayerPos.X + "," + OtherPlayerPos.Z + ")]",
-                "1+" + MapId + "+" + OtherPlayerPos.X + "+" + OtherPlayerPos.Y + "+" + OtherPlayerPos.Z + "+" + LineId,
-                PositionLinkColor);
-            KChatData data = new KChatData {
-                senderId = OtherPlayerRoleId, name = OtherPlayerName, occupation = OtherPlayerProfession, level = OtherPlayerLevel,
-                receiverId = role.Info.characterId, receiverName = role.Info.characterName, channel = (int)EChannelType.PrivateChat,
-                msgType = (int)EChatMsgType.Text_Type, strContent = "你好" + ChatTools.CreateChatImageNew("ui_bq_001") + " " + link,
-                isRichText = true, isShowMsg = true, fashionType = -1, IconType = -1, bytesContent = new byte[1],
-            };
-            SendProto(s, (int)ResReceiveData.MsgID.eMsgID, new ResReceiveData { data = data, entity = OtherPlayerEntityId });
-            Console.WriteLine("chat on channel " + data.channel + " from " + data.senderId + " " + data.name + ": " + data.strContent);
+            Whisper(s, role, "你好" + ChatTools.CreateChatImageNew("ui_bq_001") + " ", "主城", MapId, OtherPlayerPos);
             Later(WhisperNoticeMs, () => {
                 SendProto(s, (int)ResPrivateChat.MsgID.eMsgID, new ResPrivateChat { roleId = OtherPlayerRoleId });
                 Console.WriteLine("private chat from " + OtherPlayerRoleId + " to " + role.Info.characterId);
             });
         });
+    }
+
+    /// <summary>
+    /// The second line, once the role it killed stands again (Death.cs).
+    /// </summary>
+    static void OtherPlayerWhispersFromField(Stream s)
+    {
+        Later(FieldWhisperMs, () => Whisper(s, s_role, "我在野外等你 ", "野外", FieldMapId, OtherPlayerFieldPos));
+    }
+
+    /// <summary>
+    /// A private line from the other player to the role: the text, then a link to a place (type
+    /// 1: map, x, y, z, line, as ChatExtend.OnClikeText reads it).
+    /// </summary>
+    static void Whisper(Stream s, Role role, string text, string mapName, int mapId, Vector3 pos)
+    {
+        string link = ChatTools.CreateChatHyperlink(
+            "[" + mapName + "(" + pos.X + "," + pos.Z + ")]",
+            "1+" + mapId + "+" + pos.X + "+" + pos.Y + "+" + pos.Z + "+" + LineId,
+            PositionLinkColor);
+        KChatData data = new KChatData {
+            senderId = OtherPlayerRoleId, name = OtherPlayerName, occupation = OtherPlayerProfession, level = OtherPlayerLevel,
+            receiverId = role.Info.characterId, receiverName = role.Info.characterName, channel = (int)EChannelType.PrivateChat,
+            msgType = (int)EChatMsgType.Text_Type, strContent = text + link,
+            isRichText = true, isShowMsg = true, fashionType = -1, IconType = -1, bytesContent = new byte[1],
+        };
+        SendProto(s, (int)ResReceiveData.MsgID.eMsgID, new ResReceiveData { data = data, entity = OtherPlayerEntityId });
+        Console.WriteLine("chat on channel " + data.channel + " from " + data.senderId + " " + data.name + ": " + data.strContent);
     }
 
     static void SendChat(Stream s, byte[] payload)

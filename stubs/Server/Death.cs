@@ -2,7 +2,7 @@
 // 0 HP dies (ResDead, as CBattleService.ResDead reads it, with its killer and its revive time); a
 // revive request, normal (ReqReviveNormal) or with a prop (ReqReviveUseProp), gives it its full HP
 // again (ResSetProperty) and stands it up (ResRevive, as CBattleService._ResRevive reads it: the
-// entity id).
+// entity id), after which its killer, the other player, whispers to it (Chat.cs).
 using System;
 using System.IO;
 using Message;
@@ -42,5 +42,6 @@ public static partial class Server
         SendProto(s, (int)ResSetProperty.MsgID.eMsgID, hp);
         SendBinary(s, (int)ResRevive.MsgID.eMsgID, w => w.Write(entityId));
         Console.WriteLine("the role revives (" + kind + "), HP " + s_roleHp);
+        OtherPlayerWhispersFromField(s);
     }
 }

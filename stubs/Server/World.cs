@@ -20,6 +20,8 @@ public static partial class Server
     const float OtherPlayerDamage = 50f;
     const int OtherPlayerLeaveMs = 30000;       // after its last strike
     static readonly Vector3 OtherPlayerPos = new Vector3(22f, 0f, 18f);
+    // Where it waits in the field map once it has left.
+    static readonly Vector3 OtherPlayerFieldPos = new Vector3(16f, 0f, 28f);
 
     static Timer s_leaveTimer;
 
@@ -104,11 +106,15 @@ public static partial class Server
         s_leaveTimer = new Timer(_ => {
             try
             {
-                // DEL_SCREEN_ENTITY_LIST: an Int32 count, then an Int32 id each.
-                SendBinary(s, (int)Tower.EEventID.DEL_SCREEN_ENTITY_LIST, w => {
-                    w.Write(1);
-                    w.Write(OtherPlayerEntityId);
-                });
+                // DEL_SCREEN_ENTITY_LIST: an Int32 count, then an Int32 id each; a role that has
+                // left the main city no longer sees it.
+                if (s_mapId == MapId)
+                {
+                    SendBinary(s, (int)Tower.EEventID.DEL_SCREEN_ENTITY_LIST, w => {
+                        w.Write(1);
+                        w.Write(OtherPlayerEntityId);
+                    });
+                }
                 Console.WriteLine("player " + OtherPlayerEntityId + " left the screen");
                 GiveTask(s);
             }
