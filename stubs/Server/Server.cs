@@ -441,7 +441,8 @@ public static partial class Server
 
     static T Read<T>(byte[] payload) where T : ProtoBuf.IExtensible
     {
-        return MessageTools.deserialize<T>(payload, payload.Length);
+        // Its own stream, as SendProto: the game and world connections read on their own threads.
+        return ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(payload));
     }
 
     static void SendProto<T>(Stream s, int msgId, T msg) where T : ProtoBuf.IExtensible

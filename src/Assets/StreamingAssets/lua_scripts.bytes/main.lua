@@ -310,8 +310,6 @@ end
 -- The target portrait's sprite for a job and transfer level: none drawn.
 function GetPlayerIconName(job, transferLevel) return "" end
 function ShowTip(type, content) print("tip: " .. tostring(content)) end
--- The tip with a button (type 1: the world quota is used up).
-function OpenButtonTips(type) print("button tip: " .. tostring(type)) end
 function IsLoading() return false end
 function ShowFakeLoading(show) print("loading: " .. (show and "shown" or "hidden")) end
 function CloseFakeLoading() end
@@ -472,6 +470,7 @@ function BuyItemFromHall(itemId, num) send(REQ_BUY_ITEM, "Message.ReqBuyItem", {
 function OpenFashionWnd(type) print("fashion window: tab " .. tostring(type)) end
 function OpenGivingWnd(roleId, roleName) print("giving window: to " .. tostring(roleId) .. " " .. tostring(roleName)) end
 function OpenFightTips(sign) print("fight tips: " .. tostring(sign)) end
+-- The tip with a button (type 1: the world quota is used up).
 function OpenButtonTips(type) print("button tips: " .. tostring(type)) end
 function OpenOneButtonTips(content) print("one-button tips: " .. tostring(content)) end
 function OpenSpecifiedWindow(windowId) print("window: open " .. tostring(windowId)) end
