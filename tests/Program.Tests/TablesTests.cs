@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using Data.Beans;
 using Data.Containers;
+using Tower;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -20,6 +21,18 @@ public class TablesTests
 
         Assert.Equal(3, container.getList().Count);
         Assert.Equal(10, container.GetBin(2).t_player_num);
+    }
+
+    [Fact]
+    public void TheShippedPlayerTableBuildsTheRoleAtTheLevelItReaches()
+    {
+        // A start after the level-up: the server names level 2, the role's template is "0+2".
+        InWorld(() =>
+        {
+            CRole.GetInstance().DestoryMe();
+
+            Assert.NotNull(CreateRole(2));
+        });
     }
 
     [Fact]

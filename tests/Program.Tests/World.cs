@@ -95,13 +95,13 @@ static class World
         }
     }, s_singletons.Concat(singletons).ToArray());
 
-    // The role made from its PLAYER_INFO as the server sends it.
-    public static void CreateRole()
+    // The role made from its PLAYER_INFO as the server sends it, from the template CMapService names.
+    public static CRole CreateRole(int level = 1)
     {
-        var info = new ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = 1, speed = 500,
+        var info = new ResPlayerInfo { roleId = "100001", prefession = 1, nickname = "player1", level = level, speed = 500,
             serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), data = @"{""attacker"": {""skillMgr"": {""skillManager"": [{""key"": ""1001+1""}]},
                 ""defender"": {""camp"": 1, ""currentHp"": 1000, ""Entity"": {}}}, ""createTime"": ""1700000000123""}" };
-        CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+1", info);
+        return CTempletFactory.GetInstance().CreateObject<CRole>(CTempletFactory.ETempletType.ROLE, "0+" + level, info);
     }
 
     // Runs after the test of InWorld.
