@@ -1,9 +1,10 @@
 // Stands in for the game server's chat (see Server.cs): a line sent with ReqSendData comes back to
 // the sender on its channel as ResReceiveData (what ChatService reads), with the role's entity id
 // (current-map lines are shown over the sender's entity). A private line is for its receiver; with
-// one client at a time the receiver's client is not there, so it comes back to the sender as if
-// the receiver had sent it to it (sender and receiver swapped). A private line to a role nobody has
-// is refused with a system line (Friends.cs finds roles and writes refusals). The other player
+// one client at a time the receiver's client is not there, so it comes back to the sender as it
+// was sent, which the client files under its receiver as the role's own line. A private line to a
+// role nobody has is refused with a system line (Friends.cs finds roles and writes refusals). A line
+// said with ReqSay (EntityToLuaTools.TeamSay) comes back the same way, on its channel. The other player
 // (World.cs) whispers to the role a while after it enters the world: a private line with an
 // emoji and a link to where it stands, written as the chat input writes them (ChatTools), then the
 // private chat notice (ResPrivateChat) that opens the chat with it; once it has killed the role and
@@ -19,7 +20,8 @@ using Message;
 
 public static partial class Server
 {
-    static readonly bool chatRegistered = On((int)EMessageLowID.MSG_IN_GMSRV_CHAT_SEND_V2, SendChat);
+    static readonly bool chatRegistered = On((int)EMessageLowID.MSG_IN_GMSRV_CHAT_SEND_V2, SendChat)
+        && On((int)ReqSay.MsgID.eMsgID, Say);
 
     const int WhisperMs = 25000;                // after entering the world
     const int WhisperNoticeMs = 1000;           // after the line
@@ -71,7 +73,28 @@ public static partial class Server
 
     static void SendChat(Stream s, byte[] payload)
     {
-        KChatData data = Read<ReqSendData>(payload).data;
+        SendChat(s, Read<ReqSendData>(payload).data);
+    }
+
+    /// <summary>
+    /// A line said with ReqSay: a text line from the role on that channel.
+    /// </summary>
+    static void Say(Stream s, byte[] payload)
+    {
+        ReqSay say = Read<ReqSay>(payload);
+        if (s_role == null)
+        {
+            return;
+        }
+        SendChat(s, new KChatData {
+            senderId = s_role.Info.characterId, name = s_role.Info.characterName, occupation = s_role.Info.characterPrefession,
+            level = s_role.Info.characterLevel, channel = say.type, msgType = (int)EChatMsgType.Text_Type, strContent = say.text,
+            isShowMsg = true, fashionType = -1, IconType = -1, bytesContent = new byte[1],
+        });
+    }
+
+    static void SendChat(Stream s, KChatData data)
+    {
         if (s_role == null)
         {
             return;
@@ -85,12 +108,6 @@ public static partial class Server
                 Refuse(s, "玩家" + data.receiverId + "不存在");
                 return;
             }
-            data.receiverId = data.senderId;
-            data.receiverName = data.name;
-            data.senderId = to.roleId;
-            data.name = to.roleName;
-            data.occupation = to.profession;
-            data.level = to.level;
         }
         if (data.channel == (int)EChannelType.World)
         {

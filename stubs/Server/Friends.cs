@@ -3,7 +3,8 @@
 // blacklist, kept for the run. The other player on screen (World.cs) is a role of another account
 // that accepts every request at once; a request to an account's character waits in that character's
 // list until it is handled there. Answers are the messages FriendsService reads: ResFriendList on
-// entering the world, ResAddFriend, ResRemoveFriend, ResAddStranger, ResRemoveStranger,
+// entering the world, ResAddFriend, ResRemoveFriend, ResAddStranger (and ResPrivateChat, which opens
+// the chat with the role, where a private chat is asked for), ResRemoveStranger,
 // ResAddBlacklist, ResRemoveBlacklist, ResGiveGiftTime and ResChangeIntimacy; a request for a role
 // nobody has, or for the role itself, is refused with a system line in the chat (ResReceiveData from
 // the system sender, as ChatService reads it). A role put on the enemy list is answered with
@@ -245,7 +246,8 @@ public static partial class Server
     /// </summary>
     static void AddStranger(Stream s, byte[] payload)
     {
-        string id = Read<ReqAddStranger>(payload).strangerRoleId;
+        ReqAddStranger req = Read<ReqAddStranger>(payload);
+        string id = req.strangerRoleId;
         if (s_role == null)
         {
             return;
@@ -257,6 +259,11 @@ public static partial class Server
             mine.Strangers.Add(id);
             SendProto(s, (int)ResAddStranger.MsgID.eMsgID, new ResAddStranger { stranger = d });
             Console.WriteLine(s_role.Info.characterId + " chats with stranger " + id);
+        }
+        if (d != null && req.isPrivateChat)
+        {
+            SendProto(s, (int)ResPrivateChat.MsgID.eMsgID, new ResPrivateChat { roleId = id });
+            Console.WriteLine("private chat with " + id + " opened");
         }
     }
 
