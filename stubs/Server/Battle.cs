@@ -2,7 +2,8 @@
 // (ResDead, as CBattleService.ResDead reads it) and its body leaves the screen when the client's
 // corpse time is over; the role's skill hits give the role a buff (ResAddBuff, as
 // CBuffService._ResAddBuff reads it) that the server takes off again a few seconds later
-// (ResRemoveBuff). Both later messages are sent from timers.
+// (ResRemoveBuff). Both later messages are sent from timers. A monster or the other player chosen
+// as the role's target is answered with its HP (ResChooseEntity).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +19,38 @@ public static partial class Server
     static readonly object s_battleLock = new object();
     static readonly HashSet<Timer> s_battleTimers = new HashSet<Timer>();
     static bool s_hitBuffOn;
+
+    static readonly bool battleRegistered = On((int)ReqChooseEntity.MsgID.eMsgID, ChooseEntity);
+
+    /// <summary>
+    /// ResChooseEntity: the entity, a property count, then type, flag and value of each (its HP,
+    /// then its current HP) as the server holds them; the other player is never hit.
+    /// </summary>
+    static void ChooseEntity(Stream s, byte[] payload)
+    {
+        int id = Read<ReqChooseEntity>(payload).entityId;
+        float hp = RoleHp, maxHp = RoleHp;
+        if (id != OtherPlayerEntityId)
+        {
+            if (!s_monsterHp.TryGetValue(id, out hp))
+            {
+                Console.WriteLine("target " + id + ": no such monster or player");
+                return;
+            }
+            maxHp = MonsterHp;
+        }
+        SendBinary(s, (int)ResChooseEntity.MsgID.eMsgID, w => {
+            w.Write(id);
+            w.Write(2);
+            w.Write((int)Tower.CDefender.EPropertyType.HP);
+            w.Write((int)Tower.CDefender.EPropertyFlag.BASE);
+            w.Write(maxHp);
+            w.Write((int)Tower.CDefender.EPropertyType.CURRENT_HP);
+            w.Write((int)Tower.CDefender.EPropertyFlag.BASE);
+            w.Write(hp);
+        });
+        Console.WriteLine("target " + id + ": HP " + hp + " of " + maxHp);
+    }
 
     /// <summary>
     /// ResDead (killed by the role); DEL_SCREEN_ENTITY_LIST (an Int32 count, then an Int32 id each)

@@ -1,19 +1,23 @@
 // Stands in for the game server's friends (see Server.cs): each role's friends with their intimacy,
-// the requests waiting for it, its strangers (roles it chats with that are no friends) and its
-// blacklist, kept for the run. The other player on screen (World.cs) is a role of another account
-// that accepts every request at once; a request to an account's character waits in that character's
-// list until it is handled there. Answers are the messages FriendsService reads: ResFriendList on
-// entering the world, ResAddFriend, ResRemoveFriend, ResAddStranger (and ResPrivateChat, which opens
-// the chat with the role, where a private chat is asked for), ResRemoveStranger,
-// ResAddBlacklist, ResRemoveBlacklist, ResGiveGiftTime and ResChangeIntimacy; a request for a role
-// nobody has, or for the role itself, is refused with a system line in the chat (ResReceiveData from
-// the system sender, as ChatService reads it). A role put on the enemy list is answered with
-// ResAddEnemy (LuaRequests.cs) and not kept; recommendations and recent contacts are not kept: those
-// requests are logged and ignored. A role of yet another account, offline, asks the role in the
-// world to be its friend a while after it enters (ResAddApplyFriend).
+// the requests waiting for it, its blacklist and its enemies, kept for the run, and its strangers
+// (roles it chats with that are no friends), kept for its stay in the world: the client keeps them
+// as recent contacts and asks for them again on its next entry. The other player on screen
+// (World.cs) is a role of another account that accepts every request at once; a request to an
+// account's character waits in that character's list until it is handled there. Answers are the
+// messages FriendsService reads: ResFriendList on entering the world, ResFriendsRecommended (the
+// roles the server knows that are neither the role, its friends nor on its blacklist),
+// ResRefreshFriendData for each recent contact asked for, ResAddFriend, ResRemoveFriend,
+// ResAddStranger (and ResPrivateChat, which opens the chat with the role, where a private chat is
+// asked for), ResRemoveStranger, ResAddBlacklist, ResRemoveBlacklist, ResRemoveEnemy,
+// ResGiveGiftTime and ResChangeIntimacy; a request for a role nobody has, or for the role itself, is
+// refused with a system line in the chat (ResReceiveData from the system sender, as ChatService
+// reads it). A role put on the enemy list is answered with ResAddEnemy (LuaRequests.cs). A role of
+// yet another account, offline, asks the role in the world to be its friend a while after it enters
+// (ResAddApplyFriend).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Message;
 
 public static partial class Server
@@ -29,6 +33,7 @@ public static partial class Server
         public readonly List<string> Applies = new List<string>();                          // role ids, oldest first
         public readonly List<string> Strangers = new List<string>();
         public readonly List<string> Blacklist = new List<string>();
+        public readonly List<string> Enemies = new List<string>();
         public int GiftsGiven;
     }
 
@@ -43,7 +48,10 @@ public static partial class Server
         && On((int)ReqRemoveStranger.MsgID.eMsgID, RemoveStranger)
         && On((int)ReqAddBlacklist.MsgID.eMsgID, AddBlacklist)
         && On((int)ReqRemoveBlacklist.MsgID.eMsgID, RemoveBlacklist)
-        && On((int)ReqGiveGift.MsgID.eMsgID, GiveGift);
+        && On((int)ReqGiveGift.MsgID.eMsgID, GiveGift)
+        && On((int)ReqFriendsRecommended.MsgID.eMsgID, Recommend)
+        && On((int)ReqRecentContacts.MsgID.eMsgID, RecentContacts)
+        && On((int)ReqRemoveEnemy.MsgID.eMsgID, RemoveEnemy);
 
     static Relations RelationsOf(string roleId)
     {
@@ -97,20 +105,17 @@ public static partial class Server
     }
 
     /// <summary>
-    /// ResFriendList: the friends, the strangers, the requests waiting and the blacklist of the role
-    /// entering the world.
+    /// ResFriendList: the friends, the requests waiting, the blacklist and the enemies of the role
+    /// entering the world; it enters with no strangers.
     /// </summary>
     static void SendFriendList(Stream s)
     {
         Relations mine = RelationsOf(s_role.Info.characterId);
+        mine.Strangers.Clear();
         ResFriendList list = new ResFriendList();
         foreach (string id in mine.Friends.Keys)
         {
             list.friendList.Add(FindRole(id, null));
-        }
-        foreach (string id in mine.Strangers)
-        {
-            list.strangerList.Add(FindRole(id, null));
         }
         foreach (string id in mine.Applies)
         {
@@ -120,7 +125,73 @@ public static partial class Server
         {
             list.blackList.Add(FindRole(id, null));
         }
+        foreach (string id in mine.Enemies)
+        {
+            list.enemyList.Add(FindRole(id, null));
+        }
         SendProto(s, (int)ResFriendList.MsgID.eMsgID, list);
+    }
+
+    /// <summary>
+    /// ResFriendsRecommended: the other player, the applicant and every account's characters, less
+    /// the role, its friends and its blacklist.
+    /// </summary>
+    static void Recommend(Stream s, byte[] payload)
+    {
+        if (s_role == null)
+        {
+            return;
+        }
+        Relations mine = RelationsOf(s_role.Info.characterId);
+        List<string> ids = new List<string> { OtherPlayerRoleId, ApplicantRoleId };
+        foreach (Account a in Accounts.Values)
+        {
+            ids.AddRange(a.Roles.Select(r => r.Info.characterId));
+        }
+        ResFriendsRecommended res = new ResFriendsRecommended();
+        foreach (string id in ids)
+        {
+            if (id != s_role.Info.characterId && !mine.Friends.ContainsKey(id) && !mine.Blacklist.Contains(id))
+            {
+                res.recommends.Add(FindRole(id, null));
+            }
+        }
+        SendProto(s, (int)ResFriendsRecommended.MsgID.eMsgID, res);
+        Console.WriteLine("recommended to " + s_role.Info.characterId + ": " + string.Join(", ", res.recommends.Select(d => d.roleId + " " + d.roleName)));
+    }
+
+    /// <summary>
+    /// ResRefreshFriendData for each recent contact asked for that the server knows.
+    /// </summary>
+    static void RecentContacts(Stream s, byte[] payload)
+    {
+        if (s_role == null)
+        {
+            return;
+        }
+        foreach (string id in Read<ReqRecentContacts>(payload).contact)
+        {
+            FriendData d = FindRole(id, null);
+            if (d != null)
+            {
+                SendProto(s, (int)ResRefreshFriendData.MsgID.eMsgID, new ResRefreshFriendData { friendData = d });
+                Console.WriteLine("recent contact " + id + " " + d.roleName + ": online " + d.onlineState + ", level " + d.level);
+            }
+        }
+    }
+
+    static void RemoveEnemy(Stream s, byte[] payload)
+    {
+        string id = Read<ReqRemoveEnemy>(payload).roleId;
+        if (s_role == null)
+        {
+            return;
+        }
+        if (RelationsOf(s_role.Info.characterId).Enemies.Remove(id))
+        {
+            SendProto(s, (int)ResRemoveEnemy.MsgID.eMsgID, new ResRemoveEnemy { roleId = id });
+            Console.WriteLine(s_role.Info.characterId + " takes " + id + " off its enemies");
+        }
     }
 
     /// <summary>

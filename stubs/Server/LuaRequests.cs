@@ -2,9 +2,10 @@
 // Server.cs and main.lua): the role rides down or mounts (ReqSetMountState, answered with
 // ResSetMountState), is carried to the field map (ReqTransforWithProp: ADD_TRANSFOR starts the
 // transfer, the map change as through the gate, TRANSFOR_RESULT ends it) and puts a role on its
-// enemy list (ReqAddEnemy, answered with ResAddEnemy). Joining a guild, grabbing a red envelope,
+// enemy list (ReqAddEnemy, answered with ResAddEnemy; kept with its friends, Friends.cs). Joining a guild, grabbing a red envelope,
 // entering a task dungeon, using an item and buying from the trading hall are logged.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Message;
 
@@ -69,7 +70,12 @@ public static partial class Server
             Console.WriteLine("enemy " + id + ": no such role, ignored");
             return;
         }
-        SendProto(s, (int)ResAddEnemy.MsgID.eMsgID, new ResAddEnemy { enemy = d });
+        List<string> enemies = RelationsOf(s_role.Info.characterId).Enemies;
+        if (!enemies.Contains(id))
+        {
+            enemies.Add(id);
+            SendProto(s, (int)ResAddEnemy.MsgID.eMsgID, new ResAddEnemy { enemy = d });
+        }
         Console.WriteLine(s_role.Info.characterId + " adds enemy " + id + " " + d.roleName);
     }
 }

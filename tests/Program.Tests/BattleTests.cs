@@ -19,7 +19,7 @@ using static World;
 public class BattleTests
 {
     static readonly Vector3 Start = new Vector3(20, 0, 20);
-    const int UseSkillReq = 1032101, PickupReq = 1032104;
+    const int UseSkillReq = 1032101, PickupReq = 1032104, ChooseEntityReq = 2182107, ChooseEntityRes = 2181107;
     const int UseSkillRes = 1031101, UseEffectRes = 1031102, DeadRes = 1031105, AddBuffRes = 1041101, RemoveBuffRes = 1041102;
 
     static CRole Role => CRole.GetInstance();
@@ -115,6 +115,25 @@ public class BattleTests
             Role.UseSkill("1001+1");
             Run(0.1f);
             Assert.Equal(UseSkillReq, NextRequest(server).id);
+        }));
+    }
+
+    // A monster chosen as the target is asked for, and the answer (its HP, then its current HP, as
+    // the server holds them) sets them on it and tells its HP bar.
+    [Fact]
+    public void AChosenTargetIsAskedForAndTheAnswerSetsItsHp()
+    {
+        InWorld(() => OnServer(server =>
+        {
+            Receive((int)EEventID.ADD_SCREEN_ENTITY_LIST, Payload.Screen(new[] { (101, new Vector3(22, 0, 20), 2L) }));
+            CPlayerInput.GetInstance().SetTarget(101, false);
+            Assert.Equal(101, Request<ReqChooseEntity>(server, ChooseEntityReq).entityId);
+
+            var bars = Listen(Entity(101), EEventID.ChangeHp_Event, p => (((StaticParam.CChangeHpParam)p).m_Hp, ((StaticParam.CChangeHpParam)p).m_MaxHp));
+            Receive(ChooseEntityRes, new Payload().I32(101).I32(2).I32((int)CDefender.EPropertyType.HP).I32(1).F(1200)
+                .I32((int)CDefender.EPropertyType.CURRENT_HP).I32(1).F(700));
+            Assert.Equal(700, Hp(101));
+            Assert.Equal(new[] { (1000, 1200), (700, 1200) }, bars);
         }));
     }
 

@@ -94,6 +94,12 @@ public class FriendsTests
                 Answer(() => !Friends.GetIsBlackList("200001"), (EEventID.ResRemoveBlacklist, new ResRemoveBlacklist { blacklistId = "200001" }));
                 Assert.Empty(Friends.GetOnlineBlackList());
                 Assert.Empty(EntityToLuaTools.GetFriendListToLua());
+
+                Receive(EEventID.ResAddEnemy, new ResAddEnemy { enemy = Role("200001", "路人") });
+                Friends.ReqRemoveEnemy("200001");
+                Assert.Equal("200001", Request<ReqRemoveEnemy>(1242114).roleId);
+                Answer(() => Friends.GetEnemyList().Count == 0, (EEventID.ResRemoveEnemy, new ResRemoveEnemy { roleId = "200001" }));
+                Assert.Empty(Friends.GetEnemyList());
             });
         });
     }
@@ -203,19 +209,22 @@ public class FriendsTests
     }
 
     // Recent contacts are saved for the role, newest first, at most ten, and come back with the
-    // next friend list.
+    // next friend list, which asks the server for those that are no friends.
     [Fact]
-    public void RecentContactsKeepTheNewestTenForTheNextFriendList()
+    public void RecentContactsKeepTheNewestTenForTheNextFriendListThatAsksForThoseNoFriends()
     {
-        InService(() =>
+        InService(() => OnServer(server =>
         {
             for (int i = 1; i <= 12; i++)
                 Receive(EEventID.ResAddStranger, new ResAddStranger { stranger = Role(i.ToString(), "s" + i) });
             Assert.Equal(12, Friends.GetRecentContact().Count);
 
-            Receive(EEventID.ResFriendList, new ResFriendList());
+            var list = new ResFriendList();
+            list.friendList.Add(Role("5", "s5"));
+            Receive(EEventID.ResFriendList, list);
             Assert.Equal(new[] { "12", "11", "10", "9", "8", "7", "6", "5", "4", "3" }, Ids(Friends.GetRecentContact()));
-            Assert.Equal(0, Friends.GetContactOnlineNum());
-        });
+            Assert.Equal(1, Friends.GetContactOnlineNum());
+            Assert.Equal(new[] { "12", "11", "10", "9", "8", "7", "6", "4", "3" }, Request<ReqRecentContacts>(server, 1242111).contact);
+        }));
     }
 }

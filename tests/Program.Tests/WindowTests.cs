@@ -193,6 +193,28 @@ public class WindowTests
                 Assert.Equal((true, "200002"), (accepted.isApply, accepted.roleIds.Single()));
                 Assert.Empty(FriendsService.GetInstance().GetApplyList());
                 Assert.DoesNotContain(requests.transform.Find("WindowContent/shengqing/friendList/Content").Cast<Transform>(), c => c.gameObject.activeSelf);
+
+                // The recommended roles, three at most, a row each; a row's add asks for that role,
+                // refresh asks again and counts down (a click before it is over asks nothing), and
+                // add all asks for every row, then for new recommendations.
+                var recommends = new ResFriendsRecommended();
+                foreach (var (id, roleName) in new[] { ("200001", "路人"), ("200002", "过客"), ("100002", "甲"), ("100003", "乙") })
+                    recommends.recommends.Add(new FriendData { roleId = id, roleName = roleName, onlineState = 1, profession = 1, level = 1, offlineTime = "0", photoFram = -1 });
+                Receive(EEventID.ResFriendsRecommended, recommends);
+                Transform Row(int i) => add.transform.Find("WindowContent/tianjia/imglistDT/imgrecommendDT" + i);
+                Assert.Equal(new[] { "路人", "过客", "甲" }, Enumerable.Range(1, 7).Select(Row).Where(r => r.gameObject.activeSelf)
+                    .Select(r => r.Find("txtplayerName").GetComponent<ZUIText>().text));
+                Click(Row(1).Find("btnadd1"));
+                Assert.Equal("200001", Request<ReqApplyAddFriend>(server, 1242102).roleID);
+                Click(add.transform.Find("WindowContent/middle/btn1"));
+                Request<ReqFriendsRecommended>(server, 1242101);
+                // 3 at once, 2 a second later.
+                Run(1.1f);
+                Assert.Equal("2", add.transform.Find("WindowContent/middle/imgCD/txtCD").GetComponent<ZUIText>().text);
+                Click(add.transform.Find("WindowContent/middle/btn1"));
+                Click(add.transform.Find("WindowContent/middle/btn"));
+                Assert.Equal(new[] { "200001", "200002", "100002" }, new[] { 0, 1, 2 }.Select(_ => Request<ReqApplyAddFriend>(server, 1242102).roleID));
+                Request<ReqFriendsRecommended>(server, 1242101);
             }
             finally
             {

@@ -321,9 +321,10 @@ static class World
         return id;
     }
 
-    // The client's next request past pings and target choices (sent when a target is set), within
-    // 7 s: int32 Length (header included), int64 Times, int32 Magic, int32 MsgId (big-endian), payload.
-    public static (int id, byte[] payload) NextRequest(Socket s)
+    // The client's next request past pings and, unless asked for, target choices (sent when a target
+    // is set), within 7 s: int32 Length (header included), int64 Times, int32 Magic, int32 MsgId
+    // (big-endian), payload.
+    public static (int id, byte[] payload) NextRequest(Socket s, bool choices = false)
     {
         for (DateTime until = DateTime.UtcNow.AddSeconds(7); ;)
         {
@@ -332,14 +333,14 @@ static class World
             int length = BinaryPrimitives.ReadInt32BigEndian(head);
             int id = BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(16));
             byte[] payload = ReceiveBytes(s, length - 20);
-            if (id != Ping && id != ChooseEntityReq) return (id, payload);
+            if (id != Ping && (choices || id != ChooseEntityReq)) return (id, payload);
         }
     }
 
     // The next request, which must be this one, as the server reads it.
     public static T Request<T>(Socket s, int id) where T : IExtensible
     {
-        var (got, payload) = NextRequest(s);
+        var (got, payload) = NextRequest(s, id == ChooseEntityReq);
         Assert.Equal(id, got);
         return MessageTools.deserialize<T>(payload, payload.Length);
     }

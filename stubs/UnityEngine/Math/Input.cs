@@ -4,7 +4,9 @@
 //   axis <name> <value>   holds a keyboard axis ("Horizontal", "Vertical") at the value
 //   click <object path>   a pointer press, release and click on the centre of the active object at that
 //                         path (as GameObject.Find); on an object of the scene (no RectTransform), the mouse
-//                         is pressed where the main camera shows it and let go on the next frame
+//                         is pressed where the main camera shows it and let go on the next frame; a path
+//                         ending in #n names the n-th active object of that name in its parent's order
+//                         (list cells copied from one template share a name)
 //   press <object path>   the pointer is put down as click puts it and kept down (the scene's mouse stays held)
 //   release               the held pointer is let go on the object that took the press, with the click as click
 //                         gives one
@@ -59,6 +61,20 @@ namespace UnityEngine
 			if (press.pointerPress == ExecuteEvents.GetEventHandler<IPointerClickHandler>(press.pointerEnter)) ExecuteEvents.Execute(press.pointerPress, press, ExecuteEvents.pointerClickHandler);
 		}
 
+		// The object at the path, or for "path#n" the n-th active object of the path's last name under its
+		// parent, in sibling order.
+		static GameObject Pick(string path)
+		{
+			int hash = path.LastIndexOf('#'), slash = path.LastIndexOf('/');
+			if (hash < slash || slash < 0 || !int.TryParse(path.Substring(hash + 1), out int n)) return GameObject.Find(path);
+			GameObject parent = GameObject.Find(path.Substring(0, slash));
+			string name = path.Substring(slash + 1, hash - slash - 1);
+			if (parent != null)
+				foreach (Transform child in parent.transform)
+					if (child.gameObject.activeInHierarchy && child.name == name && --n == 0) return child.gameObject;
+			return null;
+		}
+
 		internal static void ReadDevices()
 		{
 			while (s_lines.TryDequeue(out string line))
@@ -76,7 +92,7 @@ namespace UnityEngine
 					case "press":
 						// The pointer is at the object's centre; the click goes to the object or, as the input
 						// module sends it, to the nearest object above it that takes clicks.
-						GameObject target = GameObject.Find(arg);
+						GameObject target = Pick(arg);
 						if (target != null && !(target.transform is RectTransform) && Camera.main != null)
 						{
 							s_mouse = Camera.main.WorldToScreenPoint(target.transform.position);
