@@ -93,6 +93,7 @@ public static class LuaBinder
 		Tower_TwoParam_int_intWrap.Register(L);
 		UnityEngine_AnimatorRecorderModeWrap.Register(L);
 		UnityEngine_GameObjectWrap.Register(L);
+		UnityToLuaToolsWrap.Register(L);
 		WindowGroupWrap.Register(L);
 		WindowManagerWrap.Register(L);
 		ZUICheckBoxWrap.Register(L);

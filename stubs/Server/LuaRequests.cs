@@ -1,9 +1,10 @@
 // Stands in for the game server's answers to the requests the game's Lua sends for the C# (see
 // Server.cs and main.lua): the role rides down or mounts (ReqSetMountState, answered with
 // ResSetMountState), is carried to the field map (ReqTransforWithProp: ADD_TRANSFOR starts the
-// transfer, the map change as through the gate, TRANSFOR_RESULT ends it) and puts a role on its
-// enemy list (ReqAddEnemy, answered with ResAddEnemy; kept with its friends, Friends.cs). Joining a guild, grabbing a red envelope,
-// entering a task dungeon, using an item and buying from the trading hall are logged.
+// transfer, the map change as through the gate, TRANSFOR_RESULT ends it), puts a role on its enemy
+// list (ReqAddEnemy, answered with ResAddEnemy; kept with its friends, Friends.cs) and raises its
+// realm (ReqUpAmbit, answered with ResAmbitInfo; kept with the character). Joining a guild, grabbing a
+// red envelope, entering a task dungeon, using an item and buying from the trading hall are logged.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,11 +15,28 @@ public static partial class Server
     static readonly bool luaRequestsRegistered = On((int)ReqSetMountState.MsgID.eMsgID, SetMountState)
         && On((int)ReqTransforWithProp.MsgID.eMsgID, Transfor)
         && On((int)ReqAddEnemy.MsgID.eMsgID, AddEnemy)
+        && On((int)ReqUpAmbit.MsgID.eMsgID, UpRealm)
         && On((int)ReqApplyJoin.MsgID.eMsgID, (s, p) => Console.WriteLine("guild join request for " + Read<ReqApplyJoin>(p).guildId))
         && On((int)ReqGrabRedEnvelope.MsgID.eMsgID, (s, p) => Console.WriteLine("red envelope grab " + Read<ReqGrabRedEnvelope>(p).envelopeId))
         && On((int)ReqEnterTaskDungeon.MsgID.eMsgID, (s, p) => Console.WriteLine("task dungeon request, task type " + Read<ReqEnterTaskDungeon>(p).type))
         && On((int)ReqUseItem.MsgID.eMsgID, (s, p) => Console.WriteLine("use item " + Read<ReqUseItem>(p).itemId + " x" + Read<ReqUseItem>(p).num))
         && On((int)ReqBuyItem.MsgID.eMsgID, (s, p) => Console.WriteLine("buy item " + Read<ReqBuyItem>(p).itemId + " x" + Read<ReqBuyItem>(p).num));
+
+    const int LastRealm = 3;                    // the last t_realm row that ships (t_next 0)
+
+    /// <summary>
+    /// ResAmbitInfo: the role's realm one up, to LastRealm at most, and the role's entity id.
+    /// </summary>
+    static void UpRealm(Stream s, byte[] payload)
+    {
+        if (s_role == null)
+        {
+            return;
+        }
+        s_role.Realm = Math.Min(s_role.Realm + 1, LastRealm);
+        SendProto(s, (int)ResAmbitInfo.MsgID.eMsgID, new ResAmbitInfo { curId = s_role.Realm, entityId = RoleEntityId });
+        Console.WriteLine("character " + s_role.Info.characterId + " realm " + s_role.Realm);
+    }
 
     static void SetMountState(Stream s, byte[] payload)
     {

@@ -30,7 +30,7 @@ public static partial class Server
 {
     // What the world holds. The client's config tables need rows for these ids: t_map MapId,
     // t_player "0+1" (role level 1), t_job for the profession the player picks, t_skill RoleSkill,
-    // t_monster MonsterTemplateId and BossTemplateId, t_npc NpcTemplateId.
+    // t_monster MonsterTemplateId and BossTemplateId, t_npc NpcTemplateId, t_realm 1 to LastRealm.
     const int MapId = 1001;                     // every character's main city
     const int LineId = 1;
     const int WorldServerId = 1;
@@ -64,6 +64,7 @@ public static partial class Server
         public Vector3 Pos;
         public long CreateTime;
         public long Gold;
+        public int Realm;                       // t_realm id, 0: none
         public Dictionary<int, int> Bag = new Dictionary<int, int>();   // item id, count
     }
 
@@ -256,6 +257,11 @@ public static partial class Server
             mapId = role.Info.curMainCityId, position = ToKVector(role.Pos), entityId = RoleEntityId,
             direction = ToKVector(Facing), lineId = LineId, worldServeId = WorldServerId,
         });
+        if (role.Realm > 0)
+        {
+            // The role's data carries no realm: it comes as the answer to a raise does (LuaRequests.cs).
+            SendProto(s, (int)ResAmbitInfo.MsgID.eMsgID, new ResAmbitInfo { curId = role.Realm, entityId = RoleEntityId });
+        }
         if (field)
         {
             ShowField(s);

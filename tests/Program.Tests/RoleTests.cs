@@ -251,6 +251,24 @@ public class RoleTests
 
     // CDefender's parts of a property: base and attached never below 0 together, the scale (parts
     // per ten thousand) never below -10000; a gain is shown for the role's listed properties only.
+    // Lua's call to raise the realm asks the server; its answer reaches the role, whose plate shows
+    // the shipped t_realm row's badge.
+    [Fact]
+    public void LuasCallRaisesTheRealmAndTheAnswerShowsItsBadgeOnTheRolesPlate()
+    {
+        InWorld(() => World.OnServer(server =>
+        {
+            using (LuaFunction raise = s_lua.GetFunction("UnityToLuaTools.ReqUpRealm")) raise.Call();
+            World.Request<Message.ReqUpAmbit>(server, 1102162);
+            Receive(EEventID.UP_AMBIT, new Message.ResAmbitInfo { curId = 1, entityId = 1 });
+            Run(0.5f);
+            Assert.Equal(1, Role.RealmId);
+            ZUIImage badge = GameObject.Find("[GlobalUI_Root]/GlobalCanavs/" + UILayer.Effect).GetComponentsInChildren<HangPointWnd>()
+                .Select(p => p.transform.Find("WindowContent/hang/txtRoleName/txtRoleName/imgRealm")).Single(b => b.gameObject.activeInHierarchy).GetComponent<ZUIImage>();
+            Assert.Equal("ui_realm_1", badge.sprite.name);
+        }));
+    }
+
     [Fact]
     public void APropertyKeepsItsFloorsAndOnlyListedGainsAreShown()
     {

@@ -210,6 +210,10 @@ function init(isGod, lowDevice, highDevice, isInAuditing)
     Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.MountStateChangeForLua, function(_, param)
         print("mount: role's mount on " .. tostring(param.value))
     end, nil)
+    -- An entity's realm, as the screens that show the role's hear of a raise.
+    Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.PlayerRealmChange, function(_, param)
+        print(string.format("realm: entity %d realm %d", param.value2, param.value1))
+    end, nil)
     Tower.Global.g_eventDispatcher:AddLuaEventListener(Tower.EEventID.RemoveCollection, CloseCollectionWindows, nil)
     loginState = "serverlist"
 end
