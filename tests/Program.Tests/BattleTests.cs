@@ -19,7 +19,7 @@ using static World;
 public class BattleTests
 {
     static readonly Vector3 Start = new Vector3(20, 0, 20);
-    const int UseSkillReq = 1032101, PickupReq = 1032104, ChooseEntityReq = 2182107, ChooseEntityRes = 2181107;
+    const int UseSkillReq = 1032101, PickupReq = 1032104, ChooseEntityRes = 2181107;
     const int UseSkillRes = 1031101, UseEffectRes = 1031102, DeadRes = 1031105, AddBuffRes = 1041101, RemoveBuffRes = 1041102;
 
     static CRole Role => CRole.GetInstance();

@@ -26,7 +26,8 @@ using Xunit;
 // frames.
 static class World
 {
-    const int Ping = 998198, ChooseEntityReq = 2182107, Connect = 1000, Disconnect = 1001;
+    const int Ping = 998198, Connect = 1000, Disconnect = 1001;
+    public const int ChooseEntityReq = 2182107;
 
     // Made fresh for each test (the frame loop's reset destroys the selection effects they hold and
     // the assets they were made from) and put back after.
