@@ -38,6 +38,10 @@ public class AfterGhost : MonoBehaviour {
         nowIdx = 0;
         nextTime = 0;
         passedTime = 0;
+        beginTimeArr[0] = -1f;
+        beginTimeArr[1] = -1f;
+        beginTimeArr[2] = -1f;
+        beginTimeArr[3] = -1f;
         foreach (Material mat in mats) {
             mat.SetFloat("_OffTgl", 1f);
         }
