@@ -2,6 +2,7 @@ using Data.Beans;
 using static Tower.StaticParam;
 using UnityEngine;
 using Tower;
+using System.Globalization;
 
 // 收集任务AI
 public class CAICollectTask : CAITask 
@@ -21,7 +22,7 @@ public class CAICollectTask : CAITask
             t_spawerBean bean = ConfigBean.getBean<t_spawerBean, int>(m_targetId);
             m_taskMapId = bean.t_map_id;
             string[] items = bean.t_spaw_point.Split(',');
-            m_taskPos.Set(float.Parse(items[0]), float.Parse(items[1]), float.Parse(items[2]));
+            m_taskPos.Set(float.Parse(items[0], CultureInfo.InvariantCulture), float.Parse(items[1], CultureInfo.InvariantCulture), float.Parse(items[2], CultureInfo.InvariantCulture));
         }
         catch (System.Exception ex)
         {
