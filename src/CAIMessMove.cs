@@ -96,6 +96,7 @@ public class CAIMessMove : CAIBase
 
     public override void Stop()
     {
+        _StopInnerAI();
         base.Stop();
 
         CActivityManager _mgr = CRole.GetInstance().GetActivityMgr();
