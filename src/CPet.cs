@@ -283,8 +283,9 @@ public class CPet : Tower.CAttacker
       param.value = m_entityID;
       m_petMount.Load(petModel, null, Tower.CEntityManager.GetInstance().HasEntityChecker, param);
     }
-    // Mount visibility follows m_isActive even when the skin lookup fails.
-    m_petMount.SetActive(m_isActive);
+    // Mount visibility follows the pet's visibility even when the skin lookup fails.
+    Tower.CPlayer player = Tower.CEntityManager.GetInstance().GetEntity(m_playerId) as Tower.CPlayer;
+    m_petMount.SetActive(m_isActive && player != null && player.IsShowMode);
   }
 
   public void RideDown()
