@@ -142,7 +142,7 @@ public class ChatText : ZUIListCellView
 			m_headIconAddition.gameObject.SetActive(true);
 			LuaUITools.SetImageSprite(m_headIconAddition, t_facadeBean2.t_icon, t_facadeBean2.t_atlas, false, false);
 		}
-		else
+		else if (m_headIconAddition != null)
 		{
 			m_headIconAddition.gameObject.SetActive(false);
 		}
@@ -250,7 +250,7 @@ public class ChatText : ZUIListCellView
 	public override void CacheComponents()
 	{
 		base.CacheComponents();
-		// Head icon and bubble nodes are looked up only for ChatWnd cells.
+		// Head icon and bubble nodes are looked up for ChatWnd cells; main-city cells cache only the bubble image.
 		if (!(bool)base.datas[2])
 		{
 			m_icon = getChild("imgTouxiang").GetComponent<ZUIImage>();
@@ -261,6 +261,10 @@ public class ChatText : ZUIListCellView
 			m_headIconAddition = getChild("imgTouxiang/fashion").GetComponent<ZUIImage>();
 			m_bubbleAddition.gameObject.SetActive(false);
 			m_headIconAddition.gameObject.SetActive(false);
+		}
+		else
+		{
+			m_imgqipao = getChild("imgqipao").GetComponent<ZUIImage>();
 		}
 		m_zhiwei = getChild("title/txtzhiwei").GetComponent<ZUIText>();
 		m_content = getChild("imgqipao/ZUIImageRichText").GetComponent<ZUIRichTextNew>();
