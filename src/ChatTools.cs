@@ -87,11 +87,11 @@ public class ChatTools
 		System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 		foreach (string str in sensitives)
 		{
-			// Empty names are skipped so the pattern never gets an empty alternative. For example,
+			// Blank names are skipped so the pattern never gets an empty alternative. For example,
 			// {"ab","","cd"} gives "ab|cd".
-			if (str.Length != 0)
+			if (!string.IsNullOrWhiteSpace(str))
 			{
-				stringBuilder.AppendFormat("|{0}", str);
+				stringBuilder.AppendFormat("|{0}", Regex.Escape(str));
 			}
 		}
 		if (stringBuilder.Length > 0)
@@ -106,10 +106,10 @@ public class ChatTools
 	{
 		if (reg_word == null)
 		{
-			// Words go in unescaped, so regex metacharacters act as syntax and
-			// IgnorePatternWhitespace ignores spaces inside words. An empty word list gives an
-			// empty pattern, which matches every input.
-			reg_word = new Regex(GetPattern(), RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace);
+			// Words go in escaped, so they match literally. An empty word list gives a pattern
+			// that matches nothing.
+			string pattern = GetPattern();
+			reg_word = new Regex(pattern.Length == 0 ? "(?!)" : pattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture | RegexOptions.IgnorePatternWhitespace);
 		}
 		return reg_word;
 	}
