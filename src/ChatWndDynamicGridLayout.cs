@@ -132,7 +132,7 @@ public class ChatWndDynamicGridLayout
 
 	public void refreshPagePosition(Vector2 pos)
 	{
-		var pageOffset = -1 * m_content.GetComponent<RectTransform>().anchoredPosition.y;
+		var pageOffset = m_content.GetComponent<RectTransform>().anchoredPosition.y;
 		// Rounds to the nearest page: an offset of 1.6 page heights gives (int)2.1 = 2. The result
 		// is then clamped into the pager range.
 		var curPageIndex = (int)(pageOffset / m_pageHeight + 0.5f);
