@@ -42,8 +42,9 @@ public class ChatWndReplaceTemplates
 			return template + src;
 		}
 		
+		string result = src.Remove(0, myPositionLength).Insert(0, template);
 		myPositionLength = template.Length;
-		return src.Remove(0, myPositionLength).Insert(0, template);
+		return result;
 	}
 	public string add(Type type, int limitLeng, int curLeng, 
 	                  string id = null,
