@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 
 public class DelayOperate : MonoBehaviour 
 {
@@ -7,6 +8,8 @@ public class DelayOperate : MonoBehaviour
     public Operate[] OperateArr;
 
     private static GameObject delayObj;
+
+    private List<Delay> delays = new List<Delay>();
 
     [Serializable]
     public class Operate
@@ -41,8 +44,19 @@ public class DelayOperate : MonoBehaviour
                 delay.spawnDelay = operate.spawnDelay;
                 delay.recycleDelay = operate.recycleDelay;
                 delay.StartOperate();
+                delays.Add(delay);
             }
         }
+    }
+
+    void OnDisable()
+    {
+        foreach (Delay delay in delays)
+        {
+            if (delay != null)
+                Destroy(delay);
+        }
+        delays.Clear();
     }
 
     // Use this for initialization
