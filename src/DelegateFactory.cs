@@ -215,10 +215,12 @@ public static partial class DelegateFactory {
         public DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(LuaInterface.LuaFunction func) : base(func) { }
 
         public UnityEngine.Vector3 Call() {
-            // The result is read after Call returns. The Lua function is expected to return a
+            // The result is read before EndPCall. The Lua function is expected to return a
             // Vector3 as its first result, which CheckVector3 checks.
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             UnityEngine.Vector3 ret = func.CheckVector3();
+            func.EndPCall();
             return ret;
         }
     }
@@ -261,9 +263,11 @@ public static partial class DelegateFactory {
         public DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(LuaInterface.LuaFunction func) : base(func) { }
 
         public UnityEngine.Quaternion Call() {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             // The Lua function is expected to return a Quaternion, which CheckQuaternion checks.
             UnityEngine.Quaternion ret = func.CheckQuaternion();
+            func.EndPCall();
             return ret;
         }
     }
@@ -306,10 +310,12 @@ public static partial class DelegateFactory {
         public DG_Tweening_Core_DOGetter_float_Event(LuaInterface.LuaFunction func) : base(func) { }
 
         public float Call() {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             // CheckNumber gives a double and the cast narrows it to float. For example, 0.1
             // becomes 0.100000001490116.
             float ret = (float)func.CheckNumber();
+            func.EndPCall();
             return ret;
         }
     }
@@ -577,9 +583,11 @@ public static partial class DelegateFactory {
         public ZUIDrag_GetDragObjDelegate_Event(LuaInterface.LuaFunction func) : base(func) { }
 
         public GameObject Call() {
-            func.Call();
+            func.BeginPCall();
+            func.PCall();
             // The Lua result is checked as a GameObject and then cast.
             GameObject ret = (GameObject)func.CheckObject(typeof(GameObject));
+            func.EndPCall();
             return ret;
         }
     }
