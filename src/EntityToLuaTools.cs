@@ -1091,7 +1091,7 @@ public class EntityToLuaTools
             parseTime = TimeUtils.MinToHour(parseTime);
             if (parseTime > 24)
             {
-                parseTime = TimeUtils.MinToDay(parseTime);
+                parseTime = TimeUtils.HourToDay(parseTime);
                 result = string.Format("{0}{1}", Mathf.Clamp(parseTime, 1, 30), "天前");
             }
             else
@@ -1704,6 +1704,11 @@ public class EntityToLuaTools
 	public static string GetGuildId(int entityId)
 	{
 		CPlayer player = CEntityManager.GetInstance().GetEntity(entityId) as CPlayer;		
+
+		if (player == null)
+		{
+			return string.Empty;
+		}
 
 		return player.GetPlayerGuildId();
 	}
