@@ -394,6 +394,10 @@ public class EntityTopHeadWnd : MonoBehaviour
                 m_hplastCount = hpcurrentCount;
             }
             float boosValue = ((m_hp % perHp) / perHp);
+            if (boosValue <= 0.0f)
+            {
+                boosValue = 1.0f;
+            }
             if (tween)
             {
                 // A new fraction above the old trailing value means a layer was crossed. The
