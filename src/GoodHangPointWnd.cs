@@ -102,6 +102,8 @@ public class GoodHangPointWnd : MonoBehaviour
         if (m_entity != null)
         {
             CMap2DGridGo showObj = ((CGoods)m_entity).GetShowObj_();
+            if (showObj == null)
+                return;
             m_transform.anchoredPosition = WorldToScreenPoint(showObj.GetPosition("diaoluo/sprite/HPPos", false), null);
             m_txtRoleName.gameObject.SetActive(true);
         }
