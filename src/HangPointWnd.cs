@@ -386,7 +386,8 @@ public class HangPointWnd : MonoBehaviour
         // -1 means no title is shown.
         int titleId = -1;
         // This runs from title, show-mode, part-name and settings-related events. It hides the
-        // whole label when the entity is not in show mode, and otherwise turns the label back on.
+        // whole label when the entity is not in show mode, and otherwise turns the label back on
+        // unless its hang point is hidden.
         if (!m_entity.IsShowMode)
         {
             m_transform.gameObject.SetActive(false);
@@ -394,7 +395,8 @@ public class HangPointWnd : MonoBehaviour
         }
         else
         {
-            if (!m_transform.gameObject.activeSelf)
+            if (!m_transform.gameObject.activeSelf && !m_entity.GetIsHideHangPoint()
+                && (!(m_entity is CRole) || CRole.GetInstance().GetHangPointWndState()))
             {
                 m_transform.gameObject.SetActive(true);
             }
