@@ -26,8 +26,8 @@ public class InGameForceFileList
     private int loadedCount;
 
     /// <summary>
-    /// Counts every download callback of the current round, success or failure; reset by each
-    /// startDownload.
+    /// Counts every download callback of the current round, success or failure, plus entries already
+    /// loaded when it started; reset by each startDownload.
     /// </summary>
     private int cbCount;
 
@@ -118,18 +118,22 @@ public class InGameForceFileList
             if(ABManager.Singleton.IsLoaded(entry.resName, entry.version))
             {
                 loadedCount++;
+                cbCount++;
             }
             else
             {
                 WWWLoader.Singleton.Download(PathUtil.GetServerPath(url, entry.resName), onFileLoaded, null, entry.md5, false, entry.priority);
             }
         }
-        // The callback fires only here, when every entry reports loaded.
+        // The callback fires only here, when every entry reports loaded, and once per Begin: a
+        // late callback of an earlier round may start another round.
         if (loadedCount >= totalCount)
         {
             if (loadedCallback != null)
             {
-                loadedCallback();
+                System.Action callback = loadedCallback;
+                loadedCallback = null;
+                callback();
             }
             WWWLoader.Singleton.ReleaseCoroutine();
         }
