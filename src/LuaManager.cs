@@ -53,9 +53,9 @@ public class LuaManager
             {
                 for (int i = 0, count = arr.Length; i < count; i++)
                 {
-                    // Keys are asset names; ReadFile looks up lowercase names only, and a repeated
+                    // Keys are lowercased asset names to match ReadFile, and a repeated
                     // name keeps the last entry.
-                    byteMap[arr[i].name] = arr[i].bytes;
+                    byteMap[arr[i].name.ToLower()] = arr[i].bytes;
                 }
             }
             ab.Unload(false);
