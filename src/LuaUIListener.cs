@@ -32,6 +32,7 @@ public class LuaUIListener
     /// AddClickListener adds a new component on each call.
     /// </summary>
     private static Dictionary<int, ZUIClickListener> clickMap = new Dictionary<int, ZUIClickListener>();
+    private static Dictionary<int, LuaFunction> clickFuncMap = new Dictionary<int, LuaFunction>();
     private static Dictionary<int, LuaFunction> btnMap = new Dictionary<int, LuaFunction>();
     private static Dictionary<int, LuaFunction> longPressMap = new Dictionary<int, LuaFunction>();
     private static Dictionary<int, LuaFunction> longTriggerMap = new Dictionary<int, LuaFunction>();
@@ -175,13 +176,24 @@ public class LuaUIListener
         });
 
         clickMap.Add(lis.GetInstanceID(), lis);
+        clickFuncMap.Add(lis.GetInstanceID(), func);
         return lis.GetInstanceID();
     }
 
     public static void RemoveClickListener(int id)
     {
         if (clickMap.ContainsKey(id))
+        {
             Object.Destroy(clickMap[id]);
+            clickMap.Remove(id);
+        }
+        if (clickFuncMap.ContainsKey(id))
+        {
+            disposeLuaFunc();
+            disposeList.Add(clickFuncMap[id]);
+            clickFuncMap.Remove(id);
+            removeFrame = Time.frameCount;
+        }
     }
 
     /// <summary>
