@@ -78,6 +78,7 @@ public class LuaUITools
             // With both names empty, the image drops its held reference and is left without a
             // sprite.
             MonoImageInfo.SetSprite(img, atlas, spriteName);
+            imgInfoMap.Remove(img);
             img.sprite = null;
             if (nullDisable)
             {
