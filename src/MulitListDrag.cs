@@ -52,7 +52,7 @@ public class MulitListDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
         {
             onDrag(this.gameObject);
         }
-        // Measured from the drag-start position and scaled by m_SpeedFactor. The horizontal sign
+        // Measured from the previous drag position and scaled by m_SpeedFactor. The horizontal sign
         // is inverted, so dragging right 30 px with a factor of 2 gives -60.
         float offsetH = -(Input.mousePosition.x - m_LastMousePosition.x) * m_SpeedFactor;
         float offsetV = (Input.mousePosition.y - m_LastMousePosition.y) * m_SpeedFactor;
@@ -61,8 +61,9 @@ public class MulitListDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
             float curoffset = list.GetCurrentOffset();
             // Each list takes only the component that matches its own direction.
             float offset = list.deriction == ZUIList.Deriction.Horizontal ? offsetH : offsetV;
-            list.GotoOffset(offset);
+            list.GotoOffset(curoffset + offset);
         }
+        m_LastMousePosition = Input.mousePosition;
     }
 
     public void OnDrop(PointerEventData eventData)
