@@ -160,7 +160,7 @@ public class OtherMsgHandler {
                     BinaryStreamReader.Singleton.SetBytes(message.Content as byte[], 0, message.Len);
                 }
                 else if (message.Content != null) {
-                    content = message.Content as byte[];
+                    content = message.Content;
                     len = message.Len;
                 }
                 m_Queue.shift();
