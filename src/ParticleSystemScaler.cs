@@ -53,6 +53,7 @@ public class ParticleSystemScaler : MonoBehaviour
     public void SetScale(float scale)
     {
         // Applies without the positive check done in Update.
+        this.scale = scale;
         changeScale(scale / preScale);
         preScale = scale;
     }
