@@ -59,9 +59,8 @@ public static class RenderQueueExtension
 
         if (!dict.ContainsKey(renderQueue) || (!dict[renderQueue].IsAlive))
         {
-            // Only the shader is carried over. Properties set on the source material are not
-            // copied to the new one.
-            Material m = new Material(Shader.Find(name));
+            // The shader and the properties set on the source material are copied to the new one.
+            Material m = new Material(mat);
             m.renderQueue = renderQueue;
             dict[renderQueue] = new System.WeakReference(m);
         }

@@ -79,7 +79,7 @@ namespace UnityEngine
 			m_textures = new Dictionary<string, Texture>();
 		}
 
-		internal Material(Material source)
+		public Material(Material source)
 		{
 			shader = source.shader;
 			name = source.name + " (Instance)";
