@@ -234,6 +234,7 @@ public class ResourceLoader : MonoBehaviour
 
     public void SetSortOder(int order)
     {
+        sortingOrder = order;
 
         Renderer[] render = resObj.GetComponentsInChildren<Renderer>(true);
         for(int i =render.Length-1;i >= 0;--i){ 
@@ -259,7 +260,7 @@ public class ResourceLoader : MonoBehaviour
                 {
                     pss = resObj.AddComponent<ParticleSystemScaler>();
                 }
-                pss.scale = Scale;
+                pss.scale = Scale * (1280/rt.rect.height);
             }
             //设置渲染层级
             if ( sortingOrder > 0) {
