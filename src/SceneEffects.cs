@@ -2,6 +2,7 @@ using Data.Beans;
 using Tower;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Utils;
 
@@ -82,6 +83,7 @@ public class SceneEffects
     public void Uninit()
     {
         _UnLoadMap();
+        m_mapId = -1;
         m_allSceneEffect.Clear();
         CRole.GetInstance().GetEventDispatcher().RemoveEventListenerOfObj(this);
     }
@@ -110,8 +112,8 @@ public class SceneEffects
                     string[] posStr = effectData[i].t_pos.Split(',');
                     if (posStr.Length == 2)
                     {
-                        bsd.m_pos.x =float.Parse(posStr[0]);
-                        bsd.m_pos.z =float.Parse(posStr[1]);
+                        bsd.m_pos.x =float.Parse(posStr[0], CultureInfo.InvariantCulture);
+                        bsd.m_pos.z =float.Parse(posStr[1], CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -138,8 +140,8 @@ public class SceneEffects
                     string[] posStr = effectData[i].t_pos.Split(',');
                     if (posStr.Length == 2)
                     {
-                        bsd.m_pos.x = float.Parse(posStr[0]);
-                        bsd.m_pos.z = float.Parse(posStr[1]);
+                        bsd.m_pos.x = float.Parse(posStr[0], CultureInfo.InvariantCulture);
+                        bsd.m_pos.z = float.Parse(posStr[1], CultureInfo.InvariantCulture);
                     }
                     else
                     {
