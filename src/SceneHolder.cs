@@ -368,6 +368,11 @@ public class SceneHolder : MonoBehaviour {
                 ++lightNum;
             }
         }
+        if (lightNum == 0)
+        {
+            resetLightMapSetting();
+            return;
+        }
         for (int i = 0; i < lightMapTexArr.Length; i++)
         {
             if (!string.IsNullOrEmpty(lightMapTexArr[i]))
