@@ -82,13 +82,15 @@ public class SerialBridge
         if (hideUI)
             LuaBrigde.GetInstance().CallLua("ToggleAllUI", false);
 
-        serial = serialName.ToLower();
+        string name = serialName.ToLower();
+        serial = name;
 
-        // Plays without async or fades. _OnSerialEnd clears the start time, runs the stored
-        // callback and shows all UI again.
+        // Plays without async or fades. At its end the name is cleared unless a newer loading
+        // replaced it; _OnSerialEnd clears the start time, runs the stored callback and shows
+        // all UI again.
         CSerialManager.GetInstance().Play(
             serialName,
-            _OnSerialEnd,
+            () => { if (serial == name) serial = null; _OnSerialEnd(); },
             false,
             false,
             false);
