@@ -112,7 +112,8 @@ public class SkillNameWnd : MonoBehaviour
 		LuaUITools.SetImageSprite(bg, t.t_skill_floatback, t.t_ui_pack);
 		LuaUITools.SetImageSprite(name, t.t_skill_signature, t.t_ui_pack);
 		Debuger.Log("显示技能名称", skillId, t.t_skill_signature);
-		// The object becomes active only when the 0.1s scale tween completes.
+		// The object is active from the start of the 0.1s scale tween.
+		go.SetActive(true);
 		go.transform.DOScale(1, 0.1f).OnComplete(() =>
 		{
 			go.SetActive(true);
