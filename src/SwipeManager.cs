@@ -47,7 +47,7 @@ public class SwipeManager : MonoBehaviour
     /// <summary>
     /// 检测玩家滑动及相关逻辑.
     /// </summary>
-    public void FixedUpdate()
+    public void Update()
     {
         if (instance != this)
         {
