@@ -72,10 +72,10 @@ public class TestManager : MonoBehaviour
         }
         if (!string.IsNullOrEmpty(sArr[0]))
         {
-            // Only the first segment ("Canvas" above) is looked up; an empty path counts as
+            // The whole path ("Canvas/Button" above) is looked up; an empty path counts as
             // success.
             sArr = sArr[0].Split(new char[] { '/' });
-            GameObject obj = GameObject.Find(sArr[0]);
+            GameObject obj = GameObject.Find(string.Join("/", sArr));
             if (obj == null)
             {
                 log("检测条件失败 > "+pathAndId);
