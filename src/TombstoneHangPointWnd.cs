@@ -76,10 +76,10 @@ public class TombstoneHangPointWnd : MonoBehaviour
             CloseWnd(null);
             return;
         }
-        // Refresh seconds become milliseconds added to the kill stamp, and the delta is cut to
-        // whole seconds. Example: refresh 300 adds 300000. Abs drops the sign, so only a zero
+        // Refresh seconds become milliseconds added to the kill stamp; the negated delta is the
+        // time left, cut to whole seconds. Example: refresh 300 adds 300000. A zero or negative
         // result closes the window.
-        int time = Mathf.Abs((int)(TimeUtils.CalculateDelta(dieTimeStamp + m_refreshTime * 1000) / 1000));
+        int time = -(int)(TimeUtils.CalculateDelta(dieTimeStamp + m_refreshTime * 1000) / 1000);
         if (time <= 0)
         {
             m_txtTime.text = "00:00:00";
