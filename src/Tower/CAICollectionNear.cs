@@ -19,8 +19,8 @@ namespace Tower
         public override void FakeCtr(IParam param)
         {
             base.FakeCtr(param);
-            // distance keeps the smallest distance found since FakeCtr. Scans only replace the id
-            // with something closer than that, and otherwise return -1.
+            // distance keeps the smallest distance found in the current scan. Each scan returns the id
+            // of the closest collection, or -1 if there is none.
             distance = -1;
         }
         public override void FakeDtr()
@@ -70,6 +70,7 @@ namespace Tower
         int _GetCollectionEntityID()
         {
             collectionId = -1;
+            distance = -1;
             CEntityManager.GetInstance().VisitEntity(_GetCollection);
             return collectionId;
         }
