@@ -125,12 +125,13 @@ namespace Tower
                 //找完成物品NPC
                 if (m_targetMapId > 0)
                 {
-                    // Arrival is measured against the NPC point, but the walk goes to the offset
-                    // point, so the role stops beside the NPC rather than on it.
+                    // Arrival is measured against the NPC point. The walk goes to the offset point,
+                    // pulled inside the arrival distance, so the role stops beside the NPC rather
+                    // than on it.
                     if (CMap.GetInstance().GetMapID() != m_targetMapId ||
                         Vector3.Distance(m_targetPos, m_entity.GetPosition()) > m_npcDistance)
                     {
-                        this._MoveToPos(m_targetMapId, m_offSetFinishPos);
+                        this._MoveToPos(m_targetMapId, Vector3.MoveTowards(m_targetPos, m_offSetFinishPos, m_npcDistance * 0.8f));
                         return;
                     }
                 }
