@@ -98,7 +98,8 @@ namespace Tower
             param.showTranfor = false;
             param.doOffset = false;
 
-            // MinValue marks "no tip window yet", so at most one window is opened per move.
+            // MinValue marks "no tip window open", so at most one window is open at a time; a
+            // pause closes it and the resumed move opens it again.
             m_winId = double.MinValue;
         }
 
@@ -316,8 +317,11 @@ namespace Tower
         {
             base._RemoveEventListeners();
             Global.g_eventDispatcher.RemoveEventListener(EEventID.InputMove_Event, _OnDirectionChange, this);
-            if(m_moveType == 1 && m_canTransfor)
+            if((m_moveType == 1 || m_moveType == 0) && m_canTransfor)
+            {
                 LuaBrigde.GetInstance().CloseWindw(m_winId, true, false, -1);
+                m_winId = double.MinValue;
+            }
         }
     }
 
