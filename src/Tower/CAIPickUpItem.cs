@@ -107,7 +107,7 @@ namespace Tower
 		{
             // Always returns false, so the visit covers every entity. Only goods owned by the role
             // are queued. With a full bag only always-pick templates qualify, and while
-            // m_isAutoPick is set nothing is queued.
+            // m_isAutoPick is set only always-pick templates are queued.
             if (!(entity is CGoods))
                 return false;
             bool roleBagFull = LuaBrigde.GetInstance().CallLua<bool>("IsRoleBagFull");
@@ -117,10 +117,8 @@ namespace Tower
             {
                 if (!roleBagFull || m_awaysPickItems.Contains(((CGoods)goods).GetTemplateID<int>()))
                 {
-                    if (!m_awaysPickItems.Contains(goods.GetEntityID()))
+                    if (!m_isAutoPick || m_awaysPickItems.Contains(goods.GetTemplateID<int>()))
                     {
-                        if (m_isAutoPick)
-                            return false;
                         int tmpID = (int)entity.GetTemplateID();
                         
                         t_itemBean itemBean = ConfigBean.getBean<t_itemBean, int>(tmpID);
