@@ -61,9 +61,9 @@ namespace Tower
                 m_endPos = entity.GetPosition();
             }
             // Speed is recomputed each frame from the start-to-target distance, so the flight
-            // still takes about m_time after the target moves. The int cast drops fractions: 12.6
-            // / 2 gives 6.
-            m_speed = (int)(Vector3.Distance(m_startPos, m_endPos) / m_time);//根据飞行速度变向
+            // still takes about m_time after the target moves. Fractions are kept: 12.6
+            // / 2 gives 6.3.
+            m_speed = Vector3.Distance(m_startPos, m_endPos) / m_time;//根据飞行速度变向
 
             // m_dir is the heading set on the previous frame, or the spawn forward on the first
             // frame.
