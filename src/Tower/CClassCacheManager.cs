@@ -158,8 +158,8 @@ namespace Tower
 
         private static List<IClassCache> patchList = new List<IClassCache>();
         /// <summary>
-        /// Clears the caller's reference. Param objects are only queued here, so their FakeDtr and
-        /// pooling wait until the next timer tick.
+        /// Clears the caller's reference. Param objects are only queued here while param pooling is
+        /// on, so their FakeDtr and pooling wait until the next timer tick.
         /// </summary>
         public static void Delete<T>(ref T obj) where T : IClassCache
         {
@@ -169,8 +169,9 @@ namespace Tower
                 return;
             }
 
-            //参数对象交给定时器统一回收，其他对象立即回收
-            if (!(obj is IParam))
+            initDo();
+            //参数对象在池化开启时交给定时器统一回收，其他对象立即回收
+            if (!(obj is IParam) || !doParam)
             {
                 RealDelete<T>(ref obj);
             }
