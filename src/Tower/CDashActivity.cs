@@ -142,7 +142,7 @@ namespace Tower
             
             if (m_doEftId > 0)
             {
-                if (effectType == 0)
+                if (effectType != 1)
                 {
                     Global.g_effectManager.RemoveEffect(m_doEftId);
                 }
