@@ -295,7 +295,7 @@ namespace Tower
             float result = m_currentHp + currentHp;
             if (result < 0)
             {
-                float changeValue = m_currentHp;
+                float changeValue = -m_currentHp;
                 m_currentHp = 0;
                 return changeValue;
             }
