@@ -190,7 +190,7 @@ namespace Tower
                 }
                 if (m_rim)
                 {
-                    child.SetThrough(m_rim);
+                    child.SetRimLight(m_rim);
                 }
                 // An alpha of 1 is the default, so only a faded parent pushes its alpha to the
                 // child.
