@@ -392,12 +392,15 @@ namespace Tower
             // Cached point transforms belong to the previous object.
             m_points.Clear();
             m_viewObj = _GetObj(res) as GameObject;
-            _RecordFormalInfo();
-            
             if (m_viewObj != null)
             {
                 _RecycleGO(m_temObj);
                 m_temObj = null;
+            }
+            _RecordFormalInfo();
+            
+            if (m_viewObj != null)
+            {
                 _DoAllCommands();
                 if (!string.IsNullOrEmpty(m_temResName))
                 {
@@ -502,6 +505,7 @@ namespace Tower
                     CClassCacheManager.Delete(command);
                 }
                 m_commands.Clear();
+                m_temCommands.Clear();
             }
         }
 
@@ -606,6 +610,14 @@ namespace Tower
                 cmd.Init(rotation, localR, _SetRotation);
                 _AddCommand(cmd);
             }
+
+            // Same deferral as in SetPosition for a parent that is not loaded yet.
+            if (localR && m_parentGo != null && !m_parentGo.IsLoaded())
+            {
+                CViewCmd<Vector3, bool> cmd = CClassCacheManager.New<CViewCmd<Vector3, bool>>();
+                cmd.Init(rotation, localR, _SetRotation);
+                m_parentChangeCommands.Add(cmd);
+            }
         }
         /// <summary>
         /// 设置旋转 内部函数
@@ -623,14 +635,6 @@ namespace Tower
                 {
                     o.transform.rotation = Quaternion.Euler(rotation);
                 }
-            }
-
-            // Same deferral as in SetPosition for a parent that is not loaded yet.
-            if (localR && m_parentGo != null && !m_parentGo.IsLoaded())
-            {
-                CViewCmd<Vector3, bool> cmd = CClassCacheManager.New<CViewCmd<Vector3, bool>>();
-                cmd.Init(rotation, localR, _SetRotation);
-                m_parentChangeCommands.Add(cmd);
             }
         }
 
