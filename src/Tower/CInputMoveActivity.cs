@@ -63,11 +63,13 @@ namespace Tower {
                     && movedPos.x <= mapRect.x
                     && movedPos.z <= mapRect.y) {
                     if (CMap.GetInstance().IsTileWalkAble(CMapSetting.FixWorldPos(movedPos), 1)) {
-                        // Once a tile is walkable again, the original direction is restored.
+                        // Once a tile is walkable again, the slide end is recorded and the original
+                        // direction is restored.
                         if (type != 0) {
                             type = 0;
                             d = m_direction;
                             step = d * m_mapTileSize;
+                            planList.Add(movedPos);
                         }
                         lastPos = movedPos;
                     }
@@ -84,7 +86,7 @@ namespace Tower {
                             d.x = 0;
                             d.Normalize();
                             l -= m_mapTileSize;
-                            if (lastPos != m_curPos) {
+                            if (lastPos != planList[planList.Count - 1]) {
                                 planList.Add(lastPos);
                             }
                             step = d * m_mapTileSize;
