@@ -88,6 +88,7 @@ namespace Tower
                 // reset.
                 if (m_mapObj == null || mapbean.t_scene.ToLower() != m_mapObj.name.ToLower())
                 {
+                    m_mapId = -1;
                     Initialize(id, pos);
                     return;
                 }
