@@ -1,5 +1,6 @@
 using Data.Beans;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace Tower
@@ -166,7 +167,7 @@ namespace Tower
                 // Entries without exactly three parts are skipped.
                 if (_positionKey.Length == 3)
                 {
-                    _v.Set(float.Parse(_positionKey[0]), float.Parse(_positionKey[1]), float.Parse(_positionKey[2]));
+                    _v.Set(float.Parse(_positionKey[0], CultureInfo.InvariantCulture), float.Parse(_positionKey[1], CultureInfo.InvariantCulture), float.Parse(_positionKey[2], CultureInfo.InvariantCulture));
                     oriVec3List.Add(_v);
 
                     float rolev2point = System.Math.Abs(Vector3.Distance(_v, _actorPosition));
@@ -181,8 +182,11 @@ namespace Tower
                     {
                         Vector3 _v1 = Vector3.one;
                         string[] _positionKey1 = pointGroup[i + 1].Split(',');
-                        _v1.Set(float.Parse(_positionKey1[0]), float.Parse(_positionKey1[1]), float.Parse(_positionKey1[2]));
-                        if (_CheckPointIsOnLine(_v, _v1))
+                        if (_positionKey1.Length == 3)
+                        {
+                            _v1.Set(float.Parse(_positionKey1[0], CultureInfo.InvariantCulture), float.Parse(_positionKey1[1], CultureInfo.InvariantCulture), float.Parse(_positionKey1[2], CultureInfo.InvariantCulture));
+                        }
+                        if (_positionKey1.Length == 3 && _CheckPointIsOnLine(_v, _v1))
                         {
                             haveIncludeOwn = true;
                         }
