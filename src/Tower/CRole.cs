@@ -818,6 +818,7 @@ namespace Tower
                             CActivity dashAct = _BuildDashActivity(skillID, selectEntity.GetPosition());
                             useSkillAct = _BuildUseSkillActivity(skillID, selectEntity);
                             GetActivityMgr().ExcuteActivity(dashAct, useSkillAct);
+                            m_lastTriggerDash = Time.realtimeSinceStartup;
                         }
                         else
                         {
