@@ -241,7 +241,7 @@ namespace Tower
             if (m_effBossObj == null && m_selectEffectBoss.IsLoaded())
             {
                 m_effBossObj = m_selectEffectBoss.GetRealObj();
-                m_startBossSize = m_selectEffectBoss.GetRealObj().GetComponent<BoxCollider>().size.magnitude * m_effectRedObj.transform.localScale.magnitude;
+                m_startBossSize = m_selectEffectBoss.GetRealObj().GetComponent<BoxCollider>().size.magnitude * m_effBossObj.transform.localScale.magnitude;
                 m_startParticBossScale = m_effBossObj.transform.Find("wai/Particle System2").GetComponent<ParticleSystem>().startSize;
             }
         }
