@@ -52,7 +52,7 @@ namespace Tower
 			this.m_fadeIn = fadeIn;
 			this.m_fadeOut = fadeOut;
 
-			m_nowSerial.serial = null;
+			m_nowSerial = new Serial ();
 			m_nowSerial.name = serialName;
 			m_nowSerial.callback = callback;
 
@@ -147,8 +147,18 @@ namespace Tower
 			if (m_fadeIn)
 			{
 				LuaBrigde.GetInstance().OpenWindowSync("Serial3D/SerialWndBlackScreen","wnd_heiping",Color.black,0.8f,0.1f,0.5f);
+				var current = m_nowSerial;
  				CoroutineManager.Singleton.delayedCall(0.8f,()=>
 				{
+					if (current != m_nowSerial)
+					{
+						var staleGo = seq.transform.root.gameObject;
+						Resource.Singleton.ReturnObj(staleGo.name);
+						UnityEngine.Object.Destroy (staleGo);
+						if (current.callback != null)
+							current.callback ();
+						return;
+					}
 					Global.g_eventDispatcher.DispatchEvent(EEventID.HideMapCamera_Event, null);
 					m_nowSerial.serial = seq;
 					seq.PlaybackFinished = _OnSerialEnded;
@@ -171,7 +181,8 @@ namespace Tower
 			{
 				LuaBrigde.GetInstance().OpenWindowSync("Serial3D/SerialWndBlackScreen","wnd_heiping",Color.black,0.8f,0.1f,0.5f);
 				CoroutineManager.Singleton.delayedCall(0.8f,()=>{
-					_RemoveSerial(seq);
+					if (m_nowSerial.serial == seq)
+						_RemoveSerial(seq);
 				});
 			}
 			else
