@@ -25,6 +25,8 @@ namespace Tower
             // about in _BreakCurrent. Example: "1001+2" gives "1001".
             m_skillHalfId = m_skillId.Split('+')[0];
 
+            m_breakSkillList.Clear();
+            m_skillTriggerMgr = new CSkillTriggerMgr();
             m_skillTriggerMgr.SetAttacker(m_attacker);
             m_skillBean = ConfigBean.getBean<t_skillBean, string>(m_skillId);
 
