@@ -299,7 +299,7 @@ namespace Tower
 
                 // startTime is the time already elapsed, so a warning appears only while impact is
                 // still ahead, e.g. eftDelay 0.8 at startTime 0.3 fills over 0.5 s.
-                if (info.eftDelay - startTime > 0)
+                if (info.selector != null && info.eftDelay - startTime > 0)
                 {
                     CSkillWarningZone view = CClassCacheManager.New<CSkillWarningZone>();
                     view._ShowWarning(attackerId, info.selector, targetPos, dir, info.eftDelay - startTime, info.totalDelay - startTime);
