@@ -180,6 +180,10 @@ namespace Tower
                     }
 
                     string hangPoint = rideData.t_point;
+                    if (m_playGo == null)
+                    {
+                        return m_hpPos;
+                    }
                     var trans = m_playGo.transform;
                     Transform mount = trans.Find(hangPoint).GetChild(0);
                     if (mount != null)
