@@ -83,7 +83,7 @@ namespace Tower
             /// </summary>
             public static int sortByMin(magnitudeData a, magnitudeData b)
             {
-                return a.magnitude > b.magnitude ? -1 : 1;
+                return b.magnitude.CompareTo(a.magnitude);
             }
 
             /// <summary>
@@ -91,7 +91,7 @@ namespace Tower
             /// </summary>
             public static int sortByMax(magnitudeData a, magnitudeData b)
             {
-                return a.magnitude > b.magnitude ? 1 : -1;
+                return a.magnitude.CompareTo(b.magnitude);
             }
         }
     }
