@@ -380,7 +380,7 @@ namespace Tower {
             e.pos = Vector3.zero;
             m_eftIds.Add(m_entity.GetEffectMgr().AddEffect(e));
 
-            e.effectId = 10150;
+            e.effectId = effectId;
             m_eftIds.Add(m_entity.GetEffectMgr().AddEffect(e));
         }
 
@@ -457,7 +457,7 @@ namespace Tower {
                         }
                         else {
                             firstOne = second;
-                            moveDis -= moved;
+                            moved = dist;
                         }
                     }
                 }
