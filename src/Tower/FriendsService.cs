@@ -1355,6 +1355,10 @@ delegate(FriendChatData a, FriendChatData b)
         public int GetIntimacyByRoleId(string roleId)
         {
             FriendData data = this._GetFriendData(roleId);
+            if (data == null)
+            {
+                return 0;
+            }
             return data.intimacy;
         }
         /// <summary>
