@@ -288,13 +288,15 @@ namespace Tower
             {
                 if (CMapSetting.IsMap3D)
                 {
-                    m_map3dView.Uninitialize();
+                    if (m_map3dView != null)
+                        m_map3dView.Uninitialize();
                 }
                 else
                 {
                     SingletonTemplate<Resource>.Singleton.ReturnObj("Map_Groud");
                     SingletonTemplate<Resource>.Singleton.RecycleObj(m_groudObj);
-                    m_mapView.Uninitialize();
+                    if (m_mapView != null)
+                        m_mapView.Uninitialize();
                 }
                 m_loaded = false;
             }
