@@ -91,6 +91,10 @@ namespace Tower
             {
                 objList[j].AddComponent<MeshComBiner>();
             }
+            if (tween != null)
+            {
+                tween.Kill();
+            }
             begin();
         }
 
