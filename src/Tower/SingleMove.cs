@@ -54,7 +54,7 @@ namespace Tower
             }
 
             callback = callBack;
-            startPos = transform.localPosition;
+            startPos = target.transform.localPosition;
             tween = target.transform.DOLocalMove(endPos, moveTime);
             tween.SetEase(moveEase);
             tween.OnComplete(end);
@@ -75,8 +75,8 @@ namespace Tower
                 // Killing the tween skips OnComplete, so a move cut short by disabling never runs
                 // its callback.
                 tween.Kill();
+                target.transform.localPosition = startPos;
             }
-            transform.localPosition = startPos;
         }
 
         public static void StartMove(string moveTag, Action callBack = null)
