@@ -30,8 +30,12 @@ namespace Tower
 
             if (targetCamera != null)
             {
-                // A new component is added on each fire and destroyed in EndEvent, so every fire
-                // needs its matching end.
+                // A new component is added on each fire and destroyed in EndEvent or StopEvent;
+                // any one left from an earlier fire is removed first.
+                if (vca != null)
+                {
+                    DestroyImmediate(vca);
+                }
                 vca = targetCamera.gameObject.AddComponent<VignetteAndChromaticAberration>();
                 vca.vignetteShader = Shader.Find("Hidden/Vignetting");
                 vca.separableBlurShader = Shader.Find("Hidden/SeparableBlur");
@@ -59,6 +63,15 @@ namespace Tower
         {
             base.EndEvent();
             DestroyImmediate(vca);
+        }
+
+        public override void StopEvent()
+        {
+            base.StopEvent();
+            if (vca != null)
+            {
+                DestroyImmediate(vca);
+            }
         }
     }
 }
