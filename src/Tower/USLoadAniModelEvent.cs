@@ -57,7 +57,8 @@ namespace Tower
                 {
                     // The player's look is copied. With showMount the copier brings the player's
                     // own mount, and the table mount below is skipped.
-                    CPlayerOutLineCopyer.GetPlayer(CRole.GetInstance().GetEntityID(), showWing, showMount, false, onRoleLoaded);
+                    roleGo = null;
+                    roleId = CPlayerOutLineCopyer.GetPlayer(CRole.GetInstance().GetEntityID(), showWing, showMount, false, onRoleLoaded);
                 }
                 else
                 {
@@ -103,6 +104,10 @@ namespace Tower
             {
                 if (useRoleModel)
                 {
+                    if (roleGo == null)
+                    {
+                        return;
+                    }
                     // The rider is attached to the mount at the point named in the ride table row.
                     roleGo.SetParent(rideGo, rb.t_point);
                     if (roleGo.IsLoaded() && rideGo.IsLoaded())
@@ -158,6 +163,7 @@ namespace Tower
             if (roleId > 0)
             {
                 CPlayerOutLineCopyer.ReturnPlayer(roleId, false);
+                roleId = 0;
             }
 
             if (!string.IsNullOrEmpty(aniName))
