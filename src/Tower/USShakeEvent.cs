@@ -63,5 +63,12 @@ namespace Tower
 
             target.localPosition = originalPos;
         }
+
+        public override void EndEvent()
+        {
+            base.EndEvent();
+
+            target.localPosition = originalPos;
+        }
     }
 }
