@@ -21,11 +21,11 @@ public class VersionCompare
         string[] arr1 = v1.Split('.');
         string[] arr2 = v2.Split('.');
 
-        for (int i = 0; i < arr1.Length && i < arr2.Length; i++) {
+        for (int i = 0; i < arr1.Length || i < arr2.Length; i++) {
             int ret1 = 0;
             int ret2 = 0;
-            int.TryParse(arr1[i], out ret1);
-            int.TryParse(arr2[i], out ret2);
+            if (i < arr1.Length) int.TryParse(arr1[i], out ret1);
+            if (i < arr2.Length) int.TryParse(arr2[i], out ret2);
 
             if (ret1 > ret2) {
                 return 1;
