@@ -113,6 +113,10 @@ public class WindowEffect : MonoBehaviour
     public void Show(Action callback = null)
     {
         initialize();
+        if (tween != null)
+        {
+            tween.Kill();
+        }
         // Only the latest callback is kept; a new Show or Hide replaces a pending one.
         mCallback = callback;
         if (HideBackground)
@@ -150,6 +154,10 @@ public class WindowEffect : MonoBehaviour
     public void Hide(Action callback = null)
     {
         initialize();
+        if (tween != null)
+        {
+            tween.Kill();
+        }
         mCallback = callback;
         if (HideBackground)
         {
