@@ -24,6 +24,7 @@ public class ZUIButton : Button
         long lastClickAt = lastClickTime;   //上次点击时间
         long time = DateTime.Now.Ticks;     //本次点击时间      
         long delta = time - lastClickAt;    //本次点击和上次点击的时间间隔
+        if (delta < 0) delta = long.MaxValue; //系统时间回拨时视为已冷却
 
         //1000*10000为1秒
         if (delta < this.ColdTime * 10000)
