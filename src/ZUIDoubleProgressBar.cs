@@ -138,9 +138,9 @@ public class ZUIDoubleProgressBar : MonoBehaviour
         if (FrontGroundFillBackGround)
         {
             if (Type == ZUIProgressBar.ProgressBarType.LeftToRight || Type == ZUIProgressBar.ProgressBarType.RightToLeft)
-                FrontTrans.sizeDelta = MidTrans.sizeDelta = new Vector2(2*Offset ,-2 * Offset);
+                FrontTrans.sizeDelta = MidTrans.sizeDelta = new Vector2(-2 * Offset ,-2 * Offset);
             else
-                FrontTrans.sizeDelta = MidTrans.sizeDelta = new Vector2(-2 * Offset, 2 * Offset);
+                FrontTrans.sizeDelta = MidTrans.sizeDelta = new Vector2(-2 * Offset, -2 * Offset);
         }
         midImg = this.Midground.GetComponent<Image>();
         foreImg = this.Foreground.GetComponent<Image>();
