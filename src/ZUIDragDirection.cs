@@ -130,8 +130,10 @@ public class ZUIDragDirection : MonoBehaviour, IDragHandler, IBeginDragHandler, 
             drag.enabled = true;
             // The real begin-drag event has already passed, so the event stored at begin drag is
             // replayed.
-            if (mouseData != null)
+            if (mouseData != null) {
+                if (Scroll != null) Scroll.OnEndDrag(mouseData);
                 drag.OnBeginDrag (mouseData);
+            }
         }
     }
 }
