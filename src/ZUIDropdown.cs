@@ -147,10 +147,11 @@ public class ZUIDropdown : MonoBehaviour {
             return;
         }
 
-        // This sets the text directly and leaves m_curIndex and OnChange untouched, so GetIndex
-        // still returns the previous index.
+        // This sets the text directly and, once Start has chosen an index, resets m_curIndex to 0
+        // without firing OnChange.
         this.m_list = list.ToList();
 		m_curText.text = m_list[0];
+        if (m_curIndex >= 0) m_curIndex = 0;
         m_ItemGameList = SetList(m_list);
     }
 
@@ -166,6 +167,10 @@ public class ZUIDropdown : MonoBehaviour {
         for (int i = 0; i < _size; i++)
         {
             gameObjectList.Add(CretaItme(i));
+        }
+        for (int i = _size; m_content.Find(i.ToString()) != null; i++)
+        {
+            m_content.Find(i.ToString()).gameObject.SetActive(false);
         }
         //设置尺寸
         if (gameObjectList.Count == 1)
@@ -211,8 +216,8 @@ public class ZUIDropdown : MonoBehaviour {
             t.SetParent(this.m_content, false);
             t.name = index.ToString();
             t.localScale = Vector3.one;
-            t.gameObject.SetActive(true);
         }
+        t.gameObject.SetActive(true);
         // The label is either the item's first child or the item itself.
         if (t.childCount > 0)
         {
@@ -247,9 +252,9 @@ public class ZUIDropdown : MonoBehaviour {
             }
             else
             {
-                // Unlike the Down layout, there is no half-height term here. Item 1 sits at 34+10
-                // = 44.
-                t.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, (index * (m_itemHeight + m_spacing)) + m_startOffset);
+                // As in the Down layout, the half-height term is included. Item 1 sits at 34+10+15
+                // = 59.
+                t.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, (index * (m_itemHeight + m_spacing)) + m_startOffset + (m_itemHeight * 0.5f));
             }
         }
 
