@@ -14,11 +14,12 @@ public class ZUIGradient : BaseMeshEffect
     //更改最低选项的rgb
     public void SetBottomColor(byte r, byte g, byte b)
     {
-        // Alpha keeps its current value. Nothing here marks the graphic dirty, so the new colour
+        // Alpha keeps its current value. The graphic is marked dirty so the new colour
         // appears at the next mesh rebuild.
         this.bottomColor.r = r;
         this.bottomColor.g = g;
         this.bottomColor.b = b;
+        graphic.SetVerticesDirty();
     }
    
     public override void ModifyMesh(VertexHelper vh)
