@@ -30,6 +30,11 @@ public class ZUIImage : Image
     bool blur = false;
 
     /// <summary>
+    /// 模糊UI材质
+    /// </summary>
+    Material m_BlurMaterial = null;
+
+    /// <summary>
     /// 填充响应最低透明度
     /// </summary>
     [SerializeField]
@@ -83,8 +88,8 @@ public class ZUIImage : Image
                         //就变灰
                         material = new Material(UIExtension.GetUIGrayShader(true));
                         // Both gray materials are created once and shared statically by every
-                        // ZUIImage. Blur instead creates a new material each time it is switched
-                        // on.
+                        // ZUIImage. Blur instead uses one material per ZUIImage, created on first
+                        // use and reused afterwards.
                         m_GrayETCMaterial = material;
                     }
                     //有
@@ -154,7 +159,11 @@ public class ZUIImage : Image
                 this.gray = false;
 
                 //模糊材质
-                Material material = new Material(UIExtension.GetUIBlurShader(true));
+                if (m_BlurMaterial == null)
+                {
+                    m_BlurMaterial = new Material(UIExtension.GetUIBlurShader(true));
+                }
+                Material material = m_BlurMaterial;
 
                 //材质
                 this.material = material;
@@ -228,6 +237,27 @@ public class ZUIImage : Image
                 // null. When blur is true, it rebuilds the blur material.
                 Blur = !Blur;
             }
+        }
+    }
+
+    /// <summary>
+    /// OnDestroy
+    /// </summary>
+    override protected void OnDestroy()
+    {
+        base.OnDestroy();
+
+        if (m_BlurMaterial != null)
+        {
+            if (Application.isPlaying)
+            {
+                Destroy(m_BlurMaterial);
+            }
+            else
+            {
+                DestroyImmediate(m_BlurMaterial);
+            }
+            m_BlurMaterial = null;
         }
     }
 }
