@@ -375,7 +375,7 @@ public class ZUIList : MonoBehaviour
         if (!pool.doRecycle)
         {
             ZUIListAdapter data = null;
-            for (int i = 0, len = adapterList.Count; i < len; i++)
+            for (int i = 0; i < adapterList.Count; i++)
             {
                 data = adapterList[i];
                 //隐藏的如果是可显示的切换到显示的 开启协同等待FrameDealNum帧处理不会引起卡顿
@@ -416,6 +416,8 @@ public class ZUIList : MonoBehaviour
                     }
                 }
 
+                // Cells removed while this pass was waiting have been disposed.
+                if (data.prefab == null) continue;
                 data.setupView(childRoot);
             }
         }
@@ -689,7 +691,7 @@ public class ZUIList : MonoBehaviour
         }
         else
         {
-            endValue.x = offset - currentOffset + childRoot.localPosition.x;
+            endValue.x = (alignment == Alignment.LeftOrTop ? currentOffset - offset : offset - currentOffset) + childRoot.localPosition.x;
         }
 
         tween = childRoot.DOLocalMove(endValue, time).SetEase(ease).OnUpdate(_OnTweenUpdate);
