@@ -151,10 +151,11 @@ public class ZUIListSignAdsorb : MonoBehaviour
                     {
                         tween = firshChild.DOMoveX(firshChild.position.x + minOffset, duration).SetEase(ease);
                     }
-                    // dirty is cleared only once a tween has started.
+                    // dirty is cleared once a snap has been tried, tween or not.
                     dirty = false;
                 }
             }
+            dirty = false;
             if (adsorbCb != null)
             {
                 // Receives -1 when no middle view was showing.
