@@ -23,7 +23,7 @@ public class ZUIPointerRotate : MonoBehaviour, IPointerExitHandler, IPointerDown
     /// </summary>
     public float Sensitivity = 50;
 
-    bool isMouseIn = false, isMouseDown = false;
+    bool isMouseIn = false, isMouseDown = false, isRotating = false;
 
     Vector3 lastMousePos;
     Vector3 orgRotate;
@@ -99,7 +99,13 @@ public class ZUIPointerRotate : MonoBehaviour, IPointerExitHandler, IPointerDown
         // Nothing rotates unless a button or touch is held.
         if (!Input.GetMouseButton(0) && Input.touchCount <= 0)
         {
+            isRotating = false;
             return;
+        }
+
+        if (!isMouseIn && !isMouseDown)
+        {
+            isRotating = false;
         }
 
         if (isMouseIn || isMouseDown)
@@ -114,6 +120,14 @@ public class ZUIPointerRotate : MonoBehaviour, IPointerExitHandler, IPointerDown
                 else
                 {
                     nowMousePos = Input.GetTouch(0).position;
+                }
+
+                // The first frame of a rotation starts from the current pointer and angles.
+                if (!isRotating)
+                {
+                    lastMousePos = nowMousePos;
+                    orgRotate = RotateTarget.transform.localRotation.eulerAngles;
+                    isRotating = true;
                 }
 
                 switch (Type)
