@@ -35,6 +35,7 @@ public class ZUIProgressBar : MonoBehaviour
     private float tweenTime;
     private float passedTime;
     private float targetValue;
+    private bool wrapTarget;
     public bool AutoSetPivot = true;
     public bool AutoSetAnchor = true;
     public enum ProgressBarMode
@@ -232,6 +233,7 @@ public class ZUIProgressBar : MonoBehaviour
             // time.
             this.tweenValue = toValue - this.Value;
             this.targetValue = toValue;
+            this.wrapTarget = false;
         }
     }
     /// <summary>
@@ -251,6 +253,7 @@ public class ZUIProgressBar : MonoBehaviour
             this.tweenTime = time;
             this.tweenValue = value;
             this.targetValue = this.Value + value;
+            this.wrapTarget = true;
         }
     }
     /// <summary>
@@ -269,22 +272,28 @@ public class ZUIProgressBar : MonoBehaviour
     public void SetValueByBigNumber(string cur, string total)
     {
         // The pattern allows only digits, so signs and decimal points are rejected. An empty
-        // string still matches and reaches decimal.Parse, which throws.
-        if (!Regex.IsMatch(cur, "^[0-9]*$"))
+        // string is rejected too.
+        if (!Regex.IsMatch(cur, "^[0-9]+$"))
         {
             Debug.LogErrorFormat("字符串格式不正确 cur -->{0}", cur);
             return;
         }
 
-        if (!Regex.IsMatch(total, "^[0-9]*$"))
+        if (!Regex.IsMatch(total, "^[0-9]+$"))
         {
             Debug.LogErrorFormat("字符串格式不正确 total -->{0}", total);
             return;
         }
 
-        // decimal keeps precision for long digit strings. A total of "0" throws
-        // DivideByZeroException, and more digits than decimal holds throw OverflowException.
-        this.Value = (float)(decimal.Parse(cur) / decimal.Parse(total));
+        // decimal keeps precision for long digit strings. A total of "0" is rejected, and more
+        // digits than decimal holds throw OverflowException.
+        decimal totalNum = decimal.Parse(total);
+        if (totalNum == 0)
+        {
+            Debug.LogErrorFormat("字符串格式不正确 total -->{0}", total);
+            return;
+        }
+        this.Value = (float)(decimal.Parse(cur) / totalNum);
     }
     private void Update()
     {
@@ -301,8 +310,8 @@ public class ZUIProgressBar : MonoBehaviour
             if (this.passedTime >= this.tweenTime)
             {
                 this.tweening = false;
-                // The final snap wraps the target, so a target of 1.3 ends at 0.3.
-                this.Value = this.targetValue % 1.0f;
+                // A relative tween wraps the final snap, so a target of 1.3 ends at 0.3.
+                this.Value = this.wrapTarget ? this.targetValue % 1.0f : this.targetValue;
             }
         }
     }
