@@ -238,6 +238,10 @@ public class ZUIRaisedList : ZUIList
     //拖拽释放后
     protected void _OnDragEnd(GameObject go, PointerEventData evtData)
     {
+        if (adapterList.Count == 0)
+        {
+            return;
+        }
         int idx = _CaculCenterIdx();
         // _CaculCenterIdx returns 0 when no item has an instance, so the instance is checked
         // before tweening.
