@@ -430,6 +430,7 @@ public class ZUIRawImage : UnityEngine.UI.RawImage
         {
             sharedRTName = rwaImage.sharedRTName;
             RenderText = rwaImage.RenderText;
+            texture = RenderText;
             RenderCamera = rwaImage.RenderCamera;           
             // 一次增加10个引用，保证绝对不被释放
             RenderTexture rt = null;
