@@ -11,7 +11,7 @@ public class ZUIShowChildsEffect : MonoBehaviour
 
     void Start()
     {
-        m_corId = -1;
+        // m_corId starts at -1 from its initializer; a pass started before Start keeps its id.
     }
 
     IEnumerator _ShowHideCor(bool show, float interval, Func<GameObject, int, bool> condition, Action callback)
@@ -75,6 +75,10 @@ public class ZUIShowChildsEffect : MonoBehaviour
                 {
                     child.gameObject.SetActive(show);
                 }
+            }
+            if (callback != null)
+            {
+                callback();
             }
         }
         else
