@@ -39,7 +39,7 @@ public class ZUIStateButton : ZUIButton
         {
             return;
         }
-        stateMap[CurrentState].callBack();
+        stateMap[CurrentState].callBack?.Invoke();
     }
 
     public void AddState(int stateId, Action callBack, Sprite sp = null)
@@ -100,9 +100,9 @@ public class ZUIStateButton : ZUIButton
         {
             img.sprite = state.sprite;
         }
-        if(stateMap[stateId]!=null)
+        if(state.callBack!=null)
         {
-            stateMap[stateId].callBack();
+            state.callBack();
         }
     }
 
