@@ -106,6 +106,11 @@ public class ZUITable : MonoBehaviour
         TableTitles.Insert(toIndex, title);
         title.Owner = this;
 
+        if (inited && toIndex <= CurrentIndex)
+        {
+            CurrentIndex++;
+        }
+
         if (panel != null)
         {
             // Pads with null so the panel sits at the same index as its title.
@@ -114,6 +119,10 @@ public class ZUITable : MonoBehaviour
                 TablePanels.Add(null);
             }
             TablePanels.Insert(toIndex, panel);
+        }
+        else if (toIndex < TablePanels.Count)
+        {
+            TablePanels.Insert(toIndex, null);
         }
     }
 
