@@ -75,6 +75,11 @@ public class ZUITweenQueue : MonoBehaviour
 
     public void Begin()
     {
+        if (started)
+        {
+            TweenQueue[index].OnComplete -= TweenNext;
+            TweenQueue[index].Reset();
+        }
         didTimes = 0;
         RepeatQueue();
     }
