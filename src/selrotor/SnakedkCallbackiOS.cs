@@ -113,7 +113,7 @@ namespace selrotor
 			UserInfo  usr = new UserInfo();
 			usr.uid = obj["uuid"].Value;
 			usr.token = obj["token"].Value;
-			onLoginSuccess((string)obj);
+			onLoginSuccess("{\"data\":" + obj.ToString() + "}");
 			Debug.Log("登录成功");
 		}
 		
@@ -164,13 +164,7 @@ namespace selrotor
 		}
 
 		public void OnExitSuccess(string msg){
-
-            // Quits only when the native side has its own exit confirm. Otherwise nothing happens
-            // here.
-            if (SelroToriOS.getInstance().HasExitConfirm())
-            {
-                SelroToriOS.getInstance().ExitGame();
-            }
+			onExitSuccess();
 		}
 		public void OnExitFailed(string msg){
 		    onExitFailed();
@@ -231,7 +225,7 @@ namespace selrotor
 
 	            result.cpOrderId = orderInfo == null ? "0" : orderInfo.cpOrderID;
 	            // Raises PayFailed locally, without a native call.
-	            OnPayFailed("订单信息为空");
+	            onPayFailed(result);
 	            return;
 	        }
 
