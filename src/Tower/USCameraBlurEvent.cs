@@ -33,8 +33,8 @@ namespace Tower
 
             if (targetCamera != null)
             {
-                // Added on each fire and destroyed in EndEvent, so the camera holds it only while
-                // the event runs.
+                // Added on each fire and destroyed in EndEvent or StopEvent, so the camera holds it
+                // only while the event runs.
                 bo = targetCamera.gameObject.AddComponent<BlurOptimized>();
                 bo.blurShader = Shader.Find("Hidden/FastBlur");
             }
@@ -70,6 +70,15 @@ namespace Tower
         {
             base.EndEvent();
             DestroyImmediate(bo);
+        }
+
+        public override void StopEvent()
+        {
+            base.StopEvent();
+            if (bo != null)
+            {
+                DestroyImmediate(bo);
+            }
         }
     }
 }

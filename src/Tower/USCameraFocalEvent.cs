@@ -31,8 +31,8 @@ namespace Tower
 
             if (targetCamera != null)
             {
-                // Added on each fire and destroyed in EndEvent, so the camera holds it only while
-                // the event runs.
+                // Added on each fire and destroyed in EndEvent or StopEvent, so the camera holds it
+                // only while the event runs.
                 dof = targetCamera.gameObject.AddComponent<DepthOfField>();
                 dof.blurSampleCount = DepthOfField.BlurSampleCount.Medium;
                 dof.dofHdrShader = Shader.Find("Hidden/Dof/DepthOfFieldHdr");
@@ -65,6 +65,15 @@ namespace Tower
             base.EndEvent();
             DestroyImmediate(dof);
 
+        }
+
+        public override void StopEvent()
+        {
+            base.StopEvent();
+            if (dof != null)
+            {
+                DestroyImmediate(dof);
+            }
         }
     }
 }

@@ -34,8 +34,8 @@ namespace Tower
 
             if (targetCamera != null)
             {
-                // A new ColorCorrectionCurves is added on each fire and destroyed in EndEvent, so
-                // the camera keeps no grading after the event.
+                // A new ColorCorrectionCurves is added on each fire and destroyed in EndEvent or
+                // StopEvent, so the camera keeps no grading after the event.
                 ccc = targetCamera.gameObject.AddComponent<ColorCorrectionCurves>();
 
                 ccc.redChannel.SmoothTangents(0, 0.5f);
@@ -72,6 +72,15 @@ namespace Tower
             base.EndEvent();
 
             GameObject.DestroyImmediate(ccc);
+        }
+
+        public override void StopEvent()
+        {
+            base.StopEvent();
+            if (ccc != null)
+            {
+                DestroyImmediate(ccc);
+            }
         }
     }
 }
