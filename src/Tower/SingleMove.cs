@@ -54,6 +54,10 @@ namespace Tower
             }
 
             callback = callBack;
+            if (tween != null)
+            {
+                tween.Kill();
+            }
             startPos = target.transform.localPosition;
             tween = target.transform.DOLocalMove(endPos, moveTime);
             tween.SetEase(moveEase);
