@@ -98,6 +98,11 @@ public class ZUITweenQueue : MonoBehaviour
 
     public void BeginWith(int index, float time = 0)
     {
+        if (started)
+        {
+            TweenQueue[this.index].OnComplete -= TweenNext;
+            TweenQueue[this.index].Reset();
+        }
         didTimes = 0;
         RepeatQueue(index, time);
     }
