@@ -19,7 +19,7 @@ public class ZUIPointerRotateLoader : MonoBehaviour, IPointerExitHandler, IPoint
 
     public float Sensitivity = 50;
 
-    bool isMouseIn = false, isMouseDown = false;
+    bool isMouseIn = false, isMouseDown = false, isRotating = false;
 
     Vector3 lastMousePos;
     bool orgSet = false;
@@ -91,7 +91,13 @@ public class ZUIPointerRotateLoader : MonoBehaviour, IPointerExitHandler, IPoint
         // Nothing rotates unless a button or touch is held.
         if (!Input.GetMouseButton(0) && Input.touchCount <= 0)
         {
+            isRotating = false;
             return;
+        }
+
+        if (!isMouseIn && !isMouseDown)
+        {
+            isRotating = false;
         }
 
         if (isMouseIn || isMouseDown)
@@ -106,6 +112,13 @@ public class ZUIPointerRotateLoader : MonoBehaviour, IPointerExitHandler, IPoint
                 else
                 {
                     nowMousePos = Input.GetTouch(0).position;
+                }
+
+                // The first frame of a rotation starts from the current pointer.
+                if (!isRotating)
+                {
+                    lastMousePos = nowMousePos;
+                    isRotating = true;
                 }
 
                 switch (Type)
