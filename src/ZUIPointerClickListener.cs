@@ -20,6 +20,7 @@ public class ZUIClickListener : ZUIEventListener, IPointerClickHandler
 		long t0 = this.lastClickTime;
 		long t1 = DateTime.Now.Ticks;
 		long dt = t1 - t0;
+		if (dt < 0) dt = long.MaxValue; //系统时间回拨时视为已冷却
 
 		int ctime = ColdTime;
 		if (ctime < 0)
