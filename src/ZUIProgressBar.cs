@@ -143,13 +143,12 @@ public class ZUIProgressBar : MonoBehaviour
         {
             if (this.Type == ProgressBarType.LeftToRight || this.Type == ProgressBarType.RightToLeft)
             {
-                // Extends the foreground by Offset on each side along the growth axis and trims it
-                // by Offset across it.
-                fromRect.sizeDelta = new Vector2(2 * this.Offset, -2 * this.Offset);
+                // Insets the foreground by Offset on every side.
+                fromRect.sizeDelta = new Vector2(-2 * this.Offset, -2 * this.Offset);
             }
             else
             {
-                fromRect.sizeDelta = new Vector2(-2 * this.Offset, 2 * this.Offset);
+                fromRect.sizeDelta = new Vector2(-2 * this.Offset, -2 * this.Offset);
             }
         }
         this.foregroundImg = this.Foreground.GetComponent<Image>();
