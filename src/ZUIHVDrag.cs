@@ -163,6 +163,11 @@ public class ZUIHVDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
                 }
             }
         }
+        else
+        {
+            // The outer scroll took the begin-drag, so it takes the end as well.
+            OutterScroll.OnEndDrag(eventData);
+        }
     }
 
     #endregion
