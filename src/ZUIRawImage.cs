@@ -20,6 +20,9 @@ public class ZUIRawImage : UnityEngine.UI.RawImage
 
     [SerializeField] [SetProperty("Blur")] private bool blur;
 
+    //模糊材质，首次使用时创建并复用
+    private Material m_BlurMaterial = null;
+
     //横向渐变起始坐标点
     [SerializeField] [SetProperty("horStart")] private float m_horStart = 0.1f;
 
@@ -224,9 +227,12 @@ public class ZUIRawImage : UnityEngine.UI.RawImage
             if (blur)
             {
                 gray = false;
-                Material grayMat = new Material(UIExtension.GetUIBlurShader());
-                grayMat.name = "UIBlur";
-                material = grayMat;
+                if (m_BlurMaterial == null)
+                {
+                    m_BlurMaterial = new Material(UIExtension.GetUIBlurShader());
+                    m_BlurMaterial.name = "UIBlur";
+                }
+                material = m_BlurMaterial;
             }
             else if (!gray)
             {
@@ -354,6 +360,11 @@ public class ZUIRawImage : UnityEngine.UI.RawImage
     protected override void OnDestroy()
     {
         base.OnDestroy();
+
+        if (m_BlurMaterial != null)
+        {
+            Destroy(m_BlurMaterial);
+        }
 
         if (createRTWhenStartOrEnable)
         {
