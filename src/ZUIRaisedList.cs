@@ -193,7 +193,7 @@ public class ZUIRaisedList : ZUIList
         if (!pool.doRecycle)
         {
             ZUIListAdapter data;
-            for (int i = 0, len = adapterList.Count; i < len; i++)
+            for (int i = 0; i < adapterList.Count; i++)
             {
                 data = adapterList[i];
                 if (data.willBeShown && data.willChangeShowState)
@@ -229,6 +229,8 @@ public class ZUIRaisedList : ZUIList
                         yield return null;
                     }
                 }
+                // Cells removed while this pass was waiting have been disposed.
+                if (data.prefab == null) continue;
                 data.setupView(childRoot);
                 _AdjustSizeAndSibling(adapterList.IndexOf(data));
             }
