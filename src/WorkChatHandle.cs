@@ -193,8 +193,7 @@ public class WorkChatHandle
 					BinaryStreamReader.Singleton.SetBytes(msg.Content as byte[], 0, msg.Len);
 				} else {
 					if (msg.Content != null) {
-						// msg.Content is byte[]
-						content = msg.Content  as byte[];
+						content = msg.Content;
                         len = msg.Len;
 					}
 				}
