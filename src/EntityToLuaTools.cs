@@ -658,9 +658,8 @@ public class EntityToLuaTools
     /// <param name="entityId">Entity identifier.</param>
     public static int GetPlayeVipLevel(int entityId)
     {
-        // A missing entity gives 0, but an entity that is not a CPlayer throws
-        // InvalidCastException from the direct cast.
-        CPlayer player =  (CPlayer)CEntityManager.GetInstance().GetEntity(entityId);
+        // A missing entity, or one that is not a CPlayer, gives 0.
+        CPlayer player =  CEntityManager.GetInstance().GetEntity(entityId) as CPlayer;
         if (player == null)
         {
             return 0;
@@ -669,7 +668,7 @@ public class EntityToLuaTools
     }
     public static void SetPlayeVipLevel(int entityId,int level)
     {
-        CPlayer player = (CPlayer)CEntityManager.GetInstance().GetEntity(entityId);
+        CPlayer player = CEntityManager.GetInstance().GetEntity(entityId) as CPlayer;
         if (player!=null)
         {
             player.SetVipLevel(level);
@@ -745,8 +744,8 @@ public class EntityToLuaTools
 	/// <param name="entityId">Entity identifier.</param>
 	public static int GetEntityProfession(int entityId)
 	{
-		// A missing entity gives profession 1; a non-player entity throws from the direct cast.
-		CPlayer entity = (CPlayer)CEntityManager.GetInstance().GetEntity(entityId);
+		// A missing or non-player entity gives profession 1.
+		CPlayer entity = CEntityManager.GetInstance().GetEntity(entityId) as CPlayer;
 		if (entity != null)
 		{
 			return entity.GetProfession();	
@@ -778,8 +777,12 @@ public class EntityToLuaTools
     /// <returns></returns>
     public static int GetEntityGoodEvilState(int entityId)
     {
-        // Precondition: entityId names a live CPlayer.
-        CPlayer entity = (CPlayer)CEntityManager.GetInstance().GetEntity(entityId);
+        // A missing or non-player entity gives CIVILIAN, the state a label starts with.
+        CPlayer entity = CEntityManager.GetInstance().GetEntity(entityId) as CPlayer;
+        if (entity == null)
+        {
+            return (int)CPlayer.EGoodEvilState.CIVILIAN;
+        }
         return (int)entity.GetGoodEvilState();
     }
 	/// <summary>
@@ -789,7 +792,7 @@ public class EntityToLuaTools
 	/// <param name="entityId">Entity identifier.</param>
 	public static string GetEntityNickName(int entityId)
 	{
-		CPlayer entity = (CPlayer)CEntityManager.GetInstance().GetEntity(entityId);
+		CPlayer entity = CEntityManager.GetInstance().GetEntity(entityId) as CPlayer;
 		if (entity != null)
 		{
 			return entity.GetNickname();
@@ -873,7 +876,7 @@ public class EntityToLuaTools
 
 	public static float GetEntityTransferLevel(int entityId)
 	{
-		CPlayer player = (CPlayer)CEntityManager.GetInstance().GetEntity(entityId);
+		CPlayer player = CEntityManager.GetInstance().GetEntity(entityId) as CPlayer;
 
 		if (player != null)
 		{
@@ -1419,7 +1422,7 @@ public class EntityToLuaTools
     public static void OnGuildNameChange(int entid, string name)
     {
         int entId = (int)entid;
-        CPlayer tempPlayer = (CPlayer)CEntityManager.GetInstance().GetEntity(entId);
+        CPlayer tempPlayer = CEntityManager.GetInstance().GetEntity(entId) as CPlayer;
         if (tempPlayer != null)
         {
             tempPlayer.SetGuildName(name);
@@ -1438,7 +1441,7 @@ public class EntityToLuaTools
     public static void OnGuildJobChange(int entid, int job)
     {
         int entId = (int)entid;
-        CPlayer tempPlayer = (CPlayer)CEntityManager.GetInstance().GetEntity(entId);
+        CPlayer tempPlayer = CEntityManager.GetInstance().GetEntity(entId) as CPlayer;
         if (tempPlayer != null)
         {
             tempPlayer.SetGuildJob(job);
@@ -1472,7 +1475,7 @@ public class EntityToLuaTools
     /// <param name="guildId"></param>
     public static void SetPlayerGuildId(string guildId,int entityId)
     {
-        CPlayer player = (CPlayer)CEntityManager.GetInstance().GetEntity(entityId);
+        CPlayer player = CEntityManager.GetInstance().GetEntity(entityId) as CPlayer;
         if (player != null)
         {
             player.SetPlayerGuildId(guildId);
