@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Data.Beans;
 using Tower;
 using UnityEngine;
@@ -89,7 +90,7 @@ public class AIFirstHangUp : CAIHangUp
                     m_finished = true;
                     return;
                 }
-                var vtrans = new Vector3(float.Parse(parts[0]), float.Parse(parts[1]), float.Parse(parts[2]));
+                var vtrans = new Vector3(float.Parse(parts[0], CultureInfo.InvariantCulture), float.Parse(parts[1], CultureInfo.InvariantCulture), float.Parse(parts[2], CultureInfo.InvariantCulture));
                 CMapSetting.FixMapPos(ref vtrans);
                 m_path.Add(vtrans);
             }

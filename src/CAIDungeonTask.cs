@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Data.Beans;
 
@@ -27,8 +28,8 @@ public class CAIDungeonTask : CAITask
                 // t_spaw_point is read as "x,y,z". Too few parts or a bad number throws into the
                 // catch below, which ends the task.
                 string[] cspt = spNpc.t_spaw_point.Split(',');
-                m_doTaskPos = new Vector3(float.Parse(cspt[0])
-                    , float.Parse(cspt[1]), float.Parse(cspt[2]));
+                m_doTaskPos = new Vector3(float.Parse(cspt[0], CultureInfo.InvariantCulture)
+                    , float.Parse(cspt[1], CultureInfo.InvariantCulture), float.Parse(cspt[2], CultureInfo.InvariantCulture));
             }
         }
         catch (System.Exception e)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Tower;
@@ -46,7 +47,7 @@ public class CAIKillMonsterTask : CAITask
             }
             // The spawn point is "x,y,z": "1.5,0,3" gives (1.5, 0, 3).
             string[] strIds = spawerBean.t_spaw_point.Split(',');
-            m_taskPos.Set(float.Parse(strIds[0]), float.Parse(strIds[1]), float.Parse(strIds[2]));
+            m_taskPos.Set(float.Parse(strIds[0], CultureInfo.InvariantCulture), float.Parse(strIds[1], CultureInfo.InvariantCulture), float.Parse(strIds[2], CultureInfo.InvariantCulture));
         }
         catch(Exception e){
             Debug.LogErrorFormat("杀怪任务AI初始化失败,{0}", e.StackTrace);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using Tower;
 using Data;
 
@@ -124,7 +125,7 @@ public class CAIList : CAIBase
             if (data.Length > 3)
             {
                 Vector3 currpos = m_entity.GetPosition();
-                Vector3 pos = new Vector3(float.Parse(data[1]), 0, float.Parse(data[3]) / CMapSetting.EntityPosReviseZ);
+                Vector3 pos = new Vector3(float.Parse(data[1], CultureInfo.InvariantCulture), 0, float.Parse(data[3], CultureInfo.InvariantCulture) / CMapSetting.EntityPosReviseZ);
                 if (pos.Equals(currpos))
                 {
                     return true;
@@ -178,7 +179,7 @@ public class CAIList : CAIBase
                     {
                         CAIMoveParam param = LuaParam.RoleMoveParam;
                         param.moveType = 1;
-                        param.targetPos = new Vector3(float.Parse(data[1]), 0, float.Parse(data[3]) / CMapSetting.EntityPosReviseZ);
+                        param.targetPos = new Vector3(float.Parse(data[1], CultureInfo.InvariantCulture), 0, float.Parse(data[3], CultureInfo.InvariantCulture) / CMapSetting.EntityPosReviseZ);
                         param.doOffset = false;
                         param.showTranfor = true;
                         this._StartInnerAI<CAIMove>(EAIType.Move, param);

@@ -2,6 +2,7 @@ using Data.Beans;
 using LuaInterface;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -204,7 +205,7 @@ public class CAITask :Tower.CAIBase
             {
                 m_finishMapId = spawerBean.t_map_id;
                 string[] finishPosArr = spawerBean.t_spaw_point.Split(',');
-                m_finishPos = new Vector3(float.Parse(finishPosArr[0]), float.Parse(finishPosArr[1]), float.Parse(finishPosArr[2]));
+                m_finishPos = new Vector3(float.Parse(finishPosArr[0], CultureInfo.InvariantCulture), float.Parse(finishPosArr[1], CultureInfo.InvariantCulture), float.Parse(finishPosArr[2], CultureInfo.InvariantCulture));
             }
             catch(Exception e)
             {

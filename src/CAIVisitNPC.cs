@@ -1,4 +1,5 @@
 using Data.Beans;
+using System.Globalization;
 using UnityEngine;
 
 
@@ -53,7 +54,7 @@ public class CAIVisitNPC : Tower.CAIBase
         {
             m_mapId = spawerBean.t_map_id;
             string[] posArr = spawerBean.t_spaw_point.Split(',');
-            m_targetPos.Set(float.Parse(posArr[0]), float.Parse(posArr[1]), float.Parse(posArr[2]));
+            m_targetPos.Set(float.Parse(posArr[0], CultureInfo.InvariantCulture), float.Parse(posArr[1], CultureInfo.InvariantCulture), float.Parse(posArr[2], CultureInfo.InvariantCulture));
             _SetPosParam();
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Data.Beans;
 
@@ -28,7 +29,7 @@ public class CAIWorldBossDungeon : CAIDungeon
             string[] posArr = spawerBean.t_spaw_point.Split(',');
             // The camp map is whichever map is current at Initialize, not the spawner row's map.
             m_mapId = Tower.CMap.GetInstance().GetMapID();
-            m_targetPos = new Vector3(float.Parse(posArr[0]), float.Parse(posArr[1]), float.Parse(posArr[2]));
+            m_targetPos = new Vector3(float.Parse(posArr[0], CultureInfo.InvariantCulture), float.Parse(posArr[1], CultureInfo.InvariantCulture), float.Parse(posArr[2], CultureInfo.InvariantCulture));
         }
         catch (Exception e)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -197,8 +198,8 @@ public class CEntity : Tower.CTemplet
             Tower.CCollectionCmd missingCollectionCmd = Tower.CClassCacheManager.New<Tower.CCollectionCmd>(null);
             // Expects the format "start:prepare"; fewer than two fields throws.
             string[] strs = parameter.Split(':');
-            float startTime = System.Single.Parse(strs[0]);
-            float prepareTime = System.Single.Parse(strs[1]);
+            float startTime = System.Single.Parse(strs[0], CultureInfo.InvariantCulture);
+            float prepareTime = System.Single.Parse(strs[1], CultureInfo.InvariantCulture);
             missingCollectionCmd.SetTime(startTime, prepareTime);
             GetActivityCmdMgr().Add(missingCollectionCmd, true);
         }
@@ -235,14 +236,14 @@ public class CEntity : Tower.CTemplet
             cSkillCharacter.m_skillId = strings[0];
             cSkillCharacter.m_targetId = Int32.Parse(strings[1]);
 
-            float x = Single.Parse(strings[2]);
-            float y = Single.Parse(strings[3]);
-            float z = Single.Parse(strings[4]);
+            float x = Single.Parse(strings[2], CultureInfo.InvariantCulture);
+            float y = Single.Parse(strings[3], CultureInfo.InvariantCulture);
+            float z = Single.Parse(strings[4], CultureInfo.InvariantCulture);
             cSkillCharacter.m_dir.Set(x, y, z);
 
-            x = Single.Parse(strings[5]);
-            y = Single.Parse(strings[6]);
-            z = Single.Parse(strings[7]);
+            x = Single.Parse(strings[5], CultureInfo.InvariantCulture);
+            y = Single.Parse(strings[6], CultureInfo.InvariantCulture);
+            z = Single.Parse(strings[7], CultureInfo.InvariantCulture);
             cSkillCharacter.m_pos.Set(x, y, z);
             // Milliseconds to seconds: 2500 becomes 2.5.
             cSkillCharacter.m_startTime = Int32.Parse(strings[8]) / 1000.0f;

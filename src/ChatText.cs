@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Data.Beans;
 using Tower;
 using UnityEngine;
@@ -107,16 +108,16 @@ public class ChatText : ZUIListCellView
 				{
 					// t_qipao_padding holds seven '+' fields: four paddings, then R, G and B in
 					// 0–255. For example, "30+20+0+0+255+255+255" gives white text. Fewer fields
-					// throw, and float.Parse follows the current culture.
+					// throw.
 					string[] array = t_facadeBean.t_qipao_padding.Split(new char[1]
 					{
 						'+'
 					});
-					m_content.color = new Color(float.Parse(array[4]) / 255f, float.Parse(array[5]) / 255f, float.Parse(array[6]) / 255f);
-					m_bubblePadding[0] = float.Parse(array[0]);
-					m_bubblePadding[1] = float.Parse(array[1]);
-					m_bubblePadding[2] = float.Parse(array[2]);
-					m_bubblePadding[3] = float.Parse(array[3]);
+					m_content.color = new Color(float.Parse(array[4], CultureInfo.InvariantCulture) / 255f, float.Parse(array[5], CultureInfo.InvariantCulture) / 255f, float.Parse(array[6], CultureInfo.InvariantCulture) / 255f);
+					m_bubblePadding[0] = float.Parse(array[0], CultureInfo.InvariantCulture);
+					m_bubblePadding[1] = float.Parse(array[1], CultureInfo.InvariantCulture);
+					m_bubblePadding[2] = float.Parse(array[2], CultureInfo.InvariantCulture);
+					m_bubblePadding[3] = float.Parse(array[3], CultureInfo.InvariantCulture);
 				}
 				ChatExtend.GetInstance().SetBubbleIcon(m_imgqipao, cChatParam.m_chatData.fashionType);
 				if (t_facadeBean != null && !string.IsNullOrEmpty(t_facadeBean.t_qipao_addition))
@@ -128,8 +129,8 @@ public class ChatText : ZUIListCellView
 						'+'
 					});
 					m_bubbleAddition.gameObject.SetActive(true);
-					m_bubbleAddition.rectTransform.sizeDelta = new Vector2(float.Parse(array2[1]), float.Parse(array2[2]));
-					float num = float.Parse(array2[3]);
+					m_bubbleAddition.rectTransform.sizeDelta = new Vector2(float.Parse(array2[1], CultureInfo.InvariantCulture), float.Parse(array2[2], CultureInfo.InvariantCulture));
+					float num = float.Parse(array2[3], CultureInfo.InvariantCulture);
 					m_bubbleAddition.rectTransform.localScale = new Vector3(num, num, num);
 					LuaUITools.SetImageSprite(m_bubbleAddition, array2[0], t_facadeBean.t_atlas, false, false);
 				}

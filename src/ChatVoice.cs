@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Tower;
 using Data.Beans;
@@ -113,11 +114,11 @@ public class ChatVoice:ZUIListCellView
                     // padding, height padding, text x, text y, then red, green and blue in 0–255.
                     // For example "30+20+10+5+255+128+0" gives padding 30×20, text at (10,5) and
                     // colour (1, 0.5, 0).
-                    m_txtwenben.color = new Color(float.Parse(bubblePadding[4])/255,float.Parse(bubblePadding[5])/255,float.Parse(bubblePadding[6])/255);
-                    m_bubblePadding[0] = float.Parse(bubblePadding[0]);
-                    m_bubblePadding[1] = float.Parse(bubblePadding[1]);
-                    m_bubblePadding[2] = float.Parse(bubblePadding[2]);
-                    m_bubblePadding[3] = float.Parse(bubblePadding[3]);
+                    m_txtwenben.color = new Color(float.Parse(bubblePadding[4], CultureInfo.InvariantCulture)/255,float.Parse(bubblePadding[5], CultureInfo.InvariantCulture)/255,float.Parse(bubblePadding[6], CultureInfo.InvariantCulture)/255);
+                    m_bubblePadding[0] = float.Parse(bubblePadding[0], CultureInfo.InvariantCulture);
+                    m_bubblePadding[1] = float.Parse(bubblePadding[1], CultureInfo.InvariantCulture);
+                    m_bubblePadding[2] = float.Parse(bubblePadding[2], CultureInfo.InvariantCulture);
+                    m_bubblePadding[3] = float.Parse(bubblePadding[3], CultureInfo.InvariantCulture);
                 }
                 ChatExtend.GetInstance().SetBubbleIcon(m_imgqipao,msg.m_chatData.fashionType);
                 if (bean!=null && !string.IsNullOrEmpty(bean.t_qipao_addition))
@@ -126,8 +127,8 @@ public class ChatVoice:ZUIListCellView
                     // that order.
                     var bubbleAddition=bean.t_qipao_addition.Split('+');
                     m_bubbleAddition.gameObject.SetActive(true);
-                    m_bubbleAddition.rectTransform.sizeDelta = new Vector2(float.Parse(bubbleAddition[1]),float.Parse(bubbleAddition[2]));
-                    var scale=float.Parse(bubbleAddition[3]);
+                    m_bubbleAddition.rectTransform.sizeDelta = new Vector2(float.Parse(bubbleAddition[1], CultureInfo.InvariantCulture),float.Parse(bubbleAddition[2], CultureInfo.InvariantCulture));
+                    var scale=float.Parse(bubbleAddition[3], CultureInfo.InvariantCulture);
                     m_bubbleAddition.rectTransform.localScale=new Vector3(scale,scale,scale);
                     LuaUITools.SetImageSprite(m_bubbleAddition,bubbleAddition[0],bean.t_atlas);
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Tower;
@@ -132,11 +133,11 @@ public class FriendChatText : ZUIListCellView
                 // in 0–255. For example, "40+24+6+-3+255+128+0" gives padding {40,24,6,-3} and
                 // orange text.
                 string[] fashionSets = tmpFacade.t_qipao_padding.Split('+');
-                m_content.color = new Color(float.Parse(fashionSets[4]) / 255f, float.Parse(fashionSets[5]) / 255f, float.Parse(fashionSets[6]) / 255f);
-                m_bubblePadding[0] = float.Parse(fashionSets[0]);
-                m_bubblePadding[1] = float.Parse(fashionSets[1]);
-                m_bubblePadding[2] = float.Parse(fashionSets[2]);
-                m_bubblePadding[3] = float.Parse(fashionSets[3]);
+                m_content.color = new Color(float.Parse(fashionSets[4], CultureInfo.InvariantCulture) / 255f, float.Parse(fashionSets[5], CultureInfo.InvariantCulture) / 255f, float.Parse(fashionSets[6], CultureInfo.InvariantCulture) / 255f);
+                m_bubblePadding[0] = float.Parse(fashionSets[0], CultureInfo.InvariantCulture);
+                m_bubblePadding[1] = float.Parse(fashionSets[1], CultureInfo.InvariantCulture);
+                m_bubblePadding[2] = float.Parse(fashionSets[2], CultureInfo.InvariantCulture);
+                m_bubblePadding[3] = float.Parse(fashionSets[3], CultureInfo.InvariantCulture);
             }
             ChatExtend.GetInstance().SetBubbleIcon(m_imgqipao, tmpMsg.m_chatData.fashionType);
         }

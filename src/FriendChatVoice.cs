@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -141,11 +142,11 @@ public class FriendChatVoice : ZUIListCellView
             if (tmpFacade != null && !string.IsNullOrEmpty(tmpFacade.t_qipao_padding))
             {
                 string[] fashionSets = tmpFacade.t_qipao_padding.Split('+');
-                m_content.color = new Color(float.Parse(fashionSets[4]) / 255f, float.Parse(fashionSets[5]) / 255f, float.Parse(fashionSets[6]) / 255f);
-                m_bubblePadding[0] = float.Parse(fashionSets[0]);
-                m_bubblePadding[1] = float.Parse(fashionSets[1]);
-                m_bubblePadding[2] = float.Parse(fashionSets[2]);
-                m_bubblePadding[3] = float.Parse(fashionSets[3]);
+                m_content.color = new Color(float.Parse(fashionSets[4], CultureInfo.InvariantCulture) / 255f, float.Parse(fashionSets[5], CultureInfo.InvariantCulture) / 255f, float.Parse(fashionSets[6], CultureInfo.InvariantCulture) / 255f);
+                m_bubblePadding[0] = float.Parse(fashionSets[0], CultureInfo.InvariantCulture);
+                m_bubblePadding[1] = float.Parse(fashionSets[1], CultureInfo.InvariantCulture);
+                m_bubblePadding[2] = float.Parse(fashionSets[2], CultureInfo.InvariantCulture);
+                m_bubblePadding[3] = float.Parse(fashionSets[3], CultureInfo.InvariantCulture);
             }
            
             ChatExtend.GetInstance().SetBubbleIcon(m_imgqipao, msg.m_chatData.fashionType);

@@ -1,5 +1,6 @@
 using Data.Beans;
 using System.Collections.Generic;
+using System.Globalization;
 using Tower;
 using UnityEngine;
 /// <summary>
@@ -96,7 +97,7 @@ public class MapSoundManager : IClassCache
 
                 for (int i = 0; i < point.Length; i++) {
                     string[] temp = point[i].Split('+');
-                    Vector3 pos = new Vector3(float.Parse(temp[0]), float.Parse(temp[1]), float.Parse(temp[2]));
+                    Vector3 pos = new Vector3(float.Parse(temp[0], CultureInfo.InvariantCulture), float.Parse(temp[1], CultureInfo.InvariantCulture), float.Parse(temp[2], CultureInfo.InvariantCulture));
                     AudioData soundData = CAudioManager.GetInstance().PlayEnvironmentMusic(sound[i], int.Parse(range[i]), pos);
                     AudioPoint audioPointData = new AudioPoint();
                     audioPointData.soundId = soundData.id;

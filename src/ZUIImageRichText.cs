@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -399,7 +400,7 @@ public class ZUIImageRichText : MonoBehaviour
 				float frameRate = -1;
 				if (xn.Attributes[RegFrameRate] != null)
 				{
-					float.TryParse(xn.Attributes[RegFrameRate].Value, out frameRate);
+					float.TryParse(xn.Attributes[RegFrameRate].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out frameRate);
 				}
 
 				// A missing, unparsable or non-positive frameRate gives a static image.

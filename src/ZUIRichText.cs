@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -244,7 +245,7 @@ public class ZUIRichText : MonoBehaviour, IPointerClickHandler
 					float fs = 0;
 					if (attrs.TryGetValue("fps", out fps))
 					{
-						float.TryParse(fps, out fs);
+						float.TryParse(fps, NumberStyles.Float, CultureInfo.InvariantCulture, out fs);
 					}
 					insertElement(path ?? string.Empty, fs, data);
 					break;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -302,8 +303,8 @@ public class ZUIRichTextNew : ZUIText, IPointerClickHandler
                 if (kind == "image")
                 {
                     float w, h;
-                    float.TryParse(getAttr(attrs, "w"), out w);
-                    float.TryParse(getAttr(attrs, "h"), out h);
+                    float.TryParse(getAttr(attrs, "w"), NumberStyles.Float, CultureInfo.InvariantCulture, out w);
+                    float.TryParse(getAttr(attrs, "h"), NumberStyles.Float, CultureInfo.InvariantCulture, out h);
                     m_items.Add(new Item
                     {
                         image = true,

@@ -1,6 +1,7 @@
 using Data.Beans;
 using static Tower.StaticParam;
 using UnityEngine;
+using System.Globalization;
 
 
 namespace Tower
@@ -38,7 +39,7 @@ namespace Tower
 				// value before FixMapPos.
 				if (items != null && items.Length == 3)
 				{
-					m_taskPos.Set (float.Parse (items [0]), float.Parse (items [1]), float.Parse (items [2]));
+					m_taskPos.Set (float.Parse (items [0], CultureInfo.InvariantCulture), float.Parse (items [1], CultureInfo.InvariantCulture), float.Parse (items [2], CultureInfo.InvariantCulture));
 				}
                 CMapSetting.FixMapPos(ref m_taskPos);
 			}

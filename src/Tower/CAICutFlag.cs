@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Data.Beans;
 
@@ -48,10 +49,10 @@ namespace Tower
 			// The config positions are "x,y,z" strings. float.Parse throws if a part is malformed,
 			// and the index throws if there are fewer than three parts.
 			string[] np = dung.t_master_place.Split(',');		
-            m_npcPos.Set(float.Parse(np[0]), float.Parse(np[1]), float.Parse(np[2]));
+            m_npcPos.Set(float.Parse(np[0], CultureInfo.InvariantCulture), float.Parse(np[1], CultureInfo.InvariantCulture), float.Parse(np[2], CultureInfo.InvariantCulture));
 			CMapSetting.FixMapPos(ref m_npcPos);
 			string[] gp = dung.t_revive.Split(',');		
-            m_guardPos.Set(float.Parse(gp[0]), float.Parse(gp[1]), float.Parse(gp[2]));
+            m_guardPos.Set(float.Parse(gp[0], CultureInfo.InvariantCulture), float.Parse(gp[1], CultureInfo.InvariantCulture), float.Parse(gp[2], CultureInfo.InvariantCulture));
             CMapSetting.FixMapPos(ref m_guardPos);
 
             var cell = ConfigBean.getBean<t_globalBean, int>(10070);
@@ -67,7 +68,7 @@ namespace Tower
 			{
 				string[] fp = dung.t_flag_place.Split(',');		
                 Vector3 targetPos = new Vector3();
-				targetPos.Set(float.Parse(fp[0]), float.Parse(fp[1]), float.Parse(fp[2]));
+				targetPos.Set(float.Parse(fp[0], CultureInfo.InvariantCulture), float.Parse(fp[1], CultureInfo.InvariantCulture), float.Parse(fp[2], CultureInfo.InvariantCulture));
 				targetPos += new Vector3(1,0,0);
 				CMapSetting.FixMapPos(ref targetPos);
 				SetCenter(targetPos);  //有旗子位置 
@@ -132,7 +133,7 @@ namespace Tower
 				var dung = ConfigBean.getBean<t_dungeonBean,int>(m_cloneId);
 				string[] fp = dung.t_flag_place.Split(',');		
                 Vector3 targetPos = new Vector3();
-				targetPos.Set(float.Parse(fp[0]), float.Parse(fp[1]), float.Parse(fp[2]));
+				targetPos.Set(float.Parse(fp[0], CultureInfo.InvariantCulture), float.Parse(fp[1], CultureInfo.InvariantCulture), float.Parse(fp[2], CultureInfo.InvariantCulture));
 				CMapSetting.FixMapPos(ref targetPos);
 				SetCenter(targetPos);  //有旗子位置
 			}

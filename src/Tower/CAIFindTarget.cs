@@ -1,5 +1,6 @@
 using Data.Beans;
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Tower
@@ -45,11 +46,11 @@ namespace Tower
                 string[] posList = spawnerPos.Split(',');
                 if (posList != null && posList.Length == 3)
                 {
-                    this.m_targetPos.Set(float.Parse(posList[0])
-                        , float.Parse(posList[1]), float.Parse(posList[2]));
+                    this.m_targetPos.Set(float.Parse(posList[0], CultureInfo.InvariantCulture)
+                        , float.Parse(posList[1], CultureInfo.InvariantCulture), float.Parse(posList[2], CultureInfo.InvariantCulture));
 
-                    var vtrans = new Vector3(float.Parse(posList[0]),
-                        float.Parse(posList[1]), float.Parse(posList[2]));
+                    var vtrans = new Vector3(float.Parse(posList[0], CultureInfo.InvariantCulture),
+                        float.Parse(posList[1], CultureInfo.InvariantCulture), float.Parse(posList[2], CultureInfo.InvariantCulture));
                     var npcpos = vtrans;
                     CMapSetting.FixMapPos(ref npcpos);
                     // m_excursion points from the NPC toward where the role stands at

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Data.Beans;
 using UnityEngine;
 
@@ -92,9 +93,9 @@ namespace Tower
                 m_npcId = spawner.t_entity_id;
                 string postStr = spawner.t_spaw_point;
                 string[] postArr = postStr.Split(',');
-                m_finishPos.Set(float.Parse(postArr[0])
-                    , float.Parse(postArr[1])
-                    , float.Parse(postArr[2]));
+                m_finishPos.Set(float.Parse(postArr[0], CultureInfo.InvariantCulture)
+                    , float.Parse(postArr[1], CultureInfo.InvariantCulture)
+                    , float.Parse(postArr[2], CultureInfo.InvariantCulture));
                 // Hundredths again, so 150 gives 1.5 units.
                 m_distance = ConfigBean.getBean<t_globalBean, int>(10070).t_int_param / 100.0f;
             }
@@ -198,9 +199,9 @@ namespace Tower
                         m_npcId = spawner.t_entity_id;
                         string postStr = spawner.t_spaw_point;
                         string[] postArr = postStr.Split(',');
-                        m_finishPos.Set(float.Parse(postArr[0])
-                            , float.Parse(postArr[1])
-                            , float.Parse(postArr[2]));
+                        m_finishPos.Set(float.Parse(postArr[0], CultureInfo.InvariantCulture)
+                            , float.Parse(postArr[1], CultureInfo.InvariantCulture)
+                            , float.Parse(postArr[2], CultureInfo.InvariantCulture));
                         m_distance = ConfigBean.getBean<t_globalBean, int>(10070).t_int_param * 0.01f;
                     }
                     else

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Tower;
@@ -241,7 +242,7 @@ namespace Tower
                     string[] pos = spawnt.t_spaw_point.Split(',');
                     if (pos != null && pos.Length == 3)
                     {
-                        m_taskPos.Set(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]));
+                        m_taskPos.Set(float.Parse(pos[0], CultureInfo.InvariantCulture), float.Parse(pos[1], CultureInfo.InvariantCulture), float.Parse(pos[2], CultureInfo.InvariantCulture));
                     }
                 }
             }
@@ -256,7 +257,7 @@ namespace Tower
                     string[] pos = tSpawer.t_spaw_point.Split(',');
                     if (pos != null && pos.Length == 3)
                     {
-                        m_finishPos = new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]));
+                        m_finishPos = new Vector3(float.Parse(pos[0], CultureInfo.InvariantCulture), float.Parse(pos[1], CultureInfo.InvariantCulture), float.Parse(pos[2], CultureInfo.InvariantCulture));
                     }
                 }
             }

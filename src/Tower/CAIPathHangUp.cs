@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Tower;
 using Data.Beans;
@@ -41,7 +42,7 @@ namespace Tower
                         m_finished = true;
                         return;
 	                }
-                    Vector3 v3 = new Vector3(float.Parse(v3dt[0]), float.Parse(v3dt[1]), float.Parse(v3dt[2]));
+                    Vector3 v3 = new Vector3(float.Parse(v3dt[0], CultureInfo.InvariantCulture), float.Parse(v3dt[1], CultureInfo.InvariantCulture), float.Parse(v3dt[2], CultureInfo.InvariantCulture));
                     CMapSetting.FixMapPos(ref v3);
                     m_path.Add(v3);
                 }

@@ -1,6 +1,7 @@
 using Data.Beans;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace Tower
@@ -81,7 +82,7 @@ namespace Tower
                     if (null != posArr && posArr.Length == 3)
                     {
                         Vector3 pos = Vector3.zero;
-                        pos.Set(float.Parse(posArr[0]), float.Parse(posArr[1]), float.Parse(posArr[2]));
+                        pos.Set(float.Parse(posArr[0], CultureInfo.InvariantCulture), float.Parse(posArr[1], CultureInfo.InvariantCulture), float.Parse(posArr[2], CultureInfo.InvariantCulture));
                         CMapSetting.FixMapPos(ref pos);
                         m_path.Add(pos);
                     }
@@ -104,7 +105,7 @@ namespace Tower
                 m_hasGate = true;
                 string[] mapPosArr = mapBean.t_map_point.Split('+');
                 // The gate point is read as "x+z", with y set to 0 before the map fix.
-                m_gatePos.Set(float.Parse(mapPosArr[0]), 0, float.Parse(mapPosArr[1]));
+                m_gatePos.Set(float.Parse(mapPosArr[0], CultureInfo.InvariantCulture), 0, float.Parse(mapPosArr[1], CultureInfo.InvariantCulture));
                 CMapSetting.FixMapPos(ref m_gatePos);
             }
         }

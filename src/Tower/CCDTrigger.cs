@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace Tower
 {
 	public class CCDTrigger : CSkillTrigger
@@ -29,7 +31,7 @@ namespace Tower
 				return;
 			}
 			// The cooldown is given in milliseconds, e.g. "1+1500" gives 1.5 s.
-			m_cd = float.Parse (param[1]) * 0.001f;
+			m_cd = float.Parse (param[1], CultureInfo.InvariantCulture) * 0.001f;
 		}
 
 		public override bool CheckIsTrigger()

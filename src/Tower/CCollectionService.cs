@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using usequencer;
 using DG.Tweening;
 using UnityEngine.Events;
@@ -60,8 +61,8 @@ namespace Tower
             string str = BinaryStreamReader.Singleton.ReadString();  // 下发采集字符串，如"3.0:6.0"
 
             string[] strs = str.Split(':');  // 以“：”作为分隔符
-            float collectionTime = float.Parse(strs[0]);  // 采集时间
-            float endTime = float.Parse(strs[1]);  // 采集结束时间
+            float collectionTime = float.Parse(strs[0], CultureInfo.InvariantCulture);  // 采集时间
+            float endTime = float.Parse(strs[1], CultureInfo.InvariantCulture);  // 采集结束时间
             // The field keeps the last looked-up entity, even when that lookup returns null.
             entity = CEntityManager.GetInstance().GetEntity(entityId);
             if (entity == null)

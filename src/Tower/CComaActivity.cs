@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace Tower
 {
     /// <summary>
@@ -50,7 +52,7 @@ namespace Tower
                 return;
             }
 
-            m_comaTime = float.Parse(p[0]) / 1000.0f;
+            m_comaTime = float.Parse(p[0], CultureInfo.InvariantCulture) / 1000.0f;
             m_action = p[1];
             m_effect = int.Parse(p[2]);
         }

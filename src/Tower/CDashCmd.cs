@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 namespace Tower
@@ -60,17 +61,17 @@ namespace Tower
             {
                 return false;
             }
-            startPos.x = float.Parse(splitpos[0]);
-            startPos.y = float.Parse(splitpos[1]);
-            startPos.z = float.Parse(splitpos[2]);
+            startPos.x = float.Parse(splitpos[0], CultureInfo.InvariantCulture);
+            startPos.y = float.Parse(splitpos[1], CultureInfo.InvariantCulture);
+            startPos.z = float.Parse(splitpos[2], CultureInfo.InvariantCulture);
             splitpos = strSplit[2].Split(',');
             if (splitpos.Length!=3)
             {
                 return false;
             }
-            targetPos.x = float.Parse(splitpos[0]);
-            targetPos.y = float.Parse(splitpos[1]);
-            targetPos.z = float.Parse(splitpos[2]);
+            targetPos.x = float.Parse(splitpos[0], CultureInfo.InvariantCulture);
+            targetPos.y = float.Parse(splitpos[1], CultureInfo.InvariantCulture);
+            targetPos.z = float.Parse(splitpos[2], CultureInfo.InvariantCulture);
 
             leftTime = int.Parse(strSplit[3]);
 

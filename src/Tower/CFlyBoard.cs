@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 using Data.Beans;
 
@@ -119,7 +120,7 @@ namespace Tower
 
                             if (pos != null && pos.Length == 3)
                             {
-                                Vector3 p = new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]));
+                                Vector3 p = new Vector3(float.Parse(pos[0], CultureInfo.InvariantCulture), float.Parse(pos[1], CultureInfo.InvariantCulture), float.Parse(pos[2], CultureInfo.InvariantCulture));
                                 CMapSetting.FixMapPos(ref p);
                                 wayPoints.Add(p);
                             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Data.Beans;
 
@@ -29,9 +30,9 @@ namespace Tower
 			{
 				'+'
 			});
-			this.distance = Convert.ToSingle(array[0]);
-			this.height = Convert.ToSingle(array[1]);
-			this.rotation_x = Convert.ToSingle(array[2]);
+			this.distance = Convert.ToSingle(array[0], CultureInfo.InvariantCulture);
+			this.height = Convert.ToSingle(array[1], CultureInfo.InvariantCulture);
+			this.rotation_x = Convert.ToSingle(array[2], CultureInfo.InvariantCulture);
 			this.m_shakeSize = 0;
 			this.m_shakedTime = 0;
 			this.m_shakeFrameCount = 0;

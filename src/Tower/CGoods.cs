@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 using Data.Beans;
 
@@ -78,8 +79,8 @@ namespace Tower
                 string[] array = str.Split('+');
                 // The format is "height+speed"; for example, "10+0.5" starts the drop 10 units up,
                 // moving at speed 0.5.
-                m_startPos = UnityEngine.Vector3.up * (float)System.Convert.ToDouble(array[0]);
-                m_moveSpeed = (float)(System.Convert.ToDouble(array[1]));
+                m_startPos = UnityEngine.Vector3.up * (float)System.Convert.ToDouble(array[0], CultureInfo.InvariantCulture);
+                m_moveSpeed = (float)(System.Convert.ToDouble(array[1], CultureInfo.InvariantCulture));
             }
         }
 

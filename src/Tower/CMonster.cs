@@ -2,6 +2,7 @@ using Data.Beans;
 using DG.Tweening;
 using UnityEngine;
 using System;
+using System.Globalization;
 namespace Tower
 {
   /// <summary>
@@ -109,8 +110,8 @@ namespace Tower
         if (strs.Length == 3)
         {
           int.TryParse(strs[0], out m_basTime);
-          float.TryParse(strs[1], out m_basOffset);
-          float.TryParse(strs[2], out m_basDelta);
+          float.TryParse(strs[1], NumberStyles.Float, CultureInfo.InvariantCulture, out m_basOffset);
+          float.TryParse(strs[2], NumberStyles.Float, CultureInfo.InvariantCulture, out m_basDelta);
         }
       }
 

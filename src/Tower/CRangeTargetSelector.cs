@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace Tower
@@ -350,8 +351,8 @@ namespace Tower
                 return m_resultList;
             }
 
-            float param2val = float.Parse(parame[2]);
-            float param3val = float.Parse(parame[3]);
+            float param2val = float.Parse(parame[2], CultureInfo.InvariantCulture);
+            float param3val = float.Parse(parame[3], CultureInfo.InvariantCulture);
 
             // Sizes are full width and depth in hundredths, so dividing by 200 gives half-extents.
             // Example: "400" and "200" give a 4 by 2 rectangle, extending 2 and 1 either side of

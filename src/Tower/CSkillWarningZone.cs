@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Data.Beans;
 using DG.Tweening;
 using UnityEngine;
@@ -84,8 +85,8 @@ namespace Tower
                     m_go1.Load(res, null, CEntityManager.GetInstance().HasEntityChecker, p2);
                     // Sizes are given against a 256-pixel texture, e.g. a width of 512 gives a
                     // scale of 2.
-                    float width = float.Parse(data[3]) / m_texSize;
-                    float height = float.Parse(data[4]) / m_texSize;
+                    float width = float.Parse(data[3], CultureInfo.InvariantCulture) / m_texSize;
+                    float height = float.Parse(data[4], CultureInfo.InvariantCulture) / m_texSize;
                     m_go.SetScale(new Vector3(width, 1, height));
                     // The fill starts at zero depth and grows along z to the full height, linearly
                     // over eftTime.
@@ -100,7 +101,7 @@ namespace Tower
                     m_go1.Load(res, null, CEntityManager.GetInstance().HasEntityChecker, p2);
                     // Doubled because the scale covers the diameter, e.g. a radius of 128 gives 2
                     // * 128 / 256 = 1.
-                    float radius = 2 * float.Parse(data[3]) / m_texSize;
+                    float radius = 2 * float.Parse(data[3], CultureInfo.InvariantCulture) / m_texSize;
                     var scale = new Vector3(radius, radius, radius);
                     m_go.SetScale(scale);
                     // A circle has no facing, so the attack direction is overridden.
@@ -124,8 +125,8 @@ namespace Tower
                     m_go.SetScale(Vector3.one);
                     // The sector mesh takes its radius directly, so this divides by 100 rather
                     // than by the texture size, e.g. 350 gives 3.5.
-                    m_sectorRadius = float.Parse(data[3]) / 100;
-                    m_sectorAngle = float.Parse(data[4]);
+                    m_sectorRadius = float.Parse(data[3], CultureInfo.InvariantCulture) / 100;
+                    m_sectorAngle = float.Parse(data[4], CultureInfo.InvariantCulture);
                     
                     // The SectorMesh exists only after loading, so the radius and angle are
                     // applied in the loaded callbacks.

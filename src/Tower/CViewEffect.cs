@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Data.Beans;
 
@@ -80,9 +81,9 @@ namespace Tower
                 string[] offsetTemp = eft.t_offset.Split('+');
                 if (offsetTemp.Length == 3)
                 {
-                    m_offset.Set((float)float.Parse(offsetTemp[0]) / 100f,
-                        (float)float.Parse(offsetTemp[1]) / 100f,
-                        (float)float.Parse(offsetTemp[2]) / 100f);
+                    m_offset.Set((float)float.Parse(offsetTemp[0], CultureInfo.InvariantCulture) / 100f,
+                        (float)float.Parse(offsetTemp[1], CultureInfo.InvariantCulture) / 100f,
+                        (float)float.Parse(offsetTemp[2], CultureInfo.InvariantCulture) / 100f);
                 }
             }
             //刷新坐标.

@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Data.Beans;
 using UnityEngine;
 
@@ -78,7 +79,7 @@ namespace Tower {
                         string[] tmp = fb.t_speed.Split('+');
                         m_speeds = new float[tmp.Length];
                         for (int i = 0; i < tmp.Length; i++) {
-                            m_speeds[i] = float.Parse(tmp[i]) / 100f;
+                            m_speeds[i] = float.Parse(tmp[i], CultureInfo.InvariantCulture) / 100f;
                         }
                     }
 
@@ -86,7 +87,7 @@ namespace Tower {
                         string[] tmp = fb.t_height.Split('+');
                         m_heights = new float[tmp.Length];
                         for (int i = 0; i < tmp.Length; i++) {
-                            m_heights[i] = float.Parse(tmp[i]) / 100f;
+                            m_heights[i] = float.Parse(tmp[i], CultureInfo.InvariantCulture) / 100f;
                         }
                     }
                     CPlayer p = m_entity as CPlayer;

@@ -2,6 +2,7 @@
 
 using UnityEngine;
 using System;
+using System.Globalization;
 
 namespace Tower {
     internal class CJituiActivity : CActivity {
@@ -34,9 +35,9 @@ namespace Tower {
                 return false;
             }
             float x = 0, y = 0, z = 0;
-            bool ret = float.TryParse(tokens[0], out x) &&
-                float.TryParse(tokens[1], out y) &&
-                float.TryParse(tokens[2], out z);
+            bool ret = float.TryParse(tokens[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x) &&
+                float.TryParse(tokens[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y) &&
+                float.TryParse(tokens[2], NumberStyles.Float, CultureInfo.InvariantCulture, out z);
             if (!ret) {
                 return false;
             }
@@ -64,9 +65,9 @@ namespace Tower {
             // TryParse leaves 0, and later fields keep their prior values. An empty action also
             // stops the chain.
             bool parse_ret = int.TryParse(tokens[0], out m_nState) &&
-                float.TryParse(tokens[1], out m_fSpeed) &&
-                float.TryParse(tokens[2], out m_fDuration) &&
-                float.TryParse(tokens[3], out m_fExtraTime) &&
+                float.TryParse(tokens[1], NumberStyles.Float, CultureInfo.InvariantCulture, out m_fSpeed) &&
+                float.TryParse(tokens[2], NumberStyles.Float, CultureInfo.InvariantCulture, out m_fDuration) &&
+                float.TryParse(tokens[3], NumberStyles.Float, CultureInfo.InvariantCulture, out m_fExtraTime) &&
                 (m_action = tokens[4]) != string.Empty &&
                 int.TryParse(tokens[5], out m_effect) &&
                 TryVector3Parse(tokens[6], ',', ref m_vEndPos);
