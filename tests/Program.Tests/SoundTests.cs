@@ -193,6 +193,41 @@ public class SoundTests
         }));
     }
 
+    [Fact]
+    public void ACutscenePlayedAgainDuringTheFadeInDropsTheFirstAndRunsEachCallbackOnce()
+    {
+        InRun(() => WithLauncher("ended = '' function onEnd(param, name) ended = ended .. param .. ';' end function got() return ended end", (launcher, lua) =>
+        {
+            // The launcher's delayed calls, which the fades wait on.
+            new GameObject("launcher").AddComponent<CoroutineManager>();
+            LuaFunction play = lua.GetFunction("SerialBridge.Play");
+            // The first waits 0.8 s behind its black screen; the second starts within it.
+            play.Call("s_story_1001", true, lua.GetFunction("onEnd"), "a", true, false);
+            Frames(0.3f);
+            play.Call("s_story_1001", true, lua.GetFunction("onEnd"), "b", false, false);
+            Frames(4f);
+
+            Assert.Equal("a;b;", lua.GetFunction("got").Call()[0]);
+            Assert.Null(GameObject.Find("s_story_1001"));
+        }));
+    }
+
+    [Fact]
+    public void TheSameLoadingSequenceShownAgainAfterItEndedPlaysAndRunsItsNewCallback()
+    {
+        InRun(() => WithLauncher("ended = '' function onEnd(param) ended = ended .. param .. ';' end function got() return ended end", (launcher, lua) =>
+        {
+            LuaFunction loading = lua.GetFunction("SerialBridge.SerialLoadingWithLuaCb");
+            loading.Call(false, "s_story_1001", lua.GetFunction("onEnd"), "a");
+            Frames(3.5f);
+            loading.Call(false, "s_story_1001", lua.GetFunction("onEnd"), "b");
+            Assert.True(SerialBridge.IsPlaying(false));
+            Frames(3.5f);
+
+            Assert.Equal("a;b;", lua.GetFunction("got").Call()[0]);
+        }));
+    }
+
     sealed class Tolerance : IEqualityComparer<float>
     {
         public bool Equals(float a, float b) => Math.Abs(a - b) < 0.06f;
@@ -281,6 +316,16 @@ public class SoundTests
 
                 // A box, edges in: (8, 4) in, (8, 6) out, (-10, -5) in, (-11, -5) out.
                 Assert.Equal(new[] { true, false, true, false }, shown);
+
+                // A relogin (Uninit, then Init) back on the same map file loads its effects again.
+                SceneEffects.GetInstance().Uninit();
+                SceneEffects.GetInstance().Init();
+                role.SetPosition(new Vector3(28, 0, 34));
+                role.GetEventDispatcher().DispatchEvent(EEventID.RoleEnterMap_Event, null);
+                Frames(0.1f);
+                var again = (Dictionary<int, SceneEffects.SceneEffectShowObj>)typeof(SceneEffects)
+                    .GetField("m_sceneEffectMap", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(SceneEffects.GetInstance());
+                Assert.True(again.TryGetValue(1, out var effect) && effect.m_effectObj?.GetRealObj()?.activeInHierarchy == true);
             }
             finally
             {
