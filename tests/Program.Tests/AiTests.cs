@@ -442,6 +442,26 @@ public class AiTests
         });
     }
 
+    // CollectionNear (t_role_ai 113): the role walks to the nearest collection and, once it stands
+    // idle within a tile of it, selects it and the AI ends.
+    [Fact]
+    public void TheNearCollectionAiWalksToTheNearestCollectionAndSelectsItOnceTheRoleStands()
+    {
+        InWorld(() =>
+        {
+            Collection();
+            Enter(1001, Start, new Payload().Empty(7).Collections((501, new Vector3(23, 0, 20)), (502, new Vector3(20, 0, 26))).Empty(3));
+            CNewAIParam p = LuaParam.RoleHangUpParam;
+            p.evtId = EEventID.CollectionNear;
+            Global.g_eventDispatcher.DispatchEvent(EEventID.CollectionNear, p);
+            Assert.Equal(EAIType.CollectionNear, Top.GetAIType());
+
+            Run(5, () => Top == null);
+            Assert.Null(Top);
+            Assert.Equal(501, CPlayerInput.GetInstance().GetCurrentTarget().GetEntityID());
+        });
+    }
+
     [Fact]
     public void TheFirstHangUpTakesTheKindItsMapRanksHighestThenTheNext()
     {

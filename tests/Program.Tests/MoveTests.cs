@@ -126,6 +126,38 @@ public class MoveTests
         }));
     }
 
+    // What CJoystick sends while the stick is held: a joystick move, then the stick's direction.
+    static void Stick(Vector3 direction)
+    {
+        CAIMoveParam param = LuaParam.RoleMoveParam;
+        param.evtId = EEventID.InputMoveEvent;
+        param.stopMoveWhenEnd = false;
+        param.moveType = (int)EMoveType.MT_Joystick;
+        Global.g_eventDispatcher.DispatchEvent(EEventID.InputMoveEvent, param);
+        StaticParam.DirectionChangeParam.m_direction = direction;
+        Global.g_eventDispatcher.DispatchEvent(EEventID.InputMove_Event, StaticParam.DirectionChangeParam);
+    }
+
+    // Held diagonally at the blocked patch's corner, the stick's walk slides along the patch's
+    // side and goes on diagonally past it, every leg on open tiles.
+    [Fact]
+    public void AStickHeldDiagonallyIntoTheBlockedPatchSlidesAlongItsSideAndGoesOnPastIt()
+    {
+        InWorld(() =>
+        {
+            World.Enter(1001, new Vector3(28.25f, 0, 16.25f));
+            // The stick is pushed once the role stands idle.
+            Run(0.1f);
+            Stick(new Vector3(1, 0, 1));
+            Run(0.1f);
+
+            List<Vector3> path = Role.GetWayPoints().GetWayPos();
+            Assert.True(path.Last().x > 30 && path.Last().z > 22);
+            for (int i = 1; i < path.Count; i++)
+                Assert.True(Clear(path[i - 1], path[i]), "leg " + i + " crosses a blocked tile");
+        });
+    }
+
     [Fact]
     public void AMonstersMoveNoticeWalksItAndItsStopNoticeStopsItWhereTheServerSays()
     {
