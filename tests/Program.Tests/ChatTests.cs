@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using Data.Beans;
 using Data.Containers;
 using Message;
 using Tower;
@@ -283,6 +284,61 @@ public class ChatTests
             Assert.False(EntityToLuaTools.HasBlockWords("一起打怪"));
             Assert.Equal("一起打怪", ChatTools.ConvertToFilterWords("一起打怪"));
         });
+    }
+
+    // A word of the table with regex signs in it ("c++", added) is a word like the others, as the
+    // chat sets the filter up at start: a line with it is starred, and so are the other words.
+    [Fact]
+    public void ATableWordWithRegexSignsIsStarredLikeTheOthers()
+    {
+        InChat(() =>
+        {
+            var row = new t_sensitive_wordBean { t_id = 99, t_name = "c++" };
+            GameDataManager.Instance.t_sensitive_wordContainer.getList().Add(row);
+            Regex saved = ChatTools.reg_word;
+            try
+            {
+                ChatTools.Initialize();
+                ChatTools.reg_word = null;
+                Assert.Equal("学*** 还是买***", ChatTools.ConvertToFilterWords("学c++ 还是买外挂"));
+            }
+            finally
+            {
+                GameDataManager.Instance.t_sensitive_wordContainer.getList().Remove(row);
+                ChatTools.Initialize();
+                ChatTools.reg_word = saved;
+            }
+        });
+    }
+
+    // The friends window's own position (ChatWndReplaceTemplates as it uses them): its marker goes
+    // in front of what was typed; picked again after the role moved (the line was refused and
+    // kept), the new marker takes the old one's place and the typed text stays.
+    [Fact]
+    public void APositionPickedAgainReplacesTheOldMarkerAndKeepsTheTypedText()
+    {
+        InChat(() => WithMainLua("", _ =>
+        {
+            CMap.GetInstance().Load(1001, new Vector3(20, 0, 20));
+            Vector3 saved = CRole.GetInstance().GetPosition();
+            var templates = new ChatWndReplaceTemplates();
+            string Pick(string input, Vector3 at)
+            {
+                CRole.GetInstance().SetPosition(at);
+                return templates.insertMyPosition(input, " " + templates.add(ChatWndReplaceTemplates.Type.Position, 100, input.Length));
+            }
+            try
+            {
+                string input = Pick("来这", new Vector3(5, 0, 8));
+                Assert.Equal(" [主城(5,8)]来这", input);
+                Assert.Equal(" [主城(22,18)]来这", Pick(input, new Vector3(22, 0, 18)));
+            }
+            finally
+            {
+                CRole.GetInstance().SetPosition(saved);
+                CMap.GetInstance().UnLoad();
+            }
+        }));
     }
 
     // Link formats: a position link as the chat window sends it (args "1+map+x+y+z+line") walks

@@ -227,4 +227,12 @@ public class FriendsTests
             Assert.Equal(new[] { "12", "11", "10", "9", "8", "7", "6", "4", "3" }, Request<ReqRecentContacts>(server, 1242111).contact);
         }));
     }
+
+    // The age of a past time as one unit (EntityToLuaTools.CalculateDelta): past a day, in days.
+    [Fact]
+    public void ATimeThreeDaysOldReadsThreeDaysAgo()
+    {
+        long threeDaysAgo = TimeUtils.currentMilliseconds() - 3L * 24 * 3600 * 1000 - 60000;
+        Assert.Equal("3天前", EntityToLuaTools.CalculateDelta(threeDaysAgo.ToString()));
+    }
 }

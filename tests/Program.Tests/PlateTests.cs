@@ -241,6 +241,10 @@ public class PlateTests
             Assert.Equal("X4", Blood(wnd));
             Assert.Equal(new[] { "FillImage3", "FillImage4" }, Shown(wnd));
             Assert.Equal(("FillImage4", 0.5f), (Bar(wnd).Foreground.name, Bar(wnd).Value));
+
+            // 400, on a layer's boundary: the second layer, full.
+            Hit(103, 700, 400);
+            Assert.Equal(("X2", 1f), (Blood(wnd), Bar(wnd).Value));
         });
     }
 
