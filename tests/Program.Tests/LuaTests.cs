@@ -129,4 +129,16 @@ public class LuaTests
         state.Dispose();
         Assert.Equal("LuaTests", r[0]);
     });
+
+    [Fact]
+    public void ATweenGetterMadeFromALuaFunctionReturnsWhatTheFunctionReturns()
+    {
+        LuaState state = Run("function get() return 1.5 end");
+        var get = (DG.Tweening.Core.DOGetter<float>)DelegateFactory.CreateDelegate(typeof(DG.Tweening.Core.DOGetter<float>), state.GetFunction("get"));
+
+        float value = get();
+
+        state.Dispose();
+        Assert.Equal(1.5f, value);
+    }
 }

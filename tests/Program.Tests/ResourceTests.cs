@@ -6,6 +6,7 @@ using System.IO.Compression;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using System.Threading.Tasks;
 using LuaInterface;
 using Tower;
 using UnityEngine;
@@ -135,6 +136,31 @@ public class ResourceTests
         });
     }
 
+    [Fact]
+    public void AChildTurnedUnderAParentStillShowingItsTemporaryModelTakesItsOwnModel()
+    {
+        InRun(ab =>
+        {
+            string prefab = Path.Combine(Application.streamingAssetsPath, "wnd_hangPoint_npc", "wnd_hangPoint_npc.prefab");
+            string tem = PrefabBundle(ab, prefab), childRes = PrefabBundle(ab, prefab), parentRes = PrefabBundle(ab, prefab);
+            new GameObject("launcher").AddComponent<CoroutineManager>();
+            CGo child = new CGo(), parent = new CGo();
+            // The child asked first, so its model comes in while the parent still shows its temporary one.
+            child.Load(childRes, tem);
+            parent.Load(parentRes, tem);
+            child.SetParent(parent);
+            child.SetRotation(new Vector3(0, 90, 0), true);
+
+            // A replay that never ends would hang the frame, so the frames run aside under a time limit.
+            bool arrived = Task.Run(() => StepUntil(() => child.IsLoaded())).Wait(TimeSpan.FromSeconds(10));
+            child.SetParent(null);
+            child.Unload();
+            parent.Unload();
+
+            Assert.True(arrived);
+        });
+    }
+
     // The download screen is main.lua's CWndFakeLoading, which the bridge takes once from the launcher's Lua state; the
     // launcher runs once in the tests, so the bridge gets a screen of its own here.
     static LuaState UseLoadingScreen(string folder, out Action restore)
@@ -173,11 +199,7 @@ public class ResourceTests
             bool done = false, left = true;
             try
             {
-                BackFileList.Singleton.Reset("2");
-                BackFileList.Singleton.SetUrlList(new List<UrlEntry> { new UrlEntry { url = "file://" + server + "/backfilelist.json", random = 1 } });
-                BackFileList.Singleton.SetDownloadUrl(new List<UrlEntry> { new UrlEntry { url = "file://" + server + "/res/", random = 1 } });
-                BackFileList.Singleton.CheckUpdate(null, false);
-                StepUntil(() => InGameForceFileList.Singleton.HasFileToDownload());
+                ReadBackList(server);
 
                 InGameForceFileList.Singleton.Begin(() => done = true);
                 StepUntil(() => done);
@@ -198,6 +220,58 @@ public class ResourceTests
             Assert.False(left);
             Assert.True(loaded);
             Assert.Equal("v2", File.ReadAllText(Path.Combine(ab, name)));
+        });
+    }
+
+    // The back list and its files from the server folder, read as the start chain reads them.
+    static void ReadBackList(string server)
+    {
+        BackFileList.Singleton.Reset("2");
+        BackFileList.Singleton.SetUrlList(new List<UrlEntry> { new UrlEntry { url = "file://" + server + "/backfilelist.json", random = 1 } });
+        BackFileList.Singleton.SetDownloadUrl(new List<UrlEntry> { new UrlEntry { url = "file://" + server + "/res/", random = 1 } });
+        BackFileList.Singleton.CheckUpdate(null, false);
+        StepUntil(() => InGameForceFileList.Singleton.HasFileToDownload());
+    }
+
+    [Fact]
+    public void EnteringAMapWhoseBackListIsPartlyLocalDownloadsTheRestAndAnswersOnce()
+    {
+        InRun(ab =>
+        {
+            string server = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(ab)), "server");
+            string missing = NewName(), local = NewName();
+            Directory.CreateDirectory(Path.Combine(server, "res"));
+            File.WriteAllText(Path.Combine(server, "res", missing), "v2");
+            File.WriteAllText(Path.Combine(server, "backfilelist.json"),
+                "[{\"res\": \"" + missing + "\", \"ver\": 2, \"level\": 0}, {\"res\": \"" + local + "\", \"ver\": 2, \"level\": 1}]");
+            new GameObject("launcher").AddComponent<CoroutineManager>();
+            LuaState screen = UseLoadingScreen(server, out Action restore);
+            var fileMap = (IDictionary)typeof(InGameForceFileList).GetField("fileMap", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(InGameForceFileList.Singleton);
+            fileMap.Clear();
+            int answers = 0;
+            try
+            {
+                ReadBackList(server);
+                // The level 1 entry came in the background meanwhile, as ABDownLoader leaves it: its file and its local version.
+                File.WriteAllText(Path.Combine(ab, local), "v2");
+                PlayerPrefs.SetInt("ABVersion_" + local, 2);
+
+                InGameForceFileList.Singleton.Begin(() => answers++);
+                StepUntil(() => answers > 0);
+                FrameLoop.Step(1f / 30);
+            }
+            finally
+            {
+                restore();
+                screen.Dispose();
+                fileMap.Remove(missing);
+                fileMap.Remove(local);
+                PlayerPrefs.DeleteKey("ABVersion_" + missing);
+                PlayerPrefs.DeleteKey("ABVersion_" + local);
+            }
+
+            Assert.Equal(1, answers);
+            Assert.Equal("v2", File.ReadAllText(Path.Combine(ab, missing)));
         });
     }
 }
