@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Data.Beans;
 using Tower;
 using UnityEngine;
@@ -107,16 +108,16 @@ public class ChatText : ZUIListCellView
 				{
 					// t_qipao_padding holds seven '+' fields: four paddings, then R, G and B in
 					// 0–255. For example, "30+20+0+0+255+255+255" gives white text. Fewer fields
-					// throw, and float.Parse follows the current culture.
+					// throw.
 					string[] array = t_facadeBean.t_qipao_padding.Split(new char[1]
 					{
 						'+'
 					});
-					m_content.color = new Color(float.Parse(array[4]) / 255f, float.Parse(array[5]) / 255f, float.Parse(array[6]) / 255f);
-					m_bubblePadding[0] = float.Parse(array[0]);
-					m_bubblePadding[1] = float.Parse(array[1]);
-					m_bubblePadding[2] = float.Parse(array[2]);
-					m_bubblePadding[3] = float.Parse(array[3]);
+					m_content.color = new Color(float.Parse(array[4], CultureInfo.InvariantCulture) / 255f, float.Parse(array[5], CultureInfo.InvariantCulture) / 255f, float.Parse(array[6], CultureInfo.InvariantCulture) / 255f);
+					m_bubblePadding[0] = float.Parse(array[0], CultureInfo.InvariantCulture);
+					m_bubblePadding[1] = float.Parse(array[1], CultureInfo.InvariantCulture);
+					m_bubblePadding[2] = float.Parse(array[2], CultureInfo.InvariantCulture);
+					m_bubblePadding[3] = float.Parse(array[3], CultureInfo.InvariantCulture);
 				}
 				ChatExtend.GetInstance().SetBubbleIcon(m_imgqipao, cChatParam.m_chatData.fashionType);
 				if (t_facadeBean != null && !string.IsNullOrEmpty(t_facadeBean.t_qipao_addition))
@@ -128,8 +129,8 @@ public class ChatText : ZUIListCellView
 						'+'
 					});
 					m_bubbleAddition.gameObject.SetActive(true);
-					m_bubbleAddition.rectTransform.sizeDelta = new Vector2(float.Parse(array2[1]), float.Parse(array2[2]));
-					float num = float.Parse(array2[3]);
+					m_bubbleAddition.rectTransform.sizeDelta = new Vector2(float.Parse(array2[1], CultureInfo.InvariantCulture), float.Parse(array2[2], CultureInfo.InvariantCulture));
+					float num = float.Parse(array2[3], CultureInfo.InvariantCulture);
 					m_bubbleAddition.rectTransform.localScale = new Vector3(num, num, num);
 					LuaUITools.SetImageSprite(m_bubbleAddition, array2[0], t_facadeBean.t_atlas, false, false);
 				}
@@ -142,7 +143,7 @@ public class ChatText : ZUIListCellView
 			m_headIconAddition.gameObject.SetActive(true);
 			LuaUITools.SetImageSprite(m_headIconAddition, t_facadeBean2.t_icon, t_facadeBean2.t_atlas, false, false);
 		}
-		else
+		else if (m_headIconAddition != null)
 		{
 			m_headIconAddition.gameObject.SetActive(false);
 		}
@@ -250,7 +251,7 @@ public class ChatText : ZUIListCellView
 	public override void CacheComponents()
 	{
 		base.CacheComponents();
-		// Head icon and bubble nodes are looked up only for ChatWnd cells.
+		// Head icon and bubble nodes are looked up for ChatWnd cells; main-city cells cache only the bubble image.
 		if (!(bool)base.datas[2])
 		{
 			m_icon = getChild("imgTouxiang").GetComponent<ZUIImage>();
@@ -261,6 +262,10 @@ public class ChatText : ZUIListCellView
 			m_headIconAddition = getChild("imgTouxiang/fashion").GetComponent<ZUIImage>();
 			m_bubbleAddition.gameObject.SetActive(false);
 			m_headIconAddition.gameObject.SetActive(false);
+		}
+		else
+		{
+			m_imgqipao = getChild("imgqipao").GetComponent<ZUIImage>();
 		}
 		m_zhiwei = getChild("title/txtzhiwei").GetComponent<ZUIText>();
 		m_content = getChild("imgqipao/ZUIImageRichText").GetComponent<ZUIRichTextNew>();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Tower;
@@ -14,6 +15,7 @@ public class FriendChatText : ZUIListCellView
     /// 聊天内容
     /// </summary>
     private ZUIRichTextNew m_content;
+    private Color? m_defaultContentColor;
     /// <summary>
     /// 聊天者名字
     /// </summary>
@@ -103,6 +105,7 @@ public class FriendChatText : ZUIListCellView
         bool isPrivate = !(bool)datas[2];
         m_selectedRoleId = tmpMsg.m_chatData.senderId;
         m_content.supportRichText = tmpMsg.m_chatData.isRichText;
+        m_content.color = m_defaultContentColor.GetValueOrDefault(m_content.color);
 
         //任意的玩家点击发出去的消息
         bool isOwner = tmpMsg.m_chatData.senderId == CRole.GetInstance().GetRoleId();
@@ -130,11 +133,11 @@ public class FriendChatText : ZUIListCellView
                 // in 0–255. For example, "40+24+6+-3+255+128+0" gives padding {40,24,6,-3} and
                 // orange text.
                 string[] fashionSets = tmpFacade.t_qipao_padding.Split('+');
-                m_content.color = new Color(float.Parse(fashionSets[4]) / 255f, float.Parse(fashionSets[5]) / 255f, float.Parse(fashionSets[6]) / 255f);
-                m_bubblePadding[0] = float.Parse(fashionSets[0]);
-                m_bubblePadding[1] = float.Parse(fashionSets[1]);
-                m_bubblePadding[2] = float.Parse(fashionSets[2]);
-                m_bubblePadding[3] = float.Parse(fashionSets[3]);
+                m_content.color = new Color(float.Parse(fashionSets[4], CultureInfo.InvariantCulture) / 255f, float.Parse(fashionSets[5], CultureInfo.InvariantCulture) / 255f, float.Parse(fashionSets[6], CultureInfo.InvariantCulture) / 255f);
+                m_bubblePadding[0] = float.Parse(fashionSets[0], CultureInfo.InvariantCulture);
+                m_bubblePadding[1] = float.Parse(fashionSets[1], CultureInfo.InvariantCulture);
+                m_bubblePadding[2] = float.Parse(fashionSets[2], CultureInfo.InvariantCulture);
+                m_bubblePadding[3] = float.Parse(fashionSets[3], CultureInfo.InvariantCulture);
             }
             ChatExtend.GetInstance().SetBubbleIcon(m_imgqipao, tmpMsg.m_chatData.fashionType);
         }
@@ -254,6 +257,10 @@ public class FriendChatText : ZUIListCellView
         m_zhiwei = getChild("title/txtzhiwei").GetComponent<ZUIText>();
 
         m_content = getChild("imgqipao/ZUIImageRichText").GetComponent<ZUIRichTextNew>();
+        if (m_defaultContentColor == null)
+        {
+            m_defaultContentColor = m_content.color;
+        }
         m_name = getChild("title/texplayerID").GetComponent<ZUIText>();
         m_contentRect = m_content.GetComponent<RectTransform>();
 
@@ -286,6 +293,8 @@ public class FriendChatText : ZUIListCellView
     {
         base.ClearComponents();
         
+        // The pooled object goes back with the colour it had when this cell took it.
+        m_content.color = m_defaultContentColor.Value;
         m_name = null;
         m_icon = null;
     }

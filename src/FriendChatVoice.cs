@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -15,6 +16,7 @@ public class FriendChatVoice : ZUIListCellView
     /// 聊天内容
     /// </summary>
     private ZUIRichTextNew m_content;
+    private Color? m_defaultContentColor;
     /// <summary>
     /// 文本内容
     /// </summary>
@@ -115,6 +117,7 @@ public class FriendChatVoice : ZUIListCellView
         m_isReading = msg.m_isReading;
         m_FriendsWnd = datas[1] as FriendsWnd;
         string strContent = (string)datas[3];
+        m_content.color = m_defaultContentColor.GetValueOrDefault(m_content.color);
 
         //气泡位置
         LuaUITools.SetImageSprite(m_btnvoice, m_FriendsWnd.GetBubbleIcon(msg.m_chatData.fashionType), m_FriendsWnd.GetBubbleAtlasName(), false, false, false);
@@ -141,11 +144,11 @@ public class FriendChatVoice : ZUIListCellView
             if (tmpFacade != null && !string.IsNullOrEmpty(tmpFacade.t_qipao_padding))
             {
                 string[] fashionSets = tmpFacade.t_qipao_padding.Split('+');
-                m_content.color = new Color(float.Parse(fashionSets[4]) / 255f, float.Parse(fashionSets[5]) / 255f, float.Parse(fashionSets[6]) / 255f);
-                m_bubblePadding[0] = float.Parse(fashionSets[0]);
-                m_bubblePadding[1] = float.Parse(fashionSets[1]);
-                m_bubblePadding[2] = float.Parse(fashionSets[2]);
-                m_bubblePadding[3] = float.Parse(fashionSets[3]);
+                m_content.color = new Color(float.Parse(fashionSets[4], CultureInfo.InvariantCulture) / 255f, float.Parse(fashionSets[5], CultureInfo.InvariantCulture) / 255f, float.Parse(fashionSets[6], CultureInfo.InvariantCulture) / 255f);
+                m_bubblePadding[0] = float.Parse(fashionSets[0], CultureInfo.InvariantCulture);
+                m_bubblePadding[1] = float.Parse(fashionSets[1], CultureInfo.InvariantCulture);
+                m_bubblePadding[2] = float.Parse(fashionSets[2], CultureInfo.InvariantCulture);
+                m_bubblePadding[3] = float.Parse(fashionSets[3], CultureInfo.InvariantCulture);
             }
            
             ChatExtend.GetInstance().SetBubbleIcon(m_imgqipao, msg.m_chatData.fashionType);
@@ -390,6 +393,10 @@ public class FriendChatVoice : ZUIListCellView
         }
 
         m_content = getChild("imgqipao/txtwenben").GetComponent<ZUIRichTextNew>();
+        if (m_defaultContentColor == null)
+        {
+            m_defaultContentColor = m_content.color;
+        }
     }
 
 
@@ -405,6 +412,8 @@ public class FriendChatVoice : ZUIListCellView
     public override void ClearComponents()
     {
         base.ClearComponents();
+        // The pooled object goes back with the colour it had when this cell took it.
+        m_content.color = m_defaultContentColor.Value;
         m_content = null;
     }
 }

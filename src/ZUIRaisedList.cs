@@ -193,7 +193,7 @@ public class ZUIRaisedList : ZUIList
         if (!pool.doRecycle)
         {
             ZUIListAdapter data;
-            for (int i = 0, len = adapterList.Count; i < len; i++)
+            for (int i = 0; i < adapterList.Count; i++)
             {
                 data = adapterList[i];
                 if (data.willBeShown && data.willChangeShowState)
@@ -229,6 +229,8 @@ public class ZUIRaisedList : ZUIList
                         yield return null;
                     }
                 }
+                // Cells removed while this pass was waiting have been disposed.
+                if (data.prefab == null) continue;
                 data.setupView(childRoot);
                 _AdjustSizeAndSibling(adapterList.IndexOf(data));
             }
@@ -238,6 +240,10 @@ public class ZUIRaisedList : ZUIList
     //拖拽释放后
     protected void _OnDragEnd(GameObject go, PointerEventData evtData)
     {
+        if (adapterList.Count == 0)
+        {
+            return;
+        }
         int idx = _CaculCenterIdx();
         // _CaculCenterIdx returns 0 when no item has an instance, so the instance is checked
         // before tweening.

@@ -1,5 +1,6 @@
 using Data.Beans;
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Tower
@@ -45,11 +46,11 @@ namespace Tower
                 string[] posList = spawnerPos.Split(',');
                 if (posList != null && posList.Length == 3)
                 {
-                    this.m_targetPos.Set(float.Parse(posList[0])
-                        , float.Parse(posList[1]), float.Parse(posList[2]));
+                    this.m_targetPos.Set(float.Parse(posList[0], CultureInfo.InvariantCulture)
+                        , float.Parse(posList[1], CultureInfo.InvariantCulture), float.Parse(posList[2], CultureInfo.InvariantCulture));
 
-                    var vtrans = new Vector3(float.Parse(posList[0]),
-                        float.Parse(posList[1]), float.Parse(posList[2]));
+                    var vtrans = new Vector3(float.Parse(posList[0], CultureInfo.InvariantCulture),
+                        float.Parse(posList[1], CultureInfo.InvariantCulture), float.Parse(posList[2], CultureInfo.InvariantCulture));
                     var npcpos = vtrans;
                     CMapSetting.FixMapPos(ref npcpos);
                     // m_excursion points from the NPC toward where the role stands at
@@ -125,12 +126,13 @@ namespace Tower
                 //找完成物品NPC
                 if (m_targetMapId > 0)
                 {
-                    // Arrival is measured against the NPC point, but the walk goes to the offset
-                    // point, so the role stops beside the NPC rather than on it.
+                    // Arrival is measured against the NPC point. The walk goes to the offset point,
+                    // pulled inside the arrival distance, so the role stops beside the NPC rather
+                    // than on it.
                     if (CMap.GetInstance().GetMapID() != m_targetMapId ||
                         Vector3.Distance(m_targetPos, m_entity.GetPosition()) > m_npcDistance)
                     {
-                        this._MoveToPos(m_targetMapId, m_offSetFinishPos);
+                        this._MoveToPos(m_targetMapId, Vector3.MoveTowards(m_targetPos, m_offSetFinishPos, m_npcDistance * 0.8f));
                         return;
                     }
                 }
