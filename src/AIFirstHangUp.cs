@@ -305,7 +305,7 @@ public class AIFirstHangUp : CAIHangUp
         CAICtrParam param1 = StaticParam.RoleAICtrParam;
         param1.entity = m_entity;
         param1.aiType = type;
-        m_innerAI = (CAIBase)CClassCacheManager.New<T>(param1);
+        m_innerAI = CClassCacheManager.New<T>(param1);
         m_innerAI.Initialize(p);
         m_innerAI.Start();
     }

@@ -118,7 +118,7 @@ public class CAIDungeon:Tower.CAIBase
 		var param = Tower.StaticParam.RoleAICtrParam;
 		param.entity = m_entity;
 		param.aiType = type;
-		m_innerAI = (Tower.CAIBase)Tower.CClassCacheManager.New<T>(param);
+		m_innerAI = Tower.CClassCacheManager.New<T>(param);
 		
 		m_innerAI.Initialize(p);
 		m_innerAI.Start();

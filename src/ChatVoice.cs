@@ -418,7 +418,7 @@ public class ChatVoice:ZUIListCellView
 
             m_btnvoice = getChild("imgqipao/btnvoice").GetComponent<ZUIImage>();
             m_imgtishi = getChild("imgqipao/imgtishi").gameObject;
-            m_texmiaoshu = getChild("imgqipao/texmiaoshu").GetComponent<ZUIText>() as ZUIText;
+            m_texmiaoshu = getChild("imgqipao/texmiaoshu").GetComponent<ZUIText>();
             m_iconBg = getChild("imgtouxiang").GetComponent<ZUIImage>();
             m_contentSizeFitter = getChild("imgqipao/txtwenben").GetComponent<ZUIContentSizeFitter>();
             m_imgHintWith = m_imgtishi.GetComponent<RectTransform>().sizeDelta.x;

@@ -1421,8 +1421,7 @@ public class EntityToLuaTools
     /// <param name="name"></param>
     public static void OnGuildNameChange(int entid, string name)
     {
-        int entId = (int)entid;
-        CPlayer tempPlayer = CEntityManager.GetInstance().GetEntity(entId) as CPlayer;
+        CPlayer tempPlayer = CEntityManager.GetInstance().GetEntity(entid) as CPlayer;
         if (tempPlayer != null)
         {
             tempPlayer.SetGuildName(name);
@@ -1440,8 +1439,7 @@ public class EntityToLuaTools
     /// <param name="job"> 表GuildJob</param>
     public static void OnGuildJobChange(int entid, int job)
     {
-        int entId = (int)entid;
-        CPlayer tempPlayer = CEntityManager.GetInstance().GetEntity(entId) as CPlayer;
+        CPlayer tempPlayer = CEntityManager.GetInstance().GetEntity(entid) as CPlayer;
         if (tempPlayer != null)
         {
             tempPlayer.SetGuildJob(job);

@@ -170,7 +170,7 @@ public class ValkyrieBeauty : CAttacker
             return;
         }
 
-        t_skinBean data = ConfigBean.getBean<t_skinBean, int>((int)m_skinId);
+        t_skinBean data = ConfigBean.getBean<t_skinBean, int>(m_skinId);
         if (data != null)
         {
             ChangeModel(true, data.t_model);

@@ -235,7 +235,7 @@ public class WindowManager
         if (tWindow != null)
         {
             Debuger.Err("已经存在同样实例名字的窗口，返回旧的窗口:" + insName);
-            return (T)null;
+            return null;
         }
 
         GameObject goRes = null;
@@ -247,7 +247,7 @@ public class WindowManager
         if (goRes == null)
         {
             Debug.LogError(">>>不能找到窗口资源:" + resName);
-            return (T)null;
+            return null;
         }
         goRes = UnityEngine.Object.Instantiate<GameObject>(goRes);
         goRes.name = insName;
@@ -260,7 +260,7 @@ public class WindowManager
         // registered until removeRef.
         windows[insName] = window;
 
-        return (T)window;
+        return window;
     }
 
     /// <summary>
@@ -525,8 +525,8 @@ public class WindowManager
         // The result is relative to the screen centre, scaled by the width and height factors
         // blended by the match value. Example at 1920x1080 with match 1: the factor is 640 / 1080
         // ≈ 0.593, so the point (1920, 1080) becomes (569, 320).
-        pos.x = (pos.x - Screen.width * 0.5f) * ((1.0f - ((CanvasScaler)canvasScaler).matchWidthOrHeight) * mScaleFactorW + ((CanvasScaler)canvasScaler).matchWidthOrHeight * mScaleFactorH);
-        pos.y = (pos.y - Screen.height * 0.5f) * ((1.0f - ((CanvasScaler)canvasScaler).matchWidthOrHeight) * mScaleFactorW + ((CanvasScaler)canvasScaler).matchWidthOrHeight * mScaleFactorH);
+        pos.x = (pos.x - Screen.width * 0.5f) * ((1.0f - canvasScaler.matchWidthOrHeight) * mScaleFactorW + canvasScaler.matchWidthOrHeight * mScaleFactorH);
+        pos.y = (pos.y - Screen.height * 0.5f) * ((1.0f - canvasScaler.matchWidthOrHeight) * mScaleFactorW + canvasScaler.matchWidthOrHeight * mScaleFactorH);
         return pos;
     }
 
@@ -538,8 +538,8 @@ public class WindowManager
         calculateScaleFactor();
 
         // This is the exact inverse of ScreenToUIPoint and uses the same blended factor.
-        pos.x = pos.x / ((1.0f - ((CanvasScaler)canvasScaler).matchWidthOrHeight) * mScaleFactorW + ((CanvasScaler)canvasScaler).matchWidthOrHeight * mScaleFactorH) + Screen.width * 0.5f;
-        pos.y = pos.y / ((1.0f - ((CanvasScaler)canvasScaler).matchWidthOrHeight) * mScaleFactorW + ((CanvasScaler)canvasScaler).matchWidthOrHeight * mScaleFactorH) + Screen.height * 0.5f;
+        pos.x = pos.x / ((1.0f - canvasScaler.matchWidthOrHeight) * mScaleFactorW + canvasScaler.matchWidthOrHeight * mScaleFactorH) + Screen.width * 0.5f;
+        pos.y = pos.y / ((1.0f - canvasScaler.matchWidthOrHeight) * mScaleFactorW + canvasScaler.matchWidthOrHeight * mScaleFactorH) + Screen.height * 0.5f;
         return pos;
     }
 
@@ -562,8 +562,8 @@ public class WindowManager
 
         // Depth is dropped here, so a point behind the camera is not told apart from one in front.
         Vector2 tPos = camera.WorldToScreenPoint(wPos);
-        tPos.x = (tPos.x - Screen.width * 0.5f) * ((1.0f - ((CanvasScaler)canvasScaler).matchWidthOrHeight) * mScaleFactorW + ((CanvasScaler)canvasScaler).matchWidthOrHeight * mScaleFactorH);
-        tPos.y = (tPos.y - Screen.height * 0.5f) * ((1.0f - ((CanvasScaler)canvasScaler).matchWidthOrHeight) * mScaleFactorW + ((CanvasScaler)canvasScaler).matchWidthOrHeight * mScaleFactorH);
+        tPos.x = (tPos.x - Screen.width * 0.5f) * ((1.0f - canvasScaler.matchWidthOrHeight) * mScaleFactorW + canvasScaler.matchWidthOrHeight * mScaleFactorH);
+        tPos.y = (tPos.y - Screen.height * 0.5f) * ((1.0f - canvasScaler.matchWidthOrHeight) * mScaleFactorW + canvasScaler.matchWidthOrHeight * mScaleFactorH);
         return tPos;
     }
 }

@@ -38,7 +38,7 @@ public class YoumeTalkService : BaseBehaviour {
         if(_instance == null) {
             // The first call adds the component and makes this GameObject's name the SDK callback
             // target. Later calls return the cached instance unchanged.
-            _instance = ((GameObject)GameLauncher.Singleton.gameObject).GetOrAddComponent<YoumeTalkService>();
+            _instance = GameLauncher.Singleton.gameObject.GetOrAddComponent<YoumeTalkService>();
             YouMe.YouMeVoiceAPI.GetInstance().SetCallback(_instance.gameObject.name);
             _instance.m_roomId = string.Empty;
         }

@@ -54,7 +54,7 @@ public class ZUIRaisedList : ZUIList
         float itemOffset = GetIndexOffset(idx);
         float offsetEnd;
         float offsetScale;
-        if ((int)alignment == 0)
+        if (alignment == Alignment.LeftOrTop)
         {
             offsetEnd = 1;
             offsetScale = -1;

@@ -65,7 +65,7 @@ namespace Tower
 			var param = StaticParam.RoleAICtrParam;
 			param.entity = m_entity;
 			param.aiType = type;
-			m_innerAI = (CAIBase)CClassCacheManager.New<T>(param);
+			m_innerAI = CClassCacheManager.New<T>(param);
 
 			m_innerAI.Initialize(p);
 			m_innerAI.Start();

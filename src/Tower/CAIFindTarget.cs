@@ -223,7 +223,7 @@ namespace Tower
             CAICtrParam param1 = StaticParam.RoleAICtrParam;
             param1.entity = m_entity;
             param1.aiType = type;
-            m_innerAI = (CAIBase)CClassCacheManager.New<T>(param1);
+            m_innerAI = CClassCacheManager.New<T>(param1);
             m_innerAI.Initialize(p);
             m_innerAI.Start();
         }

@@ -101,7 +101,7 @@ namespace Tower
 			CAICtrParam param = StaticParam.RoleAICtrParam;
 			param.entity = m_entity;
 			param.aiType = type;
-			m_innerAI = (CAIBase)CClassCacheManager.New<T>(param);
+			m_innerAI = CClassCacheManager.New<T>(param);
 			m_innerAI.Initialize(p);
 			
 			m_innerAI.Start();

@@ -208,7 +208,7 @@ namespace Tower
             for (int i = 0, c = skillList.Count; i < c; ++i)
             {
                 string[] info = skillList[i].Split('+');
-                SkillInfo si = (SkillInfo)CClassCacheManager.New<SkillInfo>(null);
+                SkillInfo si = CClassCacheManager.New<SkillInfo>(null);
                 si.id = skillList[i];
                 si.type = int.Parse(info[0]);
                 si.skill = m_role.GetSkillMgr().GetSkill(skillList[i]);

@@ -115,7 +115,7 @@ namespace Tower
             CGoods goods = entity as CGoods;
             if (goods != null && goods.IsBelongTo(role.GetRoleId()))
             {
-                if (!roleBagFull || m_awaysPickItems.Contains(((CGoods)goods).GetTemplateID<int>()))
+                if (!roleBagFull || m_awaysPickItems.Contains(goods.GetTemplateID<int>()))
                 {
                     if (!m_isAutoPick || m_awaysPickItems.Contains(goods.GetTemplateID<int>()))
                     {

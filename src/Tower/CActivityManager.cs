@@ -230,7 +230,7 @@ namespace Tower
             int _count = m_activityList.Count;
             for (int i = 0; i < _count; i++)
             {
-                CActivity _activity = (CActivity)(m_activityList[i]);
+                CActivity _activity = m_activityList[i];
                 if (_activity.GetActivityType() == _type)
                 {
                     return _activity;

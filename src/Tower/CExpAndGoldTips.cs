@@ -265,7 +265,7 @@ namespace Tower
             {
                 // Until the pool is full, each notice gets a fresh clone parented beside the
                 // template.
-                clone = Instantiate(m_img.gameObject) as GameObject;
+                clone = Instantiate(m_img.gameObject);
                 m_cloneList[m_total] = clone;
                 clone.transform.SetParent(m_img.parent, false);
                 clone.transform.localScale = Vector3.one;

@@ -118,7 +118,7 @@ namespace Tower
             }
             else
             {
-                clone = Instantiate(m_img.gameObject) as GameObject;
+                clone = Instantiate(m_img.gameObject);
                 m_cloneList[m_total] = clone;
                 clone.transform.SetParent(m_img.parent, false);
                 clone.transform.localScale = Vector3.zero;

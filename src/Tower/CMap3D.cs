@@ -38,7 +38,7 @@ namespace Tower
 
             // Fallback resource name, used when the map has no config.
             string resName = "map3d scene";
-            Data.Beans.t_mapBean mapbean = ConfigBean.getBean<Data.Beans.t_mapBean, int>(m_mapId) as Data.Beans.t_mapBean;
+            Data.Beans.t_mapBean mapbean = ConfigBean.getBean<Data.Beans.t_mapBean, int>(m_mapId);
             if (mapbean != null) { resName = mapbean.t_scene; }
             Resource.Singleton.Request(resName, this._OnMapLoaded, this._LoadMapChecker, p);
         }
@@ -71,7 +71,7 @@ namespace Tower
                 m_mapObj = Resource.Singleton.GetLoadedObj(resName, null, typeof(GameObject)) as GameObject;
             }
 
-            Data.Beans.t_mapBean mapbean = ConfigBean.getBean<Data.Beans.t_mapBean, int>(m_mapId) as Data.Beans.t_mapBean;
+            Data.Beans.t_mapBean mapbean = ConfigBean.getBean<Data.Beans.t_mapBean, int>(m_mapId);
             SceneHolder.ResetCurrentScene(mapbean != null ? mapbean.t_scene_tag : string.Empty);
 
             // Applies the role's current position again once the scene is in place.

@@ -1853,7 +1853,7 @@ namespace Tower
                         m_skillEftList.Add(effect.t_resource);
                         ResManager.Singleton.Request(effect.t_resource, (res) =>
                         {
-                            UnityEngine.Object obj = SingletonTemplate<Resource>.Singleton.GetLoadedObj(res, res) as UnityEngine.Object;
+                            UnityEngine.Object obj = SingletonTemplate<Resource>.Singleton.GetLoadedObj(res, res);
                             ResManager.Singleton.AddConstRes(res);
                             ResManager.Singleton.ReturnObj(res);
                             ResManager.Singleton.RecycleObj(obj);

@@ -176,7 +176,7 @@ namespace Tower
                     if (tmpObj == null)
                     {
                         OneParam p = CClassCacheManager.New<OneParam>();
-                        p.value = (int)0;
+                        p.value = 0;
                         Global.g_eventDispatcher.DispatchEvent(EEventID.InputUp, p);
                         CClassCacheManager.Delete(p);
                     }

@@ -57,7 +57,7 @@ namespace Tower
             // For example, old 1000 and server 1250 give m_changeFightPower 250 and m_fightPower
             // 1000.
             float fightPower = Tower.CRole.GetInstance().GetPropertyWithType(CDefender.EPropertyType.FIGHTPOWER);
-            ((CDefender)Tower.CRole.GetInstance()).ChangeProperty(CDefender.EPropertyType.FIGHTPOWER, CDefender.EPropertyFlag.BASE, res.fightPower - fightPower);
+            Tower.CRole.GetInstance().ChangeProperty(CDefender.EPropertyType.FIGHTPOWER, CDefender.EPropertyFlag.BASE, res.fightPower - fightPower);
             // OpenFihtPowerParam is a shared static object, so every field the window reads is
             // rewritten on each call.
             StaticParam.OpenFihtPowerParam.m_wndPath = "Common/FightPowerTipsWnd";

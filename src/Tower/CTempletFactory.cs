@@ -60,7 +60,7 @@ namespace Tower
             switch (eType)
             {
                 case ETempletType.PLAYER:
-                    pEntity = CClassCacheManager.New<CPlayer>() as CEntity;
+                    pEntity = CClassCacheManager.New<CPlayer>();
                     break;
                 case ETempletType.ROLE:
                     // ROLE is the single main character, not a pooled object.
@@ -70,36 +70,36 @@ namespace Tower
                 case ETempletType.ITEM:
                     break;
                 case ETempletType.MONSTER:
-                    pEntity = CClassCacheManager.New<CMonster>() as CEntity;
+                    pEntity = CClassCacheManager.New<CMonster>();
                     break;
                 case ETempletType.EQUIP:
                     break;
                 case ETempletType.TransforGate:
-                    pEntity = CClassCacheManager.New<CTransforGate>() as CEntity;
+                    pEntity = CClassCacheManager.New<CTransforGate>();
                     break;
                 case ETempletType.PET:
-                    pEntity = CClassCacheManager.New<CPet>() as CEntity;
+                    pEntity = CClassCacheManager.New<CPet>();
                     break;
                 case ETempletType.NPC:
-                    pEntity = CClassCacheManager.New<CNPC>() as CEntity;
+                    pEntity = CClassCacheManager.New<CNPC>();
                     break;
                 case ETempletType.Escort:
-                    pEntity = CClassCacheManager.New<CEscort>() as CEntity;
+                    pEntity = CClassCacheManager.New<CEscort>();
                     break;
                 case ETempletType.Collection:
-                    pEntity = CClassCacheManager.New<CCollection>() as CEntity;
+                    pEntity = CClassCacheManager.New<CCollection>();
                     break;
                 case ETempletType.Good:
-                    pEntity = CClassCacheManager.New<CGoods>() as CEntity;
+                    pEntity = CClassCacheManager.New<CGoods>();
                     break;
                 case ETempletType.Statue:
-                    pEntity = CClassCacheManager.New<CStatue>() as CEntity;
+                    pEntity = CClassCacheManager.New<CStatue>();
                     break;
                 case ETempletType.FlyBoard:
-                    pEntity = CClassCacheManager.New<CFlyBoard>() as CEntity;
+                    pEntity = CClassCacheManager.New<CFlyBoard>();
                     break;
                 case ETempletType.Valkyrie:
-                    pEntity = CClassCacheManager.New<ValkyrieBeauty>() as CEntity;
+                    pEntity = CClassCacheManager.New<ValkyrieBeauty>();
                     break;
                 default:
                     break;

@@ -103,7 +103,7 @@ namespace Tower
                 if (CRole.GetInstance().GetState() == EEntityState.Transfor) return;
                 if (CRole.GetInstance().GetState() != EEntityState.Idle) return;
 
-                t_transfor_gateBean transfor_gate = ConfigBean.getBean<t_transfor_gateBean, int>((int)GetTemplateID<int>());
+                t_transfor_gateBean transfor_gate = ConfigBean.getBean<t_transfor_gateBean, int>(GetTemplateID<int>());
                 t_mapBean map = ConfigBean.getBean<t_mapBean, int>(transfor_gate.t_next);
 
                 if (EntityToLuaTools.GetRoleLevel() < map.t_map_level)

@@ -156,7 +156,7 @@ namespace Tower
         public override bool InitActivity()
         {
             // The true event is sent before the bean check. ActivityOver sends the matching false.
-            BoolParam useSkillParam = StaticParam.PlayerUseSkillParam as BoolParam;
+            BoolParam useSkillParam = StaticParam.PlayerUseSkillParam;
             useSkillParam.value = true;
             m_entity.GetEventDispatcher().DispatchEvent(EEventID.PlayerUseSkill, useSkillParam);
 
@@ -716,7 +716,7 @@ namespace Tower
                 CEntityDisplaySetting.GetInstance().RemoveSkillEffect(m_entity, m_skillID);
             }
 
-            BoolParam param = StaticParam.PlayerUseSkillParam as BoolParam;
+            BoolParam param = StaticParam.PlayerUseSkillParam;
             param.value = false;
             m_entity.GetEventDispatcher().DispatchEvent(EEventID.PlayerUseSkill, param);
 

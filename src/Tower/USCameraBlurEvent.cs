@@ -61,8 +61,8 @@ namespace Tower
 
 
                 bo.blurSize = nowBlurSize;
-                bo.downsample = (int)Mathf.RoundToInt(nowDownsample);
-                bo.blurIterations = (int)Mathf.RoundToInt(nowBlurIterations);
+                bo.downsample = Mathf.RoundToInt(nowDownsample);
+                bo.blurIterations = Mathf.RoundToInt(nowBlurIterations);
             }
         }
 
