@@ -26,7 +26,7 @@ namespace Tower
             m_skillHalfId = m_skillId.Split('+')[0];
 
             m_breakSkillList.Clear();
-            m_skillTriggerMgr = new CSkillTriggerMgr();
+            m_skillTriggerMgr.Destory();
             m_skillTriggerMgr.SetAttacker(m_attacker);
             m_skillBean = ConfigBean.getBean<t_skillBean, string>(m_skillId);
 
