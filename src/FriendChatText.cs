@@ -15,7 +15,7 @@ public class FriendChatText : ZUIListCellView
     /// 聊天内容
     /// </summary>
     private ZUIRichTextNew m_content;
-    private Color? m_defaultContentColor;
+    private Color m_defaultContentColor;
     /// <summary>
     /// 聊天者名字
     /// </summary>
@@ -105,7 +105,6 @@ public class FriendChatText : ZUIListCellView
         bool isPrivate = !(bool)datas[2];
         m_selectedRoleId = tmpMsg.m_chatData.senderId;
         m_content.supportRichText = tmpMsg.m_chatData.isRichText;
-        m_content.color = m_defaultContentColor.GetValueOrDefault(m_content.color);
 
         //任意的玩家点击发出去的消息
         bool isOwner = tmpMsg.m_chatData.senderId == CRole.GetInstance().GetRoleId();
@@ -257,10 +256,8 @@ public class FriendChatText : ZUIListCellView
         m_zhiwei = getChild("title/txtzhiwei").GetComponent<ZUIText>();
 
         m_content = getChild("imgqipao/ZUIImageRichText").GetComponent<ZUIRichTextNew>();
-        if (m_defaultContentColor == null)
-        {
-            m_defaultContentColor = m_content.color;
-        }
+        // The colour the pooled object has when this cell takes it, given back in ClearComponents.
+        m_defaultContentColor = m_content.color;
         m_name = getChild("title/texplayerID").GetComponent<ZUIText>();
         m_contentRect = m_content.GetComponent<RectTransform>();
 
@@ -293,8 +290,7 @@ public class FriendChatText : ZUIListCellView
     {
         base.ClearComponents();
         
-        // The pooled object goes back with the colour it had when this cell took it.
-        m_content.color = m_defaultContentColor.Value;
+        m_content.color = m_defaultContentColor;
         m_name = null;
         m_icon = null;
     }

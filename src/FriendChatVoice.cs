@@ -16,7 +16,7 @@ public class FriendChatVoice : ZUIListCellView
     /// 聊天内容
     /// </summary>
     private ZUIRichTextNew m_content;
-    private Color? m_defaultContentColor;
+    private Color m_defaultContentColor;
     /// <summary>
     /// 文本内容
     /// </summary>
@@ -117,7 +117,6 @@ public class FriendChatVoice : ZUIListCellView
         m_isReading = msg.m_isReading;
         m_FriendsWnd = datas[1] as FriendsWnd;
         string strContent = (string)datas[3];
-        m_content.color = m_defaultContentColor.GetValueOrDefault(m_content.color);
 
         //气泡位置
         LuaUITools.SetImageSprite(m_btnvoice, m_FriendsWnd.GetBubbleIcon(msg.m_chatData.fashionType), m_FriendsWnd.GetBubbleAtlasName(), false, false, false);
@@ -393,10 +392,8 @@ public class FriendChatVoice : ZUIListCellView
         }
 
         m_content = getChild("imgqipao/txtwenben").GetComponent<ZUIRichTextNew>();
-        if (m_defaultContentColor == null)
-        {
-            m_defaultContentColor = m_content.color;
-        }
+        // The colour the pooled object has when this cell takes it, given back in ClearComponents.
+        m_defaultContentColor = m_content.color;
     }
 
 
@@ -412,8 +409,7 @@ public class FriendChatVoice : ZUIListCellView
     public override void ClearComponents()
     {
         base.ClearComponents();
-        // The pooled object goes back with the colour it had when this cell took it.
-        m_content.color = m_defaultContentColor.Value;
+        m_content.color = m_defaultContentColor;
         m_content = null;
     }
 }
