@@ -75,13 +75,7 @@ public class ZUITweenQueue : MonoBehaviour
 
     public void Begin()
     {
-        if (started)
-        {
-            TweenQueue[index].OnComplete -= TweenNext;
-            TweenQueue[index].Reset();
-        }
-        didTimes = 0;
-        RepeatQueue();
+        BeginWith(0);
     }
 
     public void Reset()
