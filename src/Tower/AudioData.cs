@@ -17,5 +17,10 @@ namespace Tower
 		public AudioSource m_source;
 
 		public Action callback;
+
+		/// <summary>
+		/// The pending auto-stop timer of an effect or clip. Pause removes it.
+		/// </summary>
+		public ulong m_timerId;
 	}
 }

@@ -225,8 +225,8 @@ namespace Tower
 					audioData.m_source.Play();
 					audioData.callback = callback;
 					// The clip stops itself 0.1 s after its length, which runs the callback and
-					// returns the source. A paused entry is skipped.
-					CTimerManager.GetInstance().AddDelay(audioClip.length + 0.1f, this, delegate(IParam ip)
+					// returns the source. Pause removes the timer and Play sets a new one.
+					ad.m_timerId = CTimerManager.GetInstance().AddDelay(audioClip.length + 0.1f, this, delegate(IParam ip)
 					{
 						if (this.m_sndPlayingMap.ContainsKey(id) && ad.m_playing)
 						{
@@ -292,7 +292,7 @@ namespace Tower
 			}
 			source.Play();
 			ad.m_playing = true;
-			CTimerManager.GetInstance().AddDelay(clip.length + 0.1f, this, delegate(IParam ip)
+			ad.m_timerId = CTimerManager.GetInstance().AddDelay(clip.length + 0.1f, this, delegate(IParam ip)
 			{
 				if (this.m_sndPlayingMap.ContainsKey(id) && ad.m_playing)
 				{
@@ -303,8 +303,8 @@ namespace Tower
 		}
 
 		/// <summary>
-		/// Resumes a paused entry. For an effect, the auto-stop timer is set for the time that
-		/// remains; for example, a 3 s clip paused at 1 s stops after 2.1 s.
+		/// Resumes a paused entry. For an effect or a clip, the auto-stop timer is set for the time
+		/// that remains; for example, a 3 s clip paused at 1 s stops after 2.1 s.
 		/// </summary>
 		public void Play(int id)
 		{
@@ -327,13 +327,6 @@ namespace Tower
 				{
 					audioData.m_source.volume = this.m_tmpVolume;
 				}
-				CTimerManager.GetInstance().AddDelay(audioData.m_source.clip.length - audioData.m_source.time + 0.1f, this, delegate(IParam ip)
-				{
-					if (this.m_sndPlayingMap.ContainsKey(id) && audioData.m_playing)
-					{
-						this.Stop(id);
-					}
-				}, null);
 			}
 			else if (audioData.m_sndType == SndTypeMusic.SndTypeMusic)
 			{
@@ -348,6 +341,16 @@ namespace Tower
 			}
 			else if (audioData.m_sndType == SndTypeMusic.SndTypeOther)
 			{
+			}
+			if (audioData.m_sndType == SndTypeMusic.SndTypeEffect || audioData.m_sndType == SndTypeMusic.SndTypeOther)
+			{
+				audioData.m_timerId = CTimerManager.GetInstance().AddDelay(audioData.m_source.clip.length - audioData.m_source.time + 0.1f, this, delegate(IParam ip)
+				{
+					if (this.m_sndPlayingMap.ContainsKey(id) && audioData.m_playing)
+					{
+						this.Stop(id);
+					}
+				}, null);
 			}
 			audioData.m_playing = true;
 			audioData.m_source.Play();
@@ -464,7 +467,8 @@ namespace Tower
 		{
 			if (this.m_sndPlayingMap.ContainsKey(id))
 			{
-				// Clearing m_playing makes the pending auto-stop timer skip this entry.
+				// The pending auto-stop timer goes; Play sets one for the time that remains.
+				CTimerManager.GetInstance().RemoveId(this.m_sndPlayingMap[id].m_timerId, false);
 				this.m_sndPlayingMap[id].m_playing = false;
 				this.m_sndPlayingMap[id].m_source.Pause();
 			}
@@ -482,6 +486,8 @@ namespace Tower
 				audioSource = new GameObject("snd_obj").AddComponent<AudioSource>();
 			}
 			audioSource.playOnAwake = false;
+			// A pooled source may come from ambient sound, which made it 3D.
+			audioSource.spatialBlend = 0f;
 			if (pos != null)
 			{
 				audioSource.transform.position = pos.Value;

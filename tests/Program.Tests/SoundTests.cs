@@ -118,7 +118,44 @@ public class SoundTests
                 CMap.GetInstance().UnLoad();
             }
             Assert.False(bgm.isPlaying || ambient.isPlaying);
+
+            // Effects played next take the two sources back from the pool, as plain 2D sources.
+            CAudioManager.GetInstance().PlayEffect("snd_ui_click");
+            CAudioManager.GetInstance().PlayEffect("snd_ui_click");
+            Frames(0.1f);
+            Assert.Equal(new[] { 0f, 0f }, UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(s => s.gameObject.activeSelf).Select(s => s.spatialBlend));
         }));
+    }
+
+    // A sound paused and played again plays what was left of it and then stops: an effect resumed
+    // before its end was due, and a clip paused past it.
+    [Fact]
+    public void APausedSoundPlayedAgainPlaysWhatWasLeftAndThenStops()
+    {
+        InRun(() =>
+        {
+            CAudioManager audio = CAudioManager.GetInstance();
+            // 1 s long.
+            int effect = audio.PlayEffect("snd_story_1001");
+            Run(0.4f);
+            audio.Pause(effect);
+            Run(0.2f);
+            audio.Play(effect);
+            Run(0.6f);
+            Assert.True(audio.IsPlaying(effect));
+            Run(0.3f);
+            Assert.False(audio.IsPlaying(effect));
+
+            bool over = false;
+            int clip = audio.PlayClip(AudioClip.Create("voice", 8000, 1, 8000, false, false), () => over = true);
+            Run(0.5f);
+            audio.Pause(clip);
+            Run(1f);
+            audio.Play(clip);
+            Run(0.7f);
+            Assert.True(over);
+            Assert.False(audio.IsPlaying(clip));
+        });
     }
 
     [Fact]
