@@ -160,7 +160,7 @@ public class AIFirstHangUp : CAIHangUp
                 {
                     return false;
                 }
-                if (firstSelectArr[typeGoods] < 0)
+                if (firstArr[typeGoods] < 0)
                 {
                     return false;
                 }
@@ -221,7 +221,7 @@ public class AIFirstHangUp : CAIHangUp
 
             if (npc is CMonster)
             {
-                if (firstSelectArr[typeMonster] < 0)
+                if (firstArr[typeMonster] < 0)
                 {
                     return false;
                 }
@@ -246,7 +246,7 @@ public class AIFirstHangUp : CAIHangUp
             }
             else if (npc is CPlayer)
             {
-                if (firstSelectArr[typePlayer] < 0)
+                if (firstArr[typePlayer] < 0)
                 {
                     return false;
                 }
@@ -270,7 +270,7 @@ public class AIFirstHangUp : CAIHangUp
         }
         else if (col != null)
         {
-            if (firstSelectArr[typeCollection] < 0)
+            if (firstArr[typeCollection] < 0)
             {
                 return false;
             }

@@ -72,8 +72,9 @@ namespace Tower
 				!m_entity.GetActivityCmdMgr().IsEmpty()){
 				return;
 			}
+			// Within 1 unit of the spot counts as there, the distance at which CAIMove ends a move.
 			if (CMap.GetInstance().GetMapID() != mapId ||
-				(m_pos - m_entity.GetPosition()).magnitude > 0){
+				(m_pos - m_entity.GetPosition()).magnitude >= 1){
 				// With an empty position string, reaching the right map is enough and the item is
 				// used where the role stands.
 				if ((CMap.GetInstance().GetMapID() == mapId) && m_strPos == string.Empty){

@@ -485,4 +485,40 @@ public class AiTests
             Assert.Equal(401, Target);
         });
     }
+
+    // Goods ranked below zero: a drop alone in view is not taken.
+    [Fact]
+    public void TheFirstHangUpLeavesAKindItsMapRanksBelowZero()
+    {
+        InWorld(() =>
+        {
+            Map(9111, "10+800+0+2+3+-1");
+            Enter(9111, Start, new Payload().Empty(4).Goods((401, new Vector3(22, 0, 20), "100001")).Empty(6));
+            HangUp();
+            Assert.IsType<AIFirstHangUp>(Top);
+            Assert.Equal(-1, Target);
+        });
+    }
+
+    // Lua's order to use an item at a spot on this map: the role walks there and uses it once near.
+    [Fact]
+    public void TheRoleWalksToTheSpotGivenAndUsesTheItemThere()
+    {
+        InWorld(() => WithMainLua("", lua => OnServer(main =>
+        {
+            Enter(1001, Start);
+            var spot = new Vector3(26, 0, 20);
+            var p = new CAIGoToMapUseItemParam { evtId = EEventID.GoToMapUseItem, mapId = 1001, pos = spot, strPos = "26,0,20", itemId = 31001, itemNum = 1 };
+            Global.g_eventDispatcher.DispatchEvent(EEventID.GoToMapUseItem, p);
+            Run(4, () => Top == null);
+
+            Assert.Null(Top);
+            Assert.InRange(Vector3.Distance(Role.GetPosition(), spot), 0, 1);
+            // The moves' requests come first.
+            var (id, payload) = NextRequest(main);
+            while (id != (int)Message.ReqUseItem.MsgID.eMsgID) (id, payload) = NextRequest(main);
+            Message.ReqUseItem use = MessageTools.deserialize<Message.ReqUseItem>(payload, payload.Length);
+            Assert.Equal((31001, 1), (use.itemId, use.num));
+        })));
+    }
 }
