@@ -23,8 +23,8 @@ public class DelayOperate : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs on every enable and adds new Delay components each time. Entries with spawnDelay of
-    /// zero or less are skipped, so recycleDelay alone does nothing here.
+    /// Runs on every enable and adds new Delay components each time. Entries with neither delay
+    /// above zero are skipped.
     /// </summary>
     void OnEnable()
     {
@@ -37,7 +37,7 @@ public class DelayOperate : MonoBehaviour
 
         foreach (Operate operate in OperateArr)
         {
-            if (operate.spawnDelay > 0 && operate.obj != null)
+            if ((operate.spawnDelay > 0 || operate.recycleDelay > 0) && operate.obj != null)
             {
                 Delay delay = delayObj.AddComponent<Delay>();
                 delay.obj = operate.obj;

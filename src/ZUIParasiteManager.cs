@@ -55,16 +55,16 @@ public class ZUIParasiteManager : MonoBehaviour {
                 continue;
             }
 
-            // Once the host is inactive, the parasite stops being tracked and is destroyed only if
-            // KillWhenDeActive is set.
+            // Once the host is inactive, a parasite with KillWhenDeActive is destroyed and no longer
+            // tracked. Any other one stays tracked, so it follows the host below and goes with it.
             if (!one.Parasitifer.activeInHierarchy)
             {
                 if (one.KillWhenDeActive)
                 {
                     Destroy(one.Parasite);
+                    parasiteList.RemoveAt(i);
+                    continue;
                 }
-                parasiteList.RemoveAt(i);
-                continue;
             }
 
             if (one.RelyActive)

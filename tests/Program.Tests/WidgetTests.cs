@@ -333,4 +333,41 @@ public class WidgetTests
         Assert.Equal(new[] { true, false }, States(boxes));
         Assert.DoesNotContain(true, changes);
     });
+
+    // ---- effects ----
+
+    // An effect's part with only a recycle delay shows at once and hides once the delay is over.
+    [Fact]
+    public void APartWithOnlyARecycleDelayHidesOnceItIsOver() => InScene(() =>
+    {
+        var effect = new GameObject("effect");
+        effect.SetActive(false);
+        var part = new GameObject("flash");
+        effect.AddComponent<DelayOperate>().OperateArr = new[] { new DelayOperate.Operate { recycleDelay = 0.5f, obj = part } };
+        effect.SetActive(true);
+        Frames(10);
+        Assert.True(part.activeSelf);
+        Frames(10);
+        Assert.False(part.activeSelf);
+    });
+
+    // A parasite hides while its host is hidden, shows with it again and is destroyed with it.
+    [Fact]
+    public void AParasiteFollowsItsHostsActiveStateAndGoesWithIt() => InScene(() =>
+    {
+        var host = new GameObject("host");
+        var parasite = new GameObject("parasite");
+        var link = parasite.AddComponent<ZUIParasite>();
+        link.Parasite = parasite;
+        link.Parasitifer = host;
+        host.SetActive(false);
+        Frames(1);
+        Assert.False(parasite.activeSelf);
+        host.SetActive(true);
+        Frames(1);
+        Assert.True(parasite.activeSelf);
+        UnityEngine.Object.Destroy(host);
+        Frames(2);
+        Assert.True(parasite == null);
+    });
 }
