@@ -206,7 +206,7 @@ public class ChatExtend
         }
         if (m_headfashion.ContainsKey(type))
         {
-            image.gameObject.SetActive(false);
+            image.gameObject.SetActive(true);
             LuaUITools.SetImageSprite(image, m_headfashion[type], m_chatBubbleAtlasName, false, false, false);
         }
         else

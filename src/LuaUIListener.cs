@@ -1032,8 +1032,8 @@ public class LuaUIListener
     #region Tween
 
     /// <summary>
-    /// Keyed by the tween's GameObject, so two ZUITween components on one object share a single
-    /// slot. The later call queues the earlier function.
+    /// Keyed by the tween component, so each ZUITween on an object keeps its own function. A later
+    /// call for the same tween queues the earlier function.
     /// </summary>
     public static void SetTweenFinishCallBack(ZUITween tween, LuaFunction func, object param)
     {
@@ -1041,7 +1041,7 @@ public class LuaUIListener
         removeFrame = Time.frameCount;
 
         if (tween == null) return;
-        int id = tween.gameObject.GetInstanceID();
+        int id = tween.GetInstanceID();
         if (tweenMap.ContainsKey(id))
         {
             disposeList.Add(tweenMap[id]);

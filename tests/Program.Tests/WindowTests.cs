@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using Data.Beans;
 using Data.Containers;
 using LuaInterface;
 using Message;
@@ -17,10 +18,11 @@ public class WindowTests
 {
     static readonly FieldInfo s_windowManager = typeof(WindowManager).GetField("mSingleton", BindingFlags.NonPublic | BindingFlags.Static);
     static readonly FieldInfo s_resManager = typeof(ResManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+    static readonly FieldInfo s_chatExtend = typeof(ChatExtend).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
 
     // A run with a fresh UI root and resource manager (the frame loop's reset destroys the objects
-    // they hold).
-    static void InRun(Action test) => World.InRun(test, s_windowManager, s_resManager);
+    // they hold), and a ChatExtend that reads the tables as they are in the run.
+    static void InRun(Action test) => World.InRun(test, s_windowManager, s_resManager, s_chatExtend);
 
     static Transform Layer(UILayer layer) => GameObject.Find("[GlobalUI_Root]/GlobalCanavs/" + layer).transform;
 
@@ -197,13 +199,16 @@ public class WindowTests
                 // The recommended roles, three at most, a row each; a row's add asks for that role,
                 // refresh asks again and counts down (a click before it is over asks nothing), and
                 // add all asks for every row, then for new recommendations.
+                // 甲 wears head frame 9001 (t_facade).
+                AddRow(GameDataManager.Instance.t_facadeContainer, 9001, new t_facadeBean { t_facade_id = 9001, t_atlas = "ui_sgp_ty", t_icon = "frame_9001" });
                 var recommends = new ResFriendsRecommended();
-                foreach (var (id, roleName) in new[] { ("200001", "路人"), ("200002", "过客"), ("100002", "甲"), ("100003", "乙") })
-                    recommends.recommends.Add(new FriendData { roleId = id, roleName = roleName, onlineState = 1, profession = 1, level = 1, offlineTime = "0", photoFram = -1 });
+                foreach (var (id, roleName, frame) in new[] { ("200001", "路人", -1), ("200002", "过客", -1), ("100002", "甲", 9001), ("100003", "乙", -1) })
+                    recommends.recommends.Add(new FriendData { roleId = id, roleName = roleName, onlineState = 1, profession = 1, level = 1, offlineTime = "0", photoFram = frame });
                 Receive(EEventID.ResFriendsRecommended, recommends);
                 Transform Row(int i) => add.transform.Find("WindowContent/tianjia/imglistDT/imgrecommendDT" + i);
                 Assert.Equal(new[] { "路人", "过客", "甲" }, Enumerable.Range(1, 7).Select(Row).Where(r => r.gameObject.activeSelf)
                     .Select(r => r.Find("txtplayerName").GetComponent<ZUIText>().text));
+                Assert.Equal(new[] { false, false, true }, Enumerable.Range(1, 3).Select(i => Row(i).Find("imgplayerTouXiangDT/fashion").gameObject.activeSelf));
                 Click(Row(1).Find("btnadd1"));
                 Assert.Equal("200001", Request<ReqApplyAddFriend>(server, 1242102).roleID);
                 Click(add.transform.Find("WindowContent/middle/btn1"));
@@ -323,6 +328,16 @@ public class WindowTests
             LuaUIListener.SetListener(null, ZUIEventType.Click, null, null);
             Assert.True(LuaUIListener.InvokeEvent(button, ZUIEventType.Click));
             Assert.Equal(new object[] { 1.0, 1.0 }, count.Call());
+
+            // Two tweens on one control keep a finish function each.
+            ZUITween fade = button.AddComponent<ZUITweenAlpha>(), grow = button.AddComponent<ZUITweenScale>();
+            LuaUIListener.SetTweenFinishCallBack(fade, (LuaFunction)make.Call()[0], null);
+            LuaUIListener.SetTweenFinishCallBack(grow, (LuaFunction)make.Call()[0], null);
+            FrameLoop.Step(0.05f);
+            LuaUIListener.SetListener(null, ZUIEventType.Click, null, null);
+            fade.OnComplete();
+            grow.OnComplete();
+            Assert.Equal(new object[] { 3.0, 3.0 }, count.Call());
         }));
     }
 }
