@@ -300,15 +300,14 @@ namespace selrotor
             if (extraList != null)
                 tList.AddRange(extraList);
 
-            // j counts the entries that reach the JSON and also numbers the PlayerPrefs keys. A
-            // skipped entry therefore does not advance j, and its key is read again by the next
-            // entry.
+            // j counts the entries that reach the JSON. The PlayerPrefs keys are numbered by the
+            // entry's place in the list, so a skipped entry keeps its own key.
             int j = 0;
             List<int> notOperaireList = new List<int>();
             foreach (var t in tList)
             {
                 int day = t.t_day;
-                string key = "dayNotify_" + j;
+                string key = "dayNotify_" + tList.IndexOf(t);
                 string notifyTimeStr = PlayerPrefs.GetString(key, string.Empty);
                 // A stored time is reused only when one exists, t_is_const is not negative and
                 // t_day is not -1. Every other entry gets a freshly computed time.

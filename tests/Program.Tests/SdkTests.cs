@@ -180,6 +180,31 @@ public class SdkTests
         }
     }
 
+    // SelroTor's notifications: each entry counts down from the time stored under its own key, so
+    // one whose time has passed is left out alone.
+    [Fact]
+    public void ANotificationWhoseStoredTimeHasPassedIsLeftOutAlone() => InRun(() =>
+    {
+        SetUpSdk();
+        PlayerPrefs.SetString("dayNotify_0", DateTime.Now.AddDays(-1).ToString());
+        PlayerPrefs.SetString("dayNotify_1", DateTime.Now.AddDays(2).ToString());
+        try
+        {
+            selrotor.SelroTor.getInstance().addNotification(new List<Data.Beans.t_notifyBean> {
+                new Data.Beans.t_notifyBean { t_id = 1, t_day = 1, t_notify_time = "20:00", t_content = "a", t_day_of_week = "1" },
+                new Data.Beans.t_notifyBean { t_id = 2, t_day = 3, t_notify_time = "20:00", t_content = "b", t_day_of_week = "3" } });
+            FrameLoop.Step(0f);
+            JSONNode notifies = JSONNode.Parse(errors.Find(e => e.StartsWith("tuisong info : ")).Substring(15))["notifies"];
+            Assert.Equal((1, "b"), (notifies.Count, notifies.AsArray[0]["t_content"].Value));
+        }
+        finally
+        {
+            PlayerPrefs.DeleteKey("dayNotify_0");
+            PlayerPrefs.DeleteKey("dayNotify_1");
+            TearDownSdk();
+        }
+    });
+
     [Fact]
     public void ARechargeCheckReachesTheServerAndItsAnswerRaisesRechargeEvent()
     {
