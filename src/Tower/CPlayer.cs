@@ -334,11 +334,12 @@ namespace Tower
             Debug.Log("===============> 成长系统外形改变" + entityId + " * " +systemId+" * "+showId);
             int systemShowId = -1;
             int.TryParse(showId, out systemShowId);
-            // A mounted player gets no activity skin in 1200-1299. Passing -1 to SetMagicId only
-            // clears is_show and keeps the stored id, so _RideDown can show it again later.
+            // A mounted player shows no activity skin in 1200-1299. The new id is stored, and
+            // passing -1 to SetMagicId only clears is_show, so _RideDown shows it later.
             if(m_mountIsOn && systemId == (int)EGrowthSytem.ActivitySkin && systemShowId>1200 && systemShowId<1300)  // 活动形象数据列表1200-1299
             {
                 m_systemShowIdMap[systemId].is_show = false;
+                m_systemShowIdMap[systemId].showId = systemShowId;
                 systemShowId = -1;
 
             }

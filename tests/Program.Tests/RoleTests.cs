@@ -326,6 +326,13 @@ public class RoleTests
             Run(1);
             Assert.Equal((true, 8001, "mount true"), (Role.GetMountIsOn(), Role.GetMountId(), Printed().Split('\n').Last()));
             Assert.Equal(other, CEntityManager.GetInstance().GetEntity(301).GetShowObj().GetPosition());
+
+            // An activity skin given while mounted waits hidden and shows once the role rides down.
+            EntityToLuaTools.ChangeRoleWingsAndGrowthModShow((int)CPlayer.EGrowthSytem.ActivitySkin, "1250");
+            CPlayer.PlayerShowIdData skin = Role.GetMagicMap()[(int)CPlayer.EGrowthSytem.ActivitySkin];
+            Assert.False(skin.is_show);
+            Receive(EEventID.ResSetMountState, new Message.ResSetMountState { entityId = 1, isOn = false });
+            Assert.Equal((false, 1250, true), (Role.GetMountIsOn(), skin.showId, skin.is_show));
         });
     }
 
