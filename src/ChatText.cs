@@ -200,6 +200,9 @@ public class ChatText : ZUIListCellView
 			m_ChatWnd.refreshUnreadMessage();
 		}
 		string text = string.Empty;
+		t_authorityBean authority = ConfigBean.getBean<t_authorityBean, int>(cChatParam.m_chatData.guildJob);
+		if (authority != null)
+			text = authority.t_authority_type;
 		m_name.text = cChatParam.m_chatData.name;
 		if (flag)
 		{

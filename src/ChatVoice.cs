@@ -175,6 +175,8 @@ public class ChatVoice:ZUIListCellView
 
         string jobName = string.Empty;
         var authorityCfgBean = ConfigBean.getBean<t_authorityBean, int>(msg.m_chatData.guildJob);
+        if (authorityCfgBean != null)
+            jobName = authorityCfgBean.t_authority_type;
 
         if(isWordChat)
         {
